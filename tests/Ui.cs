@@ -1,0 +1,219 @@
+extern alias app;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using app::System.Data.OleDb;
+using gongkao2008;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace gongkao2008.Tests
+{
+    /// <summary>
+    /// Starts the program's main window on a new database (test.mdb beside the tests, made from the shipped
+    /// schema) on one UI thread, and acts as a user would from the test's thread: opens menu entries, sets
+    /// controls, clicks buttons, answers message boxes and file dialogs. Every wait ends with an error after
+    /// a time-out, and an exception that reaches the UI thread fails the test.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string Photos = Path.Combine(Dir, "test") + Path.DirectorySeparatorChar;
+        static readonly Control ui = StartUiThread();
+        static readonly List<Exception> errors = new List<Exception>();
+        public readonly MainForm Main;
+
+        public Ui()
+        {
+            File.Delete(Path.Combine(Dir, "test.mdb"));
+            if (Directory.Exists(Photos))
+                Directory.Delete(Photos, true);
+            Directory.CreateDirectory(Photos);
+            lock (errors)
+                errors.Clear();
+            Main = On(() => { MainForm m = new MainForm(); m.Show(); return m; });
+        }
+
+        static Control StartUiThread()
+        {
+            Control c = null;
+            ManualResetEventSlim ready = new ManualResetEventSlim();
+            Thread t = new Thread(() =>
+            {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += (s, e) => { lock (errors) errors.Add(e.Exception); };
+                c = new Control();
+                c.CreateControl();
+                IntPtr h = c.Handle;
+                ready.Set();
+                Application.Run();
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            ready.Wait();
+            return c;
+        }
+
+        /// <summary>Runs f on the UI thread and returns its result.</summary>
+        public T On<T>(Func<T> f)
+        {
+            IAsyncResult r = ui.BeginInvoke(f);
+            if (!r.AsyncWaitHandle.WaitOne(60000))
+                throw new TimeoutException("the UI thread did not answer");
+            return (T)ui.EndInvoke(r);
+        }
+
+        public void Do(Action a)
+        {
+            On(() => { a(); return 0; });
+        }
+
+        /// <summary>Starts a on the UI thread without waiting: for actions that open a modal window.</summary>
+        public void Post(Action a)
+        {
+            ui.BeginInvoke(a);
+        }
+
+        public T Wait<T>(Func<T> f, string what, int ms = 30000) where T : class
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                CheckErrors();
+                T x = On(f);
+                if (x != null)
+                    return x;
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("waited in vain for " + what + "; open: " + string.Join(", ", On(() => Forms().Select(o => o.GetType().Name + " '" + o.Text + "'").ToArray())));
+        }
+
+        static List<Form> Forms()
+        {
+            return Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.IsDisposed).ToList();
+        }
+
+        /// <summary>Clicks the main window's menu entry with this text (the nth of that name).</summary>
+        public T Open<T>(string entry, int nth = 0) where T : Form
+        {
+            Post(() =>
+            {
+                ToolStripItem item = Main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Where(i => i.Text == entry).ElementAt(nth);
+                item.PerformClick();
+            });
+            return Form<T>();
+        }
+
+        public T Form<T>() where T : Form
+        {
+            return Wait(() => Forms().OfType<T>().LastOrDefault(), typeof(T).Name);
+        }
+
+        /// <summary>Clicks a button of an open form without waiting, as the click may open a modal window.</summary>
+        public void Click(Button b)
+        {
+            Post(() => b.PerformClick());
+        }
+
+        /// <summary>Waits for a message box, presses the button with this text (or the first), returns the message.</summary>
+        public string Message(string button = null)
+        {
+            Form box = Wait(() => Forms().LastOrDefault(f => f.GetType().Name == "MessageBoxForm"), "a message box");
+            return On(() =>
+            {
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                Button b = box.Controls.OfType<Button>().First(x => button == null || x.Text == button);
+                b.PerformClick();
+                return text;
+            });
+        }
+
+        /// <summary>Waits for a file dialog, types the file's name and presses Open or Save.</summary>
+        public void ChooseFile(string path)
+        {
+            Form d = Wait(() => Forms().LastOrDefault(f => f.GetType().FullName.Contains("CommonDialog")), "a file dialog");
+            Do(() =>
+            {
+                d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                d.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
+        /// <summary>Waits until the form is gone (closed or hidden).</summary>
+        public void Gone(Form f)
+        {
+            Wait(() => f.Visible && !f.IsDisposed ? null : "", f.GetType().Name + " to close");
+        }
+
+        /// <summary>Runs a query on the program's own connection.</summary>
+        public DataTable Query(string sql, params object[] values)
+        {
+            return On(() =>
+            {
+                OleDbCommand cmd = new OleDbCommand();
+                cmd.Connection = Main.conn;
+                cmd.CommandText = sql;
+                foreach (object v in values)
+                    cmd.Parameters.AddWithValue("?", v);
+                OleDbDataAdapter da = new OleDbDataAdapter();
+                da.SelectCommand = cmd;
+                DataTable t = new DataTable();
+                da.Fill(t);
+                return t;
+            });
+        }
+
+        public void Execute(string sql, params object[] values)
+        {
+            Do(() =>
+            {
+                OleDbCommand cmd = new OleDbCommand();
+                cmd.Connection = Main.conn;
+                cmd.CommandText = sql;
+                foreach (object v in values)
+                    cmd.Parameters.AddWithValue("?", v);
+                cmd.ExecuteNonQuery();
+            });
+        }
+
+        void CheckErrors()
+        {
+            lock (errors)
+                if (errors.Count > 0)
+                {
+                    Exception e = errors[0];
+                    errors.Clear();
+                    throw new Exception("the program failed: " + e.Message, e);
+                }
+        }
+
+        /// <summary>Closes every window the test left open (message boxes answered first), then the main window.</summary>
+        public void Dispose()
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                Form top = On(() => Forms().LastOrDefault(f => f != Main));
+                if (top == null)
+                    break;
+                Do(() =>
+                {
+                    if (top.GetType().Name == "MessageBoxForm")
+                        top.Controls.OfType<Button>().Last().PerformClick();
+                    else
+                        top.Close();
+                });
+                Thread.Sleep(50);
+            }
+            Do(() => Main.Close());
+            CheckErrors();
+        }
+    }
+}
