@@ -454,9 +454,8 @@ namespace gongkao2008
                     if (((buffer[15] - '0') * 10 + (buffer[16] - '0')) > 87 || ((buffer[15] - '0') * 10 + (buffer[16] - '0')) < 16) f_name = true;
                     if (((buffer[17] - '0') * 10 + (buffer[18] - '0')) > 94 || ((buffer[17] - '0') * 10 + (buffer[18] - '0')) < 1) f_name = true;
                     byte[] xm = new byte[6];
-                    // Each pair plus 160 becomes one byte, and every two bytes form one character
-                    // under the system default code page (line 418). A pair of 16 becomes byte
-                    // 176.
+                    // Each pair plus 160 becomes one byte, and every two bytes form one GB2312
+                    // character (line 418). A pair of 16 becomes byte 176.
                     xm[0] = Convert.ToByte(((buffer[11] - '0') * 10 + (buffer[12] - '0') + 160));
                     xm[1] = Convert.ToByte(((buffer[13] - '0') * 10 + (buffer[14] - '0') + 160));
                     xm[2] = Convert.ToByte(((buffer[15] - '0') * 10 + (buffer[16] - '0') + 160));
@@ -477,7 +476,7 @@ namespace gongkao2008
                         xm[4] = Convert.ToByte(((buffer[19] - '0') * 10 + (buffer[20] - '0') + 160));
                         xm[5] = Convert.ToByte(((buffer[21] - '0') * 10 + (buffer[22] - '0') + 160));
                     }
-                    textBoxName.Text = System.Text.Encoding.Default.GetString(xm);
+                    textBoxName.Text = System.Text.Encoding.GetEncoding("GB2312").GetString(xm);
                     if (f_name)
                     {
                         textBoxName.BackColor = Color.Red;
