@@ -1592,10 +1592,10 @@ namespace gongkao2008
             foreach (DataRow dr in Table1.Rows)
             {
                 // 存在而未标记
-                if (File.Exists(mf.databasePath + dr["ShenFenZH"].ToString() + ".jpg") && !Convert.ToBoolean(dr["ZhaoPian"]))
+                if (File.Exists(mf.databasePath + dr["ShenFenZH"].ToString() + ".JPG") && !Convert.ToBoolean(dr["ZhaoPian"]))
                 {
-                    // A file exists for this ID but the flag is false. Windows paths ignore case,
-                    // so .jpg matches the .JPG name read elsewhere.
+                    // A file exists for this ID but the flag is false. The name ends in .JPG, as
+                    // the camera writes it and the rest of the code reads it.
                     cmd.CommandText = "update Information set ZhaoPian=True where ShenFenZH=?";
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddWithValue("@ShenFenZH", dr["ShenFenZH"].ToString());
@@ -1612,7 +1612,7 @@ namespace gongkao2008
                 }
                 }
                 //如有标记但不存在
-                else if (!File.Exists(mf.databasePath + dr["ShenFenZH"].ToString() + ".jpg") && Convert.ToBoolean(dr["ZhaoPian"]))
+                else if (!File.Exists(mf.databasePath + dr["ShenFenZH"].ToString() + ".JPG") && Convert.ToBoolean(dr["ZhaoPian"]))
                 {
                     // The flag is set but no file exists, so it is cleared and the person is
                     // exported.

@@ -44,6 +44,7 @@ namespace gongkao2008
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.Manual;
             this.Text = "实时预览";
+            this.Load += new System.EventHandler(this.TakePhoto_Evf_Load);
             this.FormClosing += new FormClosingEventHandler(this.TakePhoto_Evf_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);

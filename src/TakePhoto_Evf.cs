@@ -64,6 +64,15 @@ namespace gongkao2008
             }
         }
 
+        private void TakePhoto_Evf_Load(object sender, EventArgs e)
+        {
+            // Closing only hides this window, so it goes when its owner (TakePhoto) has closed.
+            if (Owner != null)
+            {
+                Owner.FormClosed += delegate { Dispose(); };
+            }
+        }
+
         private void TakePhoto_Evf_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
