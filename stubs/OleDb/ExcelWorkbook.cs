@@ -1,8 +1,9 @@
 // Stands in for the Jet OLE DB provider's Excel 8.0 driver: an .xls workbook, read and written
 // with NPOI (HSSF). On Open each sheet becomes a table of an in-memory SQLite database (first row
-// = column names; a column whose cells are all numbers is DOUBLE, else TEXT); the program's SQL
-// runs there (`create table X` makes sheet X); on Close, after any change, every table is written
-// back to its sheet, numbers as numeric cells and text as text cells.
+// = column names; a column of numbers is DOUBLE, one with text TEXT, an empty one untyped so it
+// keeps what is written to it); the program's SQL runs there (`create table X` makes sheet X).
+// On Close, after any change, every table is written back to its sheet, numbers as numeric cells
+// and text as text cells.
 using System.Collections.Generic;
 using System.IO;
 using Mono.Data.Sqlite;
@@ -63,7 +64,7 @@ namespace System.Data.OleDb
                 var columns = new string[n];
                 for (int c = 0; c < n; c++)
                 {
-                    columns[c] = "[" + names[c] + "] " + (numeric[c] && !text[c] ? "DOUBLE" : "TEXT");
+                    columns[c] = "[" + names[c] + "]" + (text[c] ? " TEXT" : numeric[c] ? " DOUBLE" : "");
                     if (text[c])
                         foreach (object[] values in rows)
                             if (values[c] is double)

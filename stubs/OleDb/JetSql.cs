@@ -122,7 +122,7 @@ namespace System.Data.OleDb
             for (int i = from + 1; i < t.Count; i++)
             {
                 string x = t[i];
-                if (tableParen.Count == 0 && Array.Exists(stops, s => Is(x, s)))
+                if (tableParen.Count == 0 && Array.Exists(stops, w => Is(x, w)))
                     break;
                 string prev = t[i - 1];
                 bool afterTableWord = Is(prev, "from") || Is(prev, "join") || (prev == "," && tableContext) || (prev == "(" && tableContext);
@@ -214,8 +214,12 @@ namespace System.Data.OleDb
             }
             var types = new Type[n];
             var seen = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
-            foreach (string name in names)
-                seen[name] = seen.ContainsKey(name) ? seen[name] + 1 : 1;
+            for (int i = 0; i < n; i++)
+            {
+                // SQLite names the second "Col" of a result "Col:1"
+                names[i] = Regex.Replace(names[i], @":\d+$", "");
+                seen[names[i]] = seen.ContainsKey(names[i]) ? seen[names[i]] + 1 : 1;
+            }
             for (int i = 0; i < n; i++)
             {
                 Item it = items[i];
