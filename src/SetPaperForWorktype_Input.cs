@@ -44,6 +44,9 @@ namespace gongkao2008
             MainForm main = this.Owner.Owner as MainForm;
             conn = main.conn;
             cmd.Connection = conn;
+            // Windows closes owned forms with their owner; Mono leaves them open, so the dialog
+            // goes away with the parent here.
+            this.Owner.FormClosed += delegate { this.Dispose(); };
             cmd.CommandText = "select Xgz,Gzmc from GongZhong order by Xgz";
             da.SelectCommand = cmd;
             da.Fill(worktypeTable);
