@@ -20,5 +20,22 @@ namespace gongkao2008.Tests
                 Assert.True(ui.On(() => ui.Main.Visible));
             }
         }
+
+        [Fact]
+        public void PrintOpensPreviewAndClosingBringsWindowsBack()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+                ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "001", "车工教材", 20.0, false);
+                ui.Execute("insert into BookForWorktype(WorktypeCode,BookCode) values(?,?)", "101", "001");
+                SetBookForWorktype f = ui.Open<SetBookForWorktype>("设置工种对应的教材");
+                ui.Click(ui.On(() => f.Controls.Find("buttonPrint", true).OfType<Button>().First()));
+                ui.Form<PrintPreview>();
+                Assert.False(ui.On(() => f.Visible || ui.Main.Visible));
+                ui.Preview();
+                Assert.True(ui.On(() => f.Visible && ui.Main.Visible));
+            }
+        }
     }
 }

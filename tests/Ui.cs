@@ -147,6 +147,29 @@ namespace gongkao2008.Tests
             });
         }
 
+        /// <summary>
+        /// Waits for the print preview, has it draw its pages (the caller's print code runs), fails on the
+        /// message box that an error in that code brings, then closes the preview.
+        /// </summary>
+        public void Preview()
+        {
+            PrintPreview p = Form<PrintPreview>();
+            PrintPreviewControl c = On(() => p.Controls.OfType<PrintPreviewControl>().Single());
+            IAsyncResult r = ui.BeginInvoke((Action)(() => c.Refresh()));
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!r.IsCompleted)
+            {
+                if (On(() => Forms().Any(f => f.GetType().Name == "MessageBoxForm")))
+                    throw new Exception("the print preview failed: " + Message());
+                if (DateTime.Now > end)
+                    throw new TimeoutException("the print preview did not draw");
+                Thread.Sleep(100);
+            }
+            CheckErrors();
+            Do(() => p.Close());
+            Gone(p);
+        }
+
         /// <summary>Waits until the form is gone (closed or hidden).</summary>
         public void Gone(Form f)
         {
@@ -156,32 +179,63 @@ namespace gongkao2008.Tests
         /// <summary>Runs a query on the program's own connection.</summary>
         public DataTable Query(string sql, params object[] values)
         {
-            return On(() =>
-            {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = Main.conn;
-                cmd.CommandText = sql;
-                foreach (object v in values)
-                    cmd.Parameters.AddWithValue("?", v);
-                OleDbDataAdapter da = new OleDbDataAdapter();
-                da.SelectCommand = cmd;
-                DataTable t = new DataTable();
-                da.Fill(t);
-                return t;
-            });
+            return On(() => Query(Main.conn, sql, values));
         }
 
         public void Execute(string sql, params object[] values)
         {
-            Do(() =>
+            Do(() => Execute(Main.conn, sql, values));
+        }
+
+        public static DataTable Query(OleDbConnection c, string sql, params object[] values)
+        {
+            OleDbCommand cmd = new OleDbCommand();
+            cmd.Connection = c;
+            cmd.CommandText = sql;
+            foreach (object v in values)
+                cmd.Parameters.AddWithValue("?", v);
+            OleDbDataAdapter da = new OleDbDataAdapter();
+            da.SelectCommand = cmd;
+            DataTable t = new DataTable();
+            da.Fill(t);
+            return t;
+        }
+
+        /// <summary>Makes a database file from the shipped schema, as the program does for its own.</summary>
+        public static void MakeDatabase(string file)
+        {
+            File.Delete(file);
+            OleDbConnection c = Connect(file);
+            OleDbCommand cmd = new OleDbCommand();
+            cmd.Connection = c;
+            foreach (string sql in File.ReadAllText(Path.Combine(Dir, "gongkao2008.sql")).Split(new[] { ";\n" }, StringSplitOptions.RemoveEmptyEntries))
             {
-                OleDbCommand cmd = new OleDbCommand();
-                cmd.Connection = Main.conn;
+                if (sql.Trim().Length == 0)
+                    continue;
                 cmd.CommandText = sql;
-                foreach (object v in values)
-                    cmd.Parameters.AddWithValue("?", v);
                 cmd.ExecuteNonQuery();
-            });
+            }
+            c.Close();
+        }
+
+        /// <summary>Opens another database or workbook (".xls") through the program's Jet stand-in.</summary>
+        public static OleDbConnection Connect(string file)
+        {
+            OleDbConnection c = new OleDbConnection();
+            c.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + (file.EndsWith(".xls") ? "; Extended Properties=Excel 8.0;" : ";");
+            c.Open();
+            return c;
+        }
+
+        /// <summary>Runs a statement on another database or workbook.</summary>
+        public static void Execute(OleDbConnection c, string sql, params object[] values)
+        {
+            OleDbCommand cmd = new OleDbCommand();
+            cmd.Connection = c;
+            cmd.CommandText = sql;
+            foreach (object v in values)
+                cmd.Parameters.AddWithValue("?", v);
+            cmd.ExecuteNonQuery();
         }
 
         void CheckErrors()
