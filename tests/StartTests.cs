@@ -37,5 +37,29 @@ namespace gongkao2008.Tests
                 Assert.True(ui.On(() => f.Visible && ui.Main.Visible));
             }
         }
+
+        [Fact]
+        public void EveryMenuEntryOpensItsScreenOnANewDatabase()
+        {
+            using (Ui ui = new Ui())
+            {
+                ToolStripItem[] entries = ui.On(() => ui.Main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).ToArray());
+                Assert.Equal(51, entries.Length);
+                var failed = new System.Collections.Generic.List<string>();
+                foreach (ToolStripItem entry in entries)
+                    try
+                    {
+                        ui.Post(() => entry.PerformClick());
+                        Form f = ui.Wait(() => Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible && o != ui.Main && o.Owner == ui.Main), entry.Text);
+                        ui.Do(() => f.Close());
+                        ui.Gone(f);
+                    }
+                    catch (System.Exception e)
+                    {
+                        failed.Add(entry.Text + ": " + (e.InnerException ?? e).ToString().Split('\n')[0] + (e.InnerException ?? e).StackTrace.Split('\n')[0]);
+                    }
+                Assert.True(failed.Count == 0, string.Join("\n", failed));
+            }
+        }
     }
 }
