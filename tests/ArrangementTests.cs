@@ -1,0 +1,100 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace gongkao2008.Tests
+{
+    public class ArrangementTests
+    {
+        // Units: 41 省直 -> 001 单位甲, 002 单位乙; worktypes 101 车工, 102 钳工, each with a unified paper for kind 1.
+        static void Seed(Ui ui)
+        {
+            foreach (var b in new[] { new[] { "4100000000", "41", "省直", "000", "", "000", "", "00", "" },
+                new[] { "4100100000", "41", "省直", "001", "单位甲", "000", "", "00", "" },
+                new[] { "4100200000", "41", "省直", "002", "单位乙", "000", "", "00", "" } })
+                ui.Execute("insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values(?,?,?,?,?,?,?,?,?)", b);
+            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "102", "钳工", "机械", true);
+            ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "601", "车工卷", 1, true);
+            ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "602", "钳工卷", 1, true);
+            ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values(?,?,?)", "101", "601", 1);
+            ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values(?,?,?)", "102", "602", 1);
+        }
+
+        // One candidate; extra columns as name/value pairs.
+        static void Person(Ui ui, int n, string allCode, string gz, int grade, string peiXunDian, params object[] extra)
+        {
+            string id = "410102198001" + n.ToString("D6");
+            var cols = new[] { "BianHao", "XingMing", "XingBie", "ShenFenZH", "AllCode", "ChuShengSJ", "BaoKaoGZCode", "BaoKaoJBCode", "ExamNoCode", "PeiXunDian", "RandomNum", "KaoHao", "JiaoCaiJC", "JiaoCaiZY", "ZhaoPian" }.ToList();
+            var vals = new object[] { allCode + id, "考生" + n, n % 2 == 0 ? "女" : "男", id, allCode, "1970.05", gz, grade, grade <= 3 ? 1 : grade - 2, peiXunDian, 1000 - n, "", true, false, false }.ToList();
+            for (int i = 0; i < extra.Length; i += 2)
+            {
+                int k = cols.IndexOf((string)extra[i]);
+                if (k >= 0) vals[k] = extra[i + 1];
+                else { cols.Add((string)extra[i]); vals.Add(extra[i + 1]); }
+            }
+            ui.Execute("insert into Information(" + string.Join(",", cols) + ") values(" + string.Join(",", cols.Select(c => "?")) + ")", vals.ToArray());
+        }
+
+        static T C<T>(Ui ui, Form f, string name) where T : Control
+        {
+            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First());
+        }
+
+        static void Pick(Ui ui, Form f, string combo, string text)
+        {
+            ComboBox c = C<ComboBox>(ui, f, combo);
+            ui.Do(() =>
+            {
+                int i = Enumerable.Range(0, c.Items.Count).First(k => c.GetItemText(c.Items[k]) == text);
+                c.SelectedIndex = i;
+            });
+        }
+
+        static string[] Col(DataTable t, int k = 0)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[k])).ToArray();
+        }
+
+        [Fact]
+        public void AssignExamPlaceSetsTitleAndPlaceViewCountsAndDeleteClears()
+        {
+            using (Ui ui = new Ui())
+            {
+                Seed(ui);
+                for (int n = 1; n <= 4; n++)
+                    Person(ui, n, n <= 3 ? "4100100000" : "4100200000", n == 2 ? "102" : "101", 3, "培训一");
+                Person(ui, 5, "4100100000", "101", 2, "培训二");
+                var f = ui.Open<AssignExamPlace>("分配理论考试地点");
+                Pick(ui, f, "cApplyGrade", "三级");
+                Pick(ui, f, "cPeiXunDian", "培训一");
+                Pick(ui, f, "cApplyGongZhong", "所有工种");
+                ui.Click(C<Button>(ui, f, "bConfirm"));
+                TextBox renShu = C<TextBox>(ui, f, "tRenShu");
+                ui.Wait(() => renShu.Text == "4" ? "" : null, "4 candidates");
+                ComboBox title = C<ComboBox>(ui, f, "cTitle"), place = C<ComboBox>(ui, f, "cExamplaceCode");
+                ui.Do(() => { title.Text = "2008年第一次"; place.Text = "01"; });
+                ui.Click(C<Button>(ui, f, "bAssign"));
+                ui.Do(() => { });
+                Assert.Equal(new[] { "2008年第一次|01", "2008年第一次|01", "2008年第一次|01", "2008年第一次|01", "|" },
+                    ui.Query("select BiaoTi,KaoDian from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToArray());
+                ui.Click(C<Button>(ui, f, "bViewExamplace"));
+                var v = ui.Form<AssignExamPlace_ViewExamplace>();
+                DataGridView g = C<DataGridView>(ui, v, "dataGridView1");
+                Assert.Equal(new[] { "||车工|1", "2008年第一次|01|车工|3", "2008年第一次|01|钳工|1" }, ui.On(() => g.Rows.Cast<DataGridViewRow>()
+                    .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray()));
+                ui.Click(C<Button>(ui, v, "bPrint"));
+                ui.Preview();
+                ui.Do(() => v.Close());
+                ui.Gone(v);
+                ui.Click(C<Button>(ui, f, "bDelete"));
+                ui.Message("OK");
+                ui.Do(() => { });
+                Assert.Equal(0, ui.Query("select * from Information where BiaoTi<>''").Rows.Count);
+            }
+        }
+    }
+}
