@@ -157,8 +157,8 @@ namespace gongkao2008
             DataTable dt = new DataTable();
             da.SelectCommand = cmd;
             da.Fill(dt);
-            cTitle.DataSource = dt;
             cTitle.DisplayMember = "BiaoTi";
+            cTitle.DataSource = dt;
 
             cmd.CommandText="select * from ExamNo order by ExamNoCode";
             SetParameters();

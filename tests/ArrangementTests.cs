@@ -49,8 +49,10 @@ namespace gongkao2008.Tests
             ComboBox c = C<ComboBox>(ui, f, combo);
             ui.Do(() =>
             {
-                int i = Enumerable.Range(0, c.Items.Count).First(k => c.GetItemText(c.Items[k]) == text);
-                c.SelectedIndex = i;
+                string[] items = c.Items.Cast<object>().Select(c.GetItemText).ToArray();
+                if (!items.Contains(text))
+                    throw new Exception(combo + " lacks " + text + ": " + string.Join(",", items));
+                c.SelectedIndex = Array.IndexOf(items, text);
             });
         }
 
@@ -92,8 +94,59 @@ namespace gongkao2008.Tests
                 ui.Gone(v);
                 ui.Click(C<Button>(ui, f, "bDelete"));
                 ui.Message("OK");
+                ui.Wait(() => Ui.Query(ui.Main.conn, "select * from Information where BiaoTi<>''").Rows.Count == 0 ? "" : null, "titles cleared");
+            }
+        }
+
+        static void Press(Ui ui, Form f, params string[] buttons)
+        {
+            foreach (string b in buttons)
+            {
+                ui.Click(C<Button>(ui, f, b));
                 ui.Do(() => { });
-                Assert.Equal(0, ui.Query("select * from Information where BiaoTi<>''").Rows.Count);
+            }
+        }
+
+        // Room -> "count:groups" for the theory (KaoChang/ZuoHao) or practical (ShiCaoKC/ShiCaoZH) columns.
+        static string[] Rooms(Ui ui, string kc, string zh, string group)
+        {
+            DataTable t = ui.Query("select " + kc + "," + zh + "," + group + " from Information i,GongZhong g where i.BaoKaoGZCode=g.Xgz and " + kc + "<>'' order by " + kc + "," + zh);
+            return t.Rows.Cast<DataRow>().GroupBy(r => (string)r[0]).Select(g =>
+            {
+                Assert.Equal(Enumerable.Range(1, g.Count()).Select(n => n.ToString("D2")), g.Select(r => (string)r[1]));
+                return g.Key + ":" + g.Count() + ":" + string.Join(",", g.Select(r => Convert.ToString(r[2])).Distinct());
+            }).ToArray();
+        }
+
+        // 32 车工 三级, 2 车工 四级, 3 钳工 三级 at place 01 (kind 等级), one 二级 (kind 技师) there too.
+        static void SeedRooms(Ui ui, params object[] extra)
+        {
+            Seed(ui);
+            for (int n = 1; n <= 38; n++)
+                Person(ui, n, "4100100000", n > 32 && n <= 35 ? "102" : "101", n <= 32 ? 3 : n <= 35 ? 3 : n <= 37 ? 2 : 4, "培训一", extra.Concat(new object[] { "BiaoTi", "考务一", "KaoDian", "01" }).ToArray());
+        }
+
+        [Theory]
+        [InlineData(1, "001:30:车工卷|002:4:车工卷|003:3:钳工卷")]
+        [InlineData(2, "001:2:2|002:30:3|003:5:3")]
+        [InlineData(3, "001:2:车工2|002:30:车工3|003:2:车工3|004:3:钳工3")]
+        public void ExamRoomsGiveSeatsAndNumbersByStyleAndClear(int style, string rooms)
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedRooms(ui);
+                var f = ui.Open<AssignExamroomAsPaper>("编排考场" + style);
+                Pick(ui, f, "cGrade", "等级");
+                Pick(ui, f, "cTitle", "考务一");
+                Pick(ui, f, "cExamplaceCode", "01");
+                RadioButton rNew = C<RadioButton>(ui, f, "rNew");
+                ui.Do(() => rNew.Checked = true);
+                Press(ui, f, "bConfirm", "bNext2", "bCombineKc", "bMakeZkzh", "bSave");
+                string group = style == 1 ? "(select PaperName from PaperforWorktype w,PaperUnify p where w.PaperCode=p.PaperCode and w.WorktypeCode=i.BaoKaoGZCode)" : style == 2 ? "BaoKaoJBCode" : "Gzmc||BaoKaoJBCode";
+                Assert.Equal(rooms.Split('|'), Rooms(ui, "KaoChang", "ZuoHao", group));
+                Assert.Empty(Col(ui.Query("select XingMing||':'||KaoHao from Information where KaoChang<>'' and KaoHao<>substr(AllCode,1,5)||BaoKaoGZCode||BaoKaoJBCode||KaoDian||KaoChang||ZuoHao or ExamNoCode=2 and KaoHao<>''")));
+                Press(ui, f, "bDelete");
+                Assert.Empty(Col(ui.Query("select XingMing||KaoHao||':'||KaoChang from Information where KaoHao<>'' or KaoChang<>''")));
             }
         }
     }
