@@ -126,6 +126,15 @@ namespace gongkao2008.Tests
                 Person(ui, n, "4100100000", n > 32 && n <= 35 ? "102" : "101", n <= 32 ? 3 : n <= 35 ? 3 : n <= 37 ? 2 : 4, "培训一", extra.Concat(new object[] { "BiaoTi", "考务一", "KaoDian", "01" }).ToArray());
         }
 
+        static T OpenRooms<T>(Ui ui, string entry, string title, string place) where T : Form
+        {
+            T f = ui.Open<T>(entry);
+            Pick(ui, f, "cGrade", "等级");
+            Pick(ui, f, "cTitle", title);
+            Pick(ui, f, "cExamplaceCode", place);
+            return f;
+        }
+
         [Theory]
         [InlineData(1, "001:30:车工卷|002:4:车工卷|003:3:钳工卷")]
         [InlineData(2, "001:2:2|002:30:3|003:5:3")]
@@ -135,17 +144,15 @@ namespace gongkao2008.Tests
             using (Ui ui = new Ui())
             {
                 SeedRooms(ui);
-                var f = ui.Open<AssignExamroomAsPaper>("编排考场" + style);
-                Pick(ui, f, "cGrade", "等级");
-                Pick(ui, f, "cTitle", "考务一");
-                Pick(ui, f, "cExamplaceCode", "01");
+                var f = OpenRooms<AssignExamroomAsPaper>(ui, "编排考场" + style, "考务一", "01");
                 RadioButton rNew = C<RadioButton>(ui, f, "rNew");
                 ui.Do(() => rNew.Checked = true);
                 Press(ui, f, "bConfirm", "bNext2", "bCombineKc", "bMakeZkzh", "bSave");
                 string group = style == 1 ? "(select PaperName from PaperforWorktype w,PaperUnify p where w.PaperCode=p.PaperCode and w.WorktypeCode=i.BaoKaoGZCode)" : style == 2 ? "BaoKaoJBCode" : "Gzmc||BaoKaoJBCode";
                 Assert.Equal(rooms.Split('|'), Rooms(ui, "KaoChang", "ZuoHao", group));
                 Assert.Empty(Col(ui.Query("select XingMing||':'||KaoHao from Information where KaoChang<>'' and KaoHao<>substr(AllCode,1,5)||BaoKaoGZCode||BaoKaoJBCode||KaoDian||KaoChang||ZuoHao or ExamNoCode=2 and KaoHao<>''")));
-                Press(ui, f, "bDelete");
+                ui.Do(() => f.Close());
+                Press(ui, OpenRooms<AssignExamroomAsPaper>(ui, "编排考场" + style, "考务一", "01"), "bDelete");
                 Assert.Empty(Col(ui.Query("select XingMing||KaoHao||':'||KaoChang from Information where KaoHao<>'' or KaoChang<>''")));
             }
         }
