@@ -68,7 +68,7 @@ namespace gongkao2008
             cmd.Parameters.AddWithValue("?", grade);
             // This filter must be appended before the ORDER BY clause below, or the SQL becomes
             // invalid.
-            if (rAdd.Checked) cmd.CommandText += " and (ShiCaoKD is null or ShiCaoKD='')";
+            if (rAdd.Checked) cmd.CommandText += " and (ShiCaoKC is null or ShiCaoKC='')";
 
             // The sort order sets how candidates are grouped later: bNext2_Click splits rooms on
             // runs of equal keys, so each style must sort by the columns it groups on.
@@ -112,8 +112,8 @@ namespace gongkao2008
             // parameters right before each Fill.
             da.SelectCommand = cmd;
             da.Fill(tempTable);
-            cTitle.DataSource = tempTable;
             cTitle.DisplayMember = "ShiCaoKD";
+            cTitle.DataSource = tempTable;
             cmd.Parameters.Clear();
             cmd.CommandText = "select * from ExamNo order by ExamNoCode";
             DataTable tempTable2 = new DataTable();
@@ -176,7 +176,7 @@ namespace gongkao2008
                 switch (assignStyle)
                 {
                     case 1: 
-                        cmd.CommandText = "select i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,p.PaperName,t.Gzmc," +
+                        cmd.CommandText = "select i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC as KaoChang,p.PaperName,t.Gzmc," +
                                                     "count(*) as PersonNum,true as flag " +
                                                     "from ExamNo e inner join "+
                                                     "(Grade g inner join "+
@@ -188,11 +188,11 @@ namespace gongkao2008
                                                         "on i.BaoKaoGZCode=t.Xgz) "+
                                                     "on g.GradeCode=i.BaoKaoJBCode) "+
                                                 "on e.ExamNoCode=i.ExamNoCode "+
-                                                    "where e.ExamNoName=? and i.BiaoTi=? and i.KaoDian=? and KaoHao is not null and KaoHao<>'' " +
-                                           "group by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,p.PaperName,t.Gzmc "+
-                                           "order by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,p.PaperName,t.Gzmc";
+                                                    "where e.ExamNoName=? and i.ShiCaoKD=? and i.ShiCaoSJ=? and ShiCaoKC is not null and ShiCaoKC<>'' " +
+                                           "group by i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC,p.PaperName,t.Gzmc "+
+                                           "order by i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC,p.PaperName,t.Gzmc";
                             break;
-                    case 2: cmd.CommandText = "select i.BiaoTi,i.KaoDian,i.KaoChang,g.GradeName,count(*) as PersonNum,true as flag "+
+                    case 2: cmd.CommandText = "select i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC as KaoChang,g.GradeName,count(*) as PersonNum,true as flag "+
                                                     "from ExamNo e inner join  "+
                                                    "(Grade g inner join  "+
                                                        "(GongZhong t inner join  "+
@@ -203,11 +203,11 @@ namespace gongkao2008
                                                         "on i.BaoKaoGZCode=t.Xgz) "+
                                                     "on g.GradeCode=i.BaoKaoJBCode)  "+
                                                 "on e.ExamNoCode=i.ExamNoCode "+
-                                                    "where e.ExamNoName=? and i.BiaoTi=? and i.KaoDian=? and KaoHao is not null and KaoHao<>'' "+
-                                           "group by i.BiaoTi,i.KaoDian,i.KaoChang,g.GradeName "+
-                                           "order by i.BiaoTi,i.KaoDian,i.KaoChang,g.GradeName";
+                                                    "where e.ExamNoName=? and i.ShiCaoKD=? and i.ShiCaoSJ=? and ShiCaoKC is not null and ShiCaoKC<>'' "+
+                                           "group by i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC,g.GradeName "+
+                                           "order by i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC,g.GradeName";
                             break;
-                    case 3: cmd.CommandText = "select i.BiaoTi,i.KaoDian,i.KaoChang,t.Gzmc,g.GradeName,g.GradeCode,count(*) as PersonNum,true as flag " +
+                    case 3: cmd.CommandText = "select i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC as KaoChang,t.Gzmc,g.GradeName,g.GradeCode,count(*) as PersonNum,true as flag " +
                                                     "from ExamNo e inner join  "+
                                                    "(Grade g inner join  "+
                                                        "(GongZhong t inner join  "+
@@ -218,9 +218,9 @@ namespace gongkao2008
                                                         "on i.BaoKaoGZCode=t.Xgz) "+
                                                     "on g.GradeCode=i.BaoKaoJBCode) "+
                                                 "on e.ExamNoCode=i.ExamNoCode "+
-                                                   "where e.ExamNoName=? and i.BiaoTi=? and i.KaoDian=? and KaoHao is not null and KaoHao<>'' "+
-                                           "group by i.BiaoTi,i.KaoDian,i.KaoChang,t.Gzmc,g.GradeName,g.GradeCode "+
-                                           "order by i.BiaoTi,i.KaoDian,i.KaoChang,t.Gzmc,g.GradeCode ";
+                                                   "where e.ExamNoName=? and i.ShiCaoKD=? and i.ShiCaoSJ=? and ShiCaoKC is not null and ShiCaoKC<>'' "+
+                                           "group by i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC,t.Gzmc,g.GradeName,g.GradeCode "+
+                                           "order by i.ShiCaoKD,i.ShiCaoSJ,i.ShiCaoKC,t.Gzmc,g.GradeCode ";
                             break;
                 }
                 cmd.Parameters.AddWithValue("?", grade);
@@ -246,7 +246,7 @@ namespace gongkao2008
                                            "group by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,p.PaperName,t.Gzmc "+
                                            "order by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,p.PaperName,t.Gzmc");
                             break;
-                    case 2: cmd.CommandText = string.Format("select i.BiaoTi,i.KaoDian,i.KaoChang,g.GradeName,count(*) as PersonNum,true as flag  " +
+                    case 2: cmd.CommandText = string.Format("select i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,g.GradeName,count(*) as PersonNum,true as flag  " +
                                                     "from Grade g inner join  "+
                                                   "(GongZhong t inner join  "+
                                                       "(Information i left join "+
@@ -256,10 +256,10 @@ namespace gongkao2008
                                                  "on i.BaoKaoGZCode=t.Xgz) "+
                                                "on g.GradeCode=i.BaoKaoJBCode  "+
                                                     "where i.BianHao=''  " +
-                                           "group by i.BiaoTi,i.KaoDian,i.KaoChang,g.GradeName "+
-                                           "order by i.BiaoTi,i.KaoDian,i.KaoChang,g.GradeName ");
+                                           "group by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,g.GradeName "+
+                                           "order by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,g.GradeName ");
                             break;
-                    case 3: cmd.CommandText = string.Format("select i.BiaoTi,i.KaoDian,i.KaoChang,t.Gzmc,g.GradeName,g.GradeCode,count(*) as PersonNum,true as flag  " +
+                    case 3: cmd.CommandText = string.Format("select i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,t.Gzmc,g.GradeName,g.GradeCode,count(*) as PersonNum,true as flag  " +
                                                     "from Grade g inner join  "+
                                                   "(GongZhong t inner join  "+
                                                       "(Information i left join "+
@@ -269,8 +269,8 @@ namespace gongkao2008
                                                   "on i.BaoKaoGZCode=t.Xgz) "+
                                                "on g.GradeCode=i.BaoKaoJBCode "+
                                                     "where i.BianHao=''  " +
-                                           "group by i.BiaoTi,i.KaoDian,i.KaoChang,t.Gzmc,g.GradeName,g.GradeCode "+
-                                           "order by i.BiaoTi,i.KaoDian,i.KaoChang,t.Gzmc,g.GradeCode ");
+                                           "group by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,t.Gzmc,g.GradeName,g.GradeCode "+
+                                           "order by i.ShiCaoKD,i.ShiCaoSJ,i.KaoChang,t.Gzmc,g.GradeCode ");
                             break;
                 }
                 r.room = "001";
@@ -386,8 +386,8 @@ namespace gongkao2008
                                 else r.room = "";
                                 r.personnum = 0;
                             }
-                            r.title = row["BiaoTi"].ToString();
-                            r.placecode = row["KaoDian"].ToString();
+                            r.title = row["ShiCaoKD"].ToString();
+                            r.placecode = row["ShiCaoSJ"].ToString();
                             r.personnum++;
                             r.worktype = row["Gzmc"].ToString();
                             r.paper = row["PaperName"].ToString();
@@ -418,8 +418,8 @@ namespace gongkao2008
                                 else r.room = "";
                                 r.personnum = 0;
                             }
-                            r.title = row["BiaoTi"].ToString();
-                            r.placecode = row["KaoDian"].ToString();
+                            r.title = row["ShiCaoKD"].ToString();
+                            r.placecode = row["ShiCaoSJ"].ToString();
                             r.personnum++;
                             r.worktype = row["Gzmc"].ToString();
                             r.paper = row["PaperName"].ToString();
@@ -608,8 +608,8 @@ namespace gongkao2008
             cmd.Parameters.Clear();
             // OleDb parameters are positional: the AddWithValue calls below must follow the order
             // of the ? marks.
-            cmd.CommandText = "select ZuoHao from Information,ExamNo "+
-                                            "where Information.ExamNoCode=ExamNo.ExamNoCode and BiaoTi=? and KaoDian=? and KaoChang=? and ExamNoName=? order by ZuoHao";
+            cmd.CommandText = "select ShiCaoZH as ZuoHao from Information,ExamNo "+
+                                            "where Information.ExamNoCode=ExamNo.ExamNoCode and ShiCaoKD=? and ShiCaoSJ=? and ShiCaoKC=? and ExamNoName=? order by ShiCaoZH";
             cmd.Parameters.AddWithValue("?", title);
             cmd.Parameters.AddWithValue("?", kd);
             cmd.Parameters.AddWithValue("?", tempKc);
@@ -738,8 +738,8 @@ namespace gongkao2008
             cmd.Parameters.Clear();
             // This is a joined update across two tables. Parameter order must follow the ? marks:
             // title, kd, grade.
-            cmd.CommandText = "update Information i,ExamNo e set KaoChang='',ZuoHao='',KaoHao='' " +
-                                            "where i.BiaoTi=? and i.KaoDian=? and e.ExamNoName=? and e.ExamNoCode=i.ExamNoCode";
+            cmd.CommandText = "update Information i,ExamNo e set ShiCaoKC='',ShiCaoZH='' " +
+                                            "where i.ShiCaoKD=? and i.ShiCaoSJ=? and e.ExamNoName=? and e.ExamNoCode=i.ExamNoCode";
             cmd.Parameters.AddWithValue("?", title);
             cmd.Parameters.AddWithValue("?", kd);
             cmd.Parameters.AddWithValue("?", grade);

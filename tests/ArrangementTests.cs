@@ -118,42 +118,61 @@ namespace gongkao2008.Tests
             }).ToArray();
         }
 
-        // 32 车工 三级, 2 车工 四级, 3 钳工 三级 at place 01 (kind 等级), one 二级 (kind 技师) there too.
-        static void SeedRooms(Ui ui, params object[] extra)
+        // 32 车工 三级, 2 车工 四级, 3 钳工 三级 at one place and time (kind 等级), one 二级 (kind 技师) there too.
+        static void SeedRooms(Ui ui, int from, int to)
         {
-            Seed(ui);
-            for (int n = 1; n <= 38; n++)
-                Person(ui, n, "4100100000", n > 32 && n <= 35 ? "102" : "101", n <= 32 ? 3 : n <= 35 ? 3 : n <= 37 ? 2 : 4, "培训一", extra.Concat(new object[] { "BiaoTi", "考务一", "KaoDian", "01" }).ToArray());
+            for (int n = from; n <= to; n++)
+                Person(ui, n, "4100100000", n > 32 && n <= 35 ? "102" : "101", n <= 35 || n > 38 ? 3 : n <= 37 ? 2 : 4, "培训一",
+                    "BiaoTi", "考务一", "KaoDian", "01", "ShiCaoKD", "实操点一", "ShiCaoSJ", "5月1日");
         }
 
-        static T OpenRooms<T>(Ui ui, string entry, string title, string place) where T : Form
+        static Form OpenRooms(Ui ui, string entry, bool theory, string mode)
         {
-            T f = ui.Open<T>(entry);
+            Form f = theory ? (Form)ui.Open<AssignExamroomAsPaper>(entry) : ui.Open<AssignSCExamroom>(entry);
             Pick(ui, f, "cGrade", "等级");
-            Pick(ui, f, "cTitle", title);
-            Pick(ui, f, "cExamplaceCode", place);
+            Pick(ui, f, "cTitle", theory ? "考务一" : "实操点一");
+            Pick(ui, f, "cExamplaceCode", theory ? "01" : "5月1日");
+            RadioButton r = C<RadioButton>(ui, f, mode);
+            ui.Do(() => r.Checked = true);
             return f;
         }
 
+        // Styles: 1 by paper, 2 by level, 3 by worktype and level; rooms "room:count:groups", seats 01.. in each.
         [Theory]
-        [InlineData(1, "001:30:车工卷|002:4:车工卷|003:3:钳工卷")]
-        [InlineData(2, "001:2:2|002:30:3|003:5:3")]
-        [InlineData(3, "001:2:车工2|002:30:车工3|003:2:车工3|004:3:钳工3")]
-        public void ExamRoomsGiveSeatsAndNumbersByStyleAndClear(int style, string rooms)
+        [InlineData("编排考场", 1, "001:30:车工卷|002:4:车工卷|003:3:钳工卷")]
+        [InlineData("编排考场", 2, "001:2:2|002:30:3|003:5:3")]
+        [InlineData("编排考场", 3, "001:2:车工2|002:30:车工3|003:2:车工3|004:3:钳工3")]
+        [InlineData("编排实操考场", 1, "001:30:车工卷|002:4:车工卷|003:3:钳工卷")]
+        [InlineData("编排实操考场", 2, "001:2:2|002:30:3|003:5:3")]
+        [InlineData("编排实操考场", 3, "001:2:车工2|002:30:车工3|003:2:车工3|004:3:钳工3")]
+        public void ExamRoomsGiveSeatsAndNumbersByStyleContinueAndClear(string entry, int style, string rooms)
         {
             using (Ui ui = new Ui())
             {
-                SeedRooms(ui);
-                var f = OpenRooms<AssignExamroomAsPaper>(ui, "编排考场" + style, "考务一", "01");
-                RadioButton rNew = C<RadioButton>(ui, f, "rNew");
-                ui.Do(() => rNew.Checked = true);
-                Press(ui, f, "bConfirm", "bNext2", "bCombineKc", "bMakeZkzh", "bSave");
+                Seed(ui);
+                SeedRooms(ui, 1, 38);
+                bool theory = entry == "编排考场";
+                string kc = theory ? "KaoChang" : "ShiCaoKC", zh = theory ? "ZuoHao" : "ShiCaoZH";
                 string group = style == 1 ? "(select PaperName from PaperforWorktype w,PaperUnify p where w.PaperCode=p.PaperCode and w.WorktypeCode=i.BaoKaoGZCode)" : style == 2 ? "BaoKaoJBCode" : "Gzmc||BaoKaoJBCode";
-                Assert.Equal(rooms.Split('|'), Rooms(ui, "KaoChang", "ZuoHao", group));
-                Assert.Empty(Col(ui.Query("select XingMing||':'||KaoHao from Information where KaoChang<>'' and KaoHao<>substr(AllCode,1,5)||BaoKaoGZCode||BaoKaoJBCode||KaoDian||KaoChang||ZuoHao or ExamNoCode=2 and KaoHao<>''")));
+                Form f = OpenRooms(ui, entry + style, theory, "rNew");
+                Press(ui, f, "bConfirm", "bNext2", "bCombineKc", "bMakeZkzh", "bSave");
+                Assert.Equal(rooms.Split('|'), Rooms(ui, kc, zh, group));
+                Assert.Empty(Col(ui.Query("select XingMing||':'||KaoHao from Information where ExamNoCode=2 and " + kc + "<>'' or KaoHao<>'' and " +
+                    (theory ? "KaoHao<>substr(AllCode,1,5)||BaoKaoGZCode||BaoKaoJBCode||KaoDian||KaoChang||ZuoHao" : "1") + " or " + (theory ? "ShiCaoKC" : "KaoChang") + "<>''")));
                 ui.Do(() => f.Close());
-                Press(ui, OpenRooms<AssignExamroomAsPaper>(ui, "编排考场" + style, "考务一", "01"), "bDelete");
-                Assert.Empty(Col(ui.Query("select XingMing||KaoHao||':'||KaoChang from Information where KaoHao<>'' or KaoChang<>''")));
+                // 续编: two more 车工 三级 candidates join the last room after its taken seats.
+                SeedRooms(ui, 39, 40);
+                f = OpenRooms(ui, entry + style, theory, "rAdd");
+                Press(ui, f, "bConfirm", "bNext2");
+                string last = rooms.Split('|').Last().Split(':')[0];
+                DataGridView g = C<DataGridView>(ui, f, "dataGridView2");
+                ui.Do(() => g.Rows.Cast<DataGridViewRow>().Single(r => !(bool)r.Cells["flag"].Value).Cells["KaoChang"].Value = last);
+                Press(ui, f, "bCombineKc", "bMakeZkzh", "bSave");
+                string[] after = Rooms(ui, kc, zh, group);
+                Assert.StartsWith(last + ":" + (int.Parse(rooms.Split('|').Last().Split(':')[1]) + 2) + ":", after.Last());
+                ui.Do(() => f.Close());
+                Press(ui, OpenRooms(ui, entry + style, theory, "rNew"), "bDelete");
+                Assert.Empty(Col(ui.Query("select XingMing from Information where KaoHao<>'' or KaoChang<>'' or ShiCaoKC<>''")));
             }
         }
     }
