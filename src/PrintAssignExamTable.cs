@@ -45,15 +45,15 @@ namespace gongkao2008
             cmd.CommandText = "select distinct BiaoTi from Information where BiaoTi is not null and BiaoTi<>'' order by BiaoTi";
             SetParameters();
             da.Fill(btTable);
-            cBiaoTi.DataSource = btTable;
             cBiaoTi.DisplayMember = "BiaoTi";
+            cBiaoTi.DataSource = btTable;
             // The empty-key filters in this method load only the schema. This gives the combo box
             // and the grid their columns before any selection is made.
             cmd.CommandText = string.Format("select distinct KaoDian from Information where BianHao='' order by KaoDian");
             SetParameters();
             da.Fill(kdTable);
-            cKaoDian.DataSource = kdTable;
             cKaoDian.DisplayMember = "KaoDian";
+            cKaoDian.DataSource = kdTable;
             cmd.CommandText = string.Format("select BiaoTi,KaoDian,KaoChang,Worktype,PaperName,RenShu from ExamPlace where BiaoTi='' and kaoDian='' order by KaoChang,Papername,Worktype");
             SetParameters();
             da.Fill(kcTable);

@@ -175,5 +175,38 @@ namespace gongkao2008.Tests
                 Assert.Empty(Col(ui.Query("select XingMing from Information where KaoHao<>'' or KaoChang<>'' or ShiCaoKC<>''")));
             }
         }
+
+        static string[] Grid(Ui ui, Form f, string name = "dataGridView1")
+        {
+            DataGridView g = C<DataGridView>(ui, f, name);
+            return ui.On(() => g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => Convert.ToString(c.Value)))).ToArray());
+        }
+
+        [Fact]
+        public void RoomTableIsRebuiltAndPrinted()
+        {
+            using (Ui ui = new Ui())
+            {
+                Seed(ui);
+                for (int n = 1; n <= 5; n++)
+                    Person(ui, n, "4100100000", n == 5 ? "102" : "101", 3, n == 4 ? "培训二" : "培训一", "BiaoTi", "考务一", "KaoDian", "01", "KaoChang", n <= 2 ? "001" : "002", "ZuoHao", "0" + n);
+                ui.Execute("insert into ExamPlace values(?,?,?,?,?,?,?)", "考务一", "01", "009", "旧", "旧", 99, "");
+                var f = ui.Open<PrintAssignExamTable>("打印考场编排表");
+                Pick(ui, f, "cBiaoTi", "考务一");
+                Pick(ui, f, "cKaoDian", "01");
+                Press(ui, f, "bMake");
+                ui.Message("OK");
+                ui.Wait(() => Ui.Query(ui.Main.conn, "select * from ExamPlace where KaoChang='009'").Rows.Count == 0 ? "" : null, "ExamPlace rebuilt");
+                Assert.Equal(new[] { "001|车工|车工卷|2|培训一", "002|车工|车工卷|1|培训一", "002|车工|车工卷|1|培训二", "002|钳工|钳工卷|1|培训一" },
+                    ui.Query("select KaoChang,Worktype,PaperName,RenShu,GradeName from ExamPlace order by KaoChang,Worktype,GradeName").Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray());
+                ui.Do(() => f.Close());
+                f = ui.Open<PrintAssignExamTable>("打印考场编排表");
+                Pick(ui, f, "cKaoDian", "01");
+                Assert.Equal(4, Grid(ui, f).Length);
+                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Preview();
+            }
+        }
     }
 }
