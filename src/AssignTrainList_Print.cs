@@ -646,6 +646,7 @@ namespace gongkao2008
                     t_jc = "√";
                 else
                     t_jc = "×";
+                g.DrawString(t_jc, fontBody, new SolidBrush(Color.Black), titleRect, StrF);
 
                 titleRect.Offset(10, 0);//正文中工勤技能
                 titleRect.Width = 10;
@@ -653,6 +654,7 @@ namespace gongkao2008
                     t_jc = "√";
                 else
                     t_jc = "×";
+                g.DrawString(t_jc, fontBody, new SolidBrush(Color.Black), titleRect, StrF);
                 g.DrawLine(pn, px, py + 12 + i * height, px + 180, py + 12 + i * height);
                 titleRect.Offset(-170, height);
                 rowNum++;

@@ -56,6 +56,11 @@ namespace gongkao2008.Tests
             });
         }
 
+        static string[] Rows(DataTable t)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
+        }
+
         static string[] Col(DataTable t, int k = 0)
         {
             return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[k])).ToArray();
@@ -207,6 +212,75 @@ namespace gongkao2008.Tests
                 ui.Click(C<Button>(ui, f, "bPrint"));
                 ui.Preview();
             }
+        }
+
+        // 培训一: 车工 三级 ×2 and 五级, 钳工 三级; 培训二: 车工 二级 (a paper for kind 技师, not unified). Units 单位甲 and 单位乙.
+        static void SeedTraining(Ui ui)
+        {
+            Seed(ui);
+            ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "701", "车工技师卷", 2, false);
+            ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values(?,?,?)", "101", "701", 2);
+            Person(ui, 1, "4100100000", "101", 3, "培训一", "KaoHao", "4100110130100101");
+            Person(ui, 2, "4100200000", "101", 3, "培训一");
+            Person(ui, 3, "4100100000", "101", 1, "培训一");
+            Person(ui, 4, "4100100000", "102", 3, "培训一");
+            Person(ui, 5, "4100200000", "101", 4, "培训二");
+        }
+
+        [Fact]
+        public void TrainingSiteCountsPerWorktypeAndLevelArePrinted()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedTraining(ui);
+                var f = ui.Open<AssignTrainplace_WorktypePersonNum>("培训点工种人数统计");
+                Pick(ui, f, "cApplyGrade", "所有级别");
+                Press(ui, f, "bStat");
+                Assert.Equal(new[] { "培训一|车工|True|1|0|2|0|0|3", "培训一|钳工|True|0|0|1|0|0|1", "培训二|车工|False|0|0|0|1|0|1" }, Grid(ui, f));
+                Assert.Equal(3, ui.Query("select * from TrainPersonNum where ApplyGrade=?", "所有级别").Rows.Count);
+                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Preview();
+            }
+        }
+
+        [Fact]
+        public void TrainingRostersBySiteAndUnitPrintAndExport()
+        {
+            string site = Path.Combine(Ui.Dir, "site.xls"), unit = Path.Combine(Ui.Dir, "unit.xls");
+            File.Delete(site);
+            File.Delete(unit);
+            using (Ui ui = new Ui())
+            {
+                SeedTraining(ui);
+                var f = ui.Open<AssignTrainList_Print>("AssignTrainList_Print");
+                Pick(ui, f, "comboBoxNo1", "省直");
+                Press(ui, f, "bConfirmWorkplace");
+                Pick(ui, f, "cApplyGrade", "五至三级");
+                Pick(ui, f, "cApplyWorktype", "车工");
+                Press(ui, f, "bConfirm");
+                Assert.Equal("3", ui.On(() => f.Controls.Find("tXuanZhongRenShu", true)[0].Text));
+                Pick(ui, f, "cPrintTrainPlace", "培训一");
+                ui.Click(C<Button>(ui, f, "bPrintTrainPlace"));
+                ui.Preview();
+                ui.Click(C<Button>(ui, f, "bOutputTrainPlace"));
+                ui.ChooseFile(site);
+                Assert.Equal("导出信息完成", ui.Message());
+                Pick(ui, f, "cPrintWorkplace", "单位乙");
+                ui.Click(C<Button>(ui, f, "bPrintWorkplace"));
+                ui.Preview();
+                ui.Click(C<Button>(ui, f, "bOutputWorkplace"));
+                ui.ChooseFile(unit);
+                Assert.Equal("导出信息完成", ui.Message());
+            }
+            var c = Ui.Connect(site);
+            Assert.Equal(new[] { "考生1|410102198001000001|三级|车工|4100110130100101|培训一|省直|单位甲|√|×", "考生2|410102198001000002|三级|车工||培训一|省直|单位乙|√|×", "考生3|410102198001000003|五级|车工||培训一|省直|单位甲|√|×" },
+                Rows(Ui.Query(c, "select 姓名,身份证号,申报级别,申报工种,准考证号,培训点,一,二,职业道德,工勤技能岗位职业能力测试 from Information order by 身份证号")));
+            c.Close();
+            c = Ui.Connect(unit);
+            Assert.Equal(new[] { "考生2|车工|三级|单位乙" }, Rows(Ui.Query(c, "select 姓名,申报工种,申报级别,二 from Information")));
+            c.Close();
+            File.Delete(site);
+            File.Delete(unit);
         }
     }
 }
