@@ -784,8 +784,8 @@ namespace gongkao2008
 			da.SelectCommand=cmd;
 			cmd.CommandText="select distinct BiaoTi from Information where BiaoTi is not null and BiaoTi<>'' order by BiaoTi";
 			da.Fill(BiaoTiTable);
-			cBiaoTi.DataSource=BiaoTiTable;
 			cBiaoTi.DisplayMember="BiaoTi";
+			cBiaoTi.DataSource=BiaoTiTable;
 
 			// Site codes are first loaded only from records with an empty BianHao. Picking a title
 			// then reloads the list from all of that title's records.
@@ -1744,7 +1744,7 @@ namespace gongkao2008
 				myGraphics.DrawString(String.Format("{0}年某省机关事业单位工勤技能岗位一级考核座次表",mf.year), itemFont, new SolidBrush(Color.Black),myRect, myStringFormat);
 			myRect.Height=4;myRect.Offset(0,8);
 			myGraphics.DrawString(String.Format("编排标题:{0}  考点名称:{1}  考点代码:{2}  考场:{3}",biaoTiOrKaoDian[0],biaoTiOrKaoDian[1],
-				cKaoDian.Text, InfoTable.Rows[rowNum]["KaoChang"].ToString().Trim()), itemFont1, new SolidBrush(Color.Black),myRect, myStringFormat);
+				InfoTable.Rows[rowNum]["KaoDian"], InfoTable.Rows[rowNum]["KaoChang"].ToString().Trim()), itemFont1, new SolidBrush(Color.Black),myRect, myStringFormat);
 
 			nTop+=15;
 			// The seat grid is indented 20 mm and starts 15 mm below the top margin.
@@ -1793,9 +1793,7 @@ namespace gongkao2008
 			Image img;	
 			try
 			{
-				// Unlike the ticket, this path puts a backslash between databasePath and the file
-				// name.
-				string filename=String.Format(@"{0}\{1}.JPG",mf.databasePath,
+				string filename=String.Format(@"{0}{1}.JPG",mf.databasePath,
 					row["ShenFenZH"].ToString().Trim());
 				img=Image.FromFile(filename);
 				Point[] imagePoints={ new Point(LeftTop.X+12,LeftTop.Y), new Point(LeftTop.X +12+25,LeftTop.Y), 
@@ -1807,7 +1805,7 @@ namespace gongkao2008
 			{
 				try
 				{
-					string filename=String.Format(@"{0}\{1}.JPG",mf.databasePath,
+					string filename=String.Format(@"{0}{1}.JPG",mf.databasePath,
 						row["BianHao"].ToString().Trim());
 					img=Image.FromFile(filename);
 					Point[] imagePoints={ new Point(LeftTop.X+12,LeftTop.Y), new Point(LeftTop.X +12+25,LeftTop.Y), 

@@ -519,9 +519,7 @@ namespace gongkao2008
         {
             try
             {
-                // A backslash is inserted between databasePath and the file name here. The ticket
-                // code path appends the name directly.
-                string filename = string.Format(@"{0}\{1}.JPG", this.mf.databasePath, row["BianHao"].ToString().Trim());
+                string filename = string.Format(@"{0}{1}.JPG", this.mf.databasePath, row["BianHao"].ToString().Trim());
                 System.Drawing.Image image = System.Drawing.Image.FromFile(filename);
                 // The three points are the image's top-left, top-right and bottom-left corners,
                 // which scale the photo to 25 x 31 units.

@@ -282,5 +282,46 @@ namespace gongkao2008.Tests
             File.Delete(site);
             File.Delete(unit);
         }
+
+        // Place 01 of 考务一: 考生1-3 in room 001 (考生1 with a photo), 考生4 in 002; each with a ticket number.
+        static void SeedTickets(Ui ui)
+        {
+            Seed(ui);
+            for (int n = 1; n <= 4; n++)
+                Person(ui, n, "4100100000", n == 4 ? "102" : "101", 3, "培训一", "BiaoTi", "考务一", "KaoDian", "01", "KaoChang", n <= 3 ? "001" : "002",
+                    "ZuoHao", "0" + n, "KaoHao", "41001" + (n == 4 ? "102" : "101") + "301" + (n <= 3 ? "001" : "002") + "0" + n);
+            using (var b = new System.Drawing.Bitmap(50, 70))
+                b.Save(Ui.Photos + "410102198001000001.JPG", System.Drawing.Imaging.ImageFormat.Jpeg);
+        }
+
+        [Fact]
+        public void TheoryTicketsSaveSessionsAndPrintTicketsRegisterSeatsAndPapers()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedTickets(ui);
+                var f = ui.Open<PrintLiLunZKZ>("打印理论准考证");
+                Pick(ui, f, "cBiaoTi", "考务一");
+                Pick(ui, f, "cKaoDian", "01");
+                string[] v = { "第一中学", "基础知识", "2008", "5", "10", "9:00", "10:30", "专业知识", "2008", "5", "10", "14:00", "15:30" };
+                string[] boxes = { "tKaoDian", "tLiLun1", "tLiLun1Year", "tLiLun1Month", "tLiLun1Day", "tLiLun1Begin", "tLiLun1End", "tLiLun2", "tLiLun2Year", "tLiLun2Month", "tLiLun2Day", "tLiLun2Begin", "tLiLun2End" };
+                for (int i = 0; i < v.Length; i++)
+                {
+                    TextBox t = C<TextBox>(ui, f, boxes[i]);
+                    ui.Do(() => t.Text = v[i]);
+                }
+                Press(ui, f, "bSave");
+                Assert.Equal(new[] { "考务一|01|第一中学|1|基础知识|2008|5|10|9:00|10:30", "考务一|01|第一中学|2|专业知识|2008|5|10|14:00|15:30" },
+                    Rows(ui.Query("select * from LiLunKaoDianXinXi order by ChangCi")));
+                RadioButton r = C<RadioButton>(ui, f, "rKaoDian");
+                ui.Do(() => r.Checked = true);
+                Pick(ui, f, "cKaoChang", "所有考场");
+                foreach (string b in new[] { "bPrintZKZ", "bPrintZKZB5", "bPrintDFC", "bPrintZCB1", "bPrintFFB" })
+                {
+                    ui.Click(C<Button>(ui, f, b));
+                    ui.Preview();
+                }
+            }
+        }
     }
 }
