@@ -323,5 +323,24 @@ namespace gongkao2008.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TheoryTicketsAreReprintedForPeopleLookedUp()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedTickets(ui);
+                var f = ui.Open<PrintLiLunZKZSupply>("补打理论准考证");
+                TextBox t = C<TextBox>(ui, f, "tCondition");
+                foreach (string who in new[] { "考生1", "41001102301002" + "04", "410102198001000003" })
+                {
+                    ui.Do(() => t.Text = who);
+                    Press(ui, f, "bQuery");
+                }
+                Assert.Equal(new[] { "考生1", "考生4", "考生3" }, Grid(ui, f, "dataGridView1").Select(r => r.Split('|').First(x => x.StartsWith("考生"))).ToArray());
+                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Preview();
+            }
+        }
     }
 }
