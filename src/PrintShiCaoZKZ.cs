@@ -166,19 +166,22 @@ namespace gongkao2008
                 int num = 0;
                 string str2 = "";
                 string str3 = "";
+                int onPage = 0;
                 foreach (DataRow row in this.infoTable.Rows)
                 {
                     // A new page starts whenever trade, KaoDian or room differs from the previous
-                    // row. For example, rows in rooms 01, 01, 02 give allYe = 2, with
-                    // pageFirstRowIndex[1] = 0 and pageFirstRowIndex[2] = 2.
-                    if (((row["Gzmc"].ToString() != str) || (row["KaoDian"].ToString() != str2)) || (row["KaoChang"].ToString() != str3))
+                    // row, or after 30 rows. For example, rows in rooms 01, 01, 02 give allYe = 2,
+                    // with pageFirstRowIndex[1] = 0 and pageFirstRowIndex[2] = 2.
+                    if (((row["Gzmc"].ToString() != str) || (row["KaoDian"].ToString() != str2)) || (row["KaoChang"].ToString() != str3) || onPage == 30)
                     {
                         this.allYe++;
                         this.pageFirstRowIndex[this.allYe] = num;
                         str = row["Gzmc"].ToString();
                         str2 = row["KaoDian"].ToString();
                         str3 = row["KaoChang"].ToString();
+                        onPage = 0;
                     }
+                    onPage++;
                     num++;
                 }
                 // The page range covers exactly the counted groups, so the PrintPage handler stops

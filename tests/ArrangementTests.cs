@@ -342,5 +342,36 @@ namespace gongkao2008.Tests
                 ui.Preview();
             }
         }
+
+        // Waits for the print preview and returns its page count before it draws and closes.
+        static int PreviewPages(Ui ui)
+        {
+            PrintPreview p = ui.Form<PrintPreview>();
+            int pages = ui.On(() => p.Controls.OfType<PrintPreviewControl>().Single().Document.PrinterSettings.ToPage);
+            ui.Preview();
+            return pages;
+        }
+
+        [Fact]
+        public void PracticalRegisterPrintsEveryRowThirtyAPage()
+        {
+            using (Ui ui = new Ui())
+            {
+                Seed(ui);
+                for (int n = 1; n <= 34; n++)
+                    Person(ui, n, "4100100000", n > 32 ? "102" : "101", 3, "培训一", "ShiCaoKD", n == 34 ? "实操点二" : "实操点一", "ShiCaoSJ", "5月1日",
+                        "BiaoTi", "考务一", "KaoDian", "01", "KaoChang", n > 32 ? "002" : "001", "ZuoHao", (n % 30 + 1).ToString("D2"));
+                var f = ui.Open<PrintShiCaoZKZ>("打印实操登分册");
+                Press(ui, f, "bConfirmWorkplace");
+                Pick(ui, f, "cApplyGrade", "所有级别");
+                Pick(ui, f, "cShiCaoKD", "实操点一");
+                Press(ui, f, "bConfirm");
+                Assert.Equal(33, Grid(ui, f).Length);
+                ui.Click(C<Button>(ui, f, "bPrintDFC"));
+                Assert.Equal(3, PreviewPages(ui));
+                Press(ui, f, "button1");
+                Assert.Equal(new[] { "实操点一|5月1日|车工|三级|32", "实操点一|5月1日|钳工|三级|1", "实操点二|5月1日|钳工|三级|1" }, Grid(ui, f, "dataGridView2"));
+            }
+        }
     }
 }
