@@ -100,7 +100,7 @@ namespace gongkao2008
 
             // Only reads counts saved by an earlier statistic run and does not recount. If no run
             // was saved, the grid shows only a zero totals row.
-            cmd.CommandText = "select WorkplacePreCode,workplace,sum,chuji,zhongji,gaoji,jishi,gaojishi from WorkplacePersonNum where WorkplacePreCode=? and Grade=? order by workplace";
+            cmd.CommandText = "select WorkplaceCode,workplace,sum,chuji,zhongji,gaoji,jishi,gaojishi from WorkplacePersonNum where WorkplacePreCode=? and Grade=? order by workplace";
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("@WorkplacePreCode", pre ?? "");
             cmd.Parameters.AddWithValue("@Grade", cApplyGrade.Text);

@@ -168,6 +168,10 @@ namespace gongkao2008
             // sub-units under the chosen workplace code are included.
             cmd.CommandText = "select * from GongZhong left join Information on GongZhong.Xgz=Information.BaoKaoGZCode where (AllCode like ? or AllCode is null)";
             SetParameters(cmd, MyMenu.PreCode + "%");
+                if (cApplyGrade.Text == "等级")
+                    cmd.CommandText += " and ExamNoCode=1";
+                else if (cApplyGrade.Text != "所有级别")
+                    cmd.CommandText += string.Format(" and BaoKaoJBCode={0}", Convert.ToByte(gradeTable.Rows[cApplyGrade.SelectedIndex]["GradeCode"]));
                 if (checkBox1.Checked)
                 {
                     cmd.CommandText += " and HeGe='合格'";

@@ -373,5 +373,47 @@ namespace gongkao2008.Tests
                 Assert.Equal(new[] { "实操点一|5月1日|车工|三级|32", "实操点一|5月1日|钳工|三级|1", "实操点二|5月1日|钳工|三级|1" }, Grid(ui, f, "dataGridView2"));
             }
         }
+
+        [Fact]
+        public void UnitCountsAreCountedShownAndPrinted()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedTraining(ui);
+                var f = ui.Open<PrintWorkplacePersonNum>("打印各单位人数统计表");
+                Pick(ui, f, "comboBoxNo1", "省直");
+                Pick(ui, f, "cApplyGrade", "所有级别");
+                Press(ui, f, "bStatistic");
+                string[] counts = Grid(ui, f);
+                Assert.Equal(new[] { "002|单位乙|2|0|0|1|1|0", "001|单位甲|3|1|0|2|0|0" }, counts.Take(2).Select(r => string.Join("|", r.Split('|').Take(8))));
+                ui.Do(() => f.Close());
+                f = ui.Open<PrintWorkplacePersonNum>("打印各单位人数统计表");
+                Pick(ui, f, "comboBoxNo1", "省直");
+                Pick(ui, f, "cApplyGrade", "所有级别");
+                Press(ui, f, "bConfirm");
+                Assert.Equal(counts, Grid(ui, f));
+                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Preview();
+            }
+        }
+
+        [Fact]
+        public void WorktypeCountsFollowTheChosenLevelAndPrint()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedTraining(ui);
+                var f = ui.Open<PrintWorktypePersonNum>("打印工种人数统计表");
+                Pick(ui, f, "comboBoxNo1", "省直");
+                Pick(ui, f, "cApplyGrade", "三级");
+                Press(ui, f, "bStatistic");
+                Assert.Equal(new[] { "101|车工|2|0|0|2|0|0", "102|钳工|1|0|0|1|0|0" }, Grid(ui, f).Take(2));
+                Pick(ui, f, "cApplyGrade", "所有级别");
+                Press(ui, f, "bStatistic");
+                Assert.Equal(new[] { "101|车工|4|1|0|2|1|0", "102|钳工|1|0|0|1|0|0" }, Grid(ui, f).Take(2));
+                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Preview();
+            }
+        }
     }
 }
