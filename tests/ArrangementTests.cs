@@ -415,5 +415,28 @@ namespace gongkao2008.Tests
                 ui.Preview();
             }
         }
+
+        [Fact]
+        public void RosterShowsTheChosenUnitLevelAndWorktypeAndPrints()
+        {
+            using (Ui ui = new Ui())
+            {
+                Seed(ui);
+                for (int n = 1; n <= 4; n++)
+                    Person(ui, n, n == 4 ? "4100200000" : "4100100000", n == 3 ? "102" : "101", 3, "培训一", "ZhengShuJBCode", 1, "ZhengShuGZCode", "101", "ShenHe", n == 1 ? "2008年审核" : "");
+                var f = ui.Open<PrintPersonList>("打印技工名册表");
+                Pick(ui, f, "comboBoxNo1", "省直");
+                Pick(ui, f, "comboBoxNo2", "单位甲");
+                Press(ui, f, "bConfirmWorkplace");
+                Pick(ui, f, "cApplyGrade", "三级");
+                Pick(ui, f, "cApplyWorktype", "车工");
+                RadioButton r = C<RadioButton>(ui, f, "rAsWorkplace");
+                ui.Do(() => r.Checked = true);
+                Press(ui, f, "bConfirm");
+                Assert.Equal(new[] { "考生1", "考生2" }, Grid(ui, f).Select(x => x.Split('|')[0]));
+                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Preview();
+            }
+        }
     }
 }
