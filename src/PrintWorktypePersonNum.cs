@@ -171,7 +171,10 @@ namespace gongkao2008
                 if (cApplyGrade.Text == "等级")
                     cmd.CommandText += " and ExamNoCode=1";
                 else if (cApplyGrade.Text != "所有级别")
-                    cmd.CommandText += string.Format(" and BaoKaoJBCode={0}", Convert.ToByte(gradeTable.Rows[cApplyGrade.SelectedIndex]["GradeCode"]));
+                {
+                    cmd.CommandText += " and BaoKaoJBCode=?";
+                    cmd.Parameters.AddWithValue("?", Convert.ToByte(gradeTable.Rows[cApplyGrade.SelectedIndex]["GradeCode"]));
+                }
                 if (checkBox1.Checked)
                 {
                     cmd.CommandText += " and HeGe='合格'";
