@@ -389,6 +389,17 @@ namespace gongkao2008
                     return;
                     
             }
+            RenameChildren(treeView1.SelectedNode);
+        }
+
+        // The units below take the changed code into their Names too, as their AllCode rows did.
+        private void RenameChildren(TreeNode n)
+        {
+            foreach (TreeNode c in n.Nodes)
+            {
+                c.Name = n.Name + c.Name.Substring(n.Name.Length);
+                RenameChildren(c);
+            }
         }
 
         /// <summary>

@@ -21,9 +21,9 @@ namespace System.Data.OleDb
             sql = Regex.Replace(sql, @"\bdelete\s+\*\s*from\b", "delete from", I);
             sql = Regex.Replace(sql, @"\b(left|right)\s*\(", "jet_$1(", I);
             sql = Regex.Replace(sql, @"\blen\s*\(", "length(", I);
-            // + joining text: KaoChangJiLu=KaoChangJiLu+? and AllCode=?+No2Code+No3Code+No4Code
+            // + joining text: KaoChangJiLu=KaoChangJiLu+? and AllCode=?+No2Code+No3Code+No4Code (or No1Code+?+...)
             sql = Regex.Replace(sql, @"\bKaoChangJiLu\s*\+\s*\?", "KaoChangJiLu||?", I);
-            sql = Regex.Replace(sql, @"\s*\+\s*(?=No[234]Code\b)", "||", I);
+            sql = Regex.Replace(sql, @"\s*\+\s*(?=No[234]Code\b)|(?<=\bNo[123]Code)\s*\+\s*(?=\?)", "||", I);
             Match m = twoTableUpdate.Match(sql);
             if (m.Success)
                 sql = string.Format("update {0} as {1} set {4} from {2} as {3} where {5}",

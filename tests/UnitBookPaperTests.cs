@@ -1,0 +1,108 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace gongkao2008.Tests
+{
+    /// <summary>Units, books and papers: the 设置 and 教材试卷 screens.</summary>
+    public class UnitBookPaperTests
+    {
+        static T Get<T>(Ui ui, Form f, string name) where T : Control
+        {
+            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First());
+        }
+
+        static Button Btn(Ui ui, Form f, string name)
+        {
+            return Get<Button>(ui, f, name);
+        }
+
+        static string[] Col(DataTable t, int c = 0)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[c])).ToArray();
+        }
+
+        static string[] Pairs(DataTable t)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(Convert.ToString))).ToArray();
+        }
+
+        /// <summary>Answers the unit dialog the click opens with this code and name.</summary>
+        static void NameAndCode(Ui ui, Button b, string code, string name)
+        {
+            ui.Click(b);
+            SetWorkplace_NameAndCode d = ui.Form<SetWorkplace_NameAndCode>();
+            Button ok = Btn(ui, d, "buttonConfirm");
+            ui.Do(() => { d.textBoxCode.Text = code; d.textBoxName.Text = name; ok.PerformClick(); });
+            ui.Gone(d);
+            ui.Do(() => { });
+        }
+
+        [Fact]
+        public void UnitsAreAddedRenamedDeletedPrintedExportedAndImported()
+        {
+            string doc = Path.Combine(Ui.Dir, "units.doc"), other = Path.Combine(Ui.Dir, "units.mdb");
+            using (Ui ui = new Ui())
+            {
+                ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100000000", "41", "郑州市", "000", "", "000", "", "00", "");
+                SetWorkplace f = ui.Open<SetWorkplace>("单位设置");
+                TreeView tree = Get<TreeView>(ui, f, "treeView1");
+                Func<string, TreeNode> node = name => tree.Nodes.Find(name, true).First();
+                ui.Do(() => tree.SelectedNode = tree.Nodes["00"].Nodes["41"]);
+                NameAndCode(ui, Btn(ui, f, "buttonAdd"), "001", "教育局");
+                ui.Do(() => tree.SelectedNode = node("41001"));
+                NameAndCode(ui, Btn(ui, f, "buttonAdd"), "002", "一中");
+                ui.Do(() => tree.SelectedNode = node("41001002"));
+                NameAndCode(ui, Btn(ui, f, "buttonAdd"), "03", "初三");
+                Assert.Equal(new[] { "4100000000", "4100100000", "4100100200", "4100100203" }, Col(ui.Query("select AllCode from BelongFor order by AllCode")));
+                Assert.Equal("初三", ui.Query("select No4 from BelongFor where AllCode=?", "4100100203").Rows[0][0]);
+                Assert.Equal("教育局", ui.Query("select No2 from BelongFor where AllCode=?", "4100100203").Rows[0][0]);
+
+                // rename (and recode) the second-level unit: its whole branch follows
+                ui.Do(() => tree.SelectedNode = node("41001"));
+                NameAndCode(ui, Btn(ui, f, "buttonEdit"), "005", "教体局");
+                Assert.Equal(new[] { "4100000000|", "4100500000|教体局", "4100500200|教体局", "4100500203|教体局" }, Pairs(ui.Query("select AllCode,No2 from BelongFor order by AllCode")));
+                ui.Execute("insert into Information(BianHao,AllCode,XingMing) values(?,?,?)", "4100500200x", "4100500200", "张三");
+
+                // print the branch
+                ui.Do(() => tree.SelectedNode = node("41"));
+                ui.Click(Btn(ui, f, "buttonPrint"));
+                ui.Message("OK");
+                ui.Preview();
+
+                // export the branch's list
+                File.Delete(doc);
+                ui.Click(Btn(ui, f, "bOutput"));
+                ui.ChooseFile(doc);
+                Assert.Contains("导出成功", ui.Message());
+                Assert.Equal(new[] { "单位名称及工考报名单位代码清单", "单位名称\t单位代码", "郑州市\t4100000000", "  教体局\t4100500000", "    一中\t4100500200", "      初三\t4100500203" },
+                    File.ReadAllLines(doc).Where(l => l != "").ToArray());
+
+                // delete the third-level unit: its rows and its candidates go
+                ui.Do(() => tree.SelectedNode = node("41005").Nodes[0]);
+                ui.Click(Btn(ui, f, "buttonDelete"));
+                ui.Message("OK");
+                ui.Do(() => { });
+                Assert.Equal(new[] { "4100000000", "4100500000" }, Col(ui.Query("select AllCode from BelongFor order by AllCode")));
+                Assert.Empty(ui.Query("select * from Information").Rows);
+
+                // import units from another database: new rows added, existing ones updated
+                Ui.MakeDatabase(other);
+                var c = Ui.Connect(other);
+                Ui.Execute(c, "insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100000000", "41", "郑州", "000", "", "000", "", "00", "");
+                Ui.Execute(c, "insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4200100000", "42", "开封市", "001", "财政局", "000", "", "00", "");
+                c.Close();
+                ui.Click(Btn(ui, f, "bAccept"));
+                ui.ChooseFile(other);
+                Assert.Equal("接收完毕", ui.Message());
+                Assert.Equal(new[] { "4100000000|郑州", "4100500000|郑州市", "4200100000|开封市" },
+                    Pairs(ui.Query("select AllCode,No1 from BelongFor order by AllCode")));
+            }
+            File.Delete(doc);
+            File.Delete(other);
+        }
+    }
+}
