@@ -104,5 +104,69 @@ namespace gongkao2008.Tests
             File.Delete(doc);
             File.Delete(other);
         }
+
+        /// <summary>Opens the modeless input dialog with the button, picks the combos' texts and confirms.</summary>
+        static void Input<T>(Ui ui, Button b, params string[] texts) where T : Form
+        {
+            ui.Click(b);
+            T d = ui.Form<T>();
+            ComboBox[] boxes = ui.On(() => d.Controls.OfType<ComboBox>().OrderBy(c => c.Name).ToArray());
+            ui.Do(() => { for (int i = 0; i < texts.Length; i++) boxes[i].Text = texts[i]; });
+            ui.Do(() => d.Controls.Find("buttonConfirm", true).OfType<Button>().First().PerformClick());
+            ui.Gone(d);
+            ui.Do(() => { });
+        }
+
+        static void SeedWorktypes(Ui ui)
+        {
+            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "102", "电工", "机械", false);
+        }
+
+        [Fact]
+        public void WorktypeBooksAreAddedChangedAndPrinted()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedWorktypes(ui);
+                ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "001", "车工教材", 20.0, true);
+                ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "002", "电工教材", 25.0, false);
+                SetBookForWorktype f = ui.Open<SetBookForWorktype>("设置工种对应的教材");
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "车工教材", "车工");
+                Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "车工教材", "电工");
+                Assert.Equal(new[] { "101|001", "102|001" }, Pairs(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by WorktypeCode")));
+                ui.Do(() => grid.CurrentCell = grid.Rows[1].Cells[0]);
+                Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "电工教材", "电工");
+                Assert.Equal(new[] { "101|001", "102|002" }, Pairs(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by WorktypeCode")));
+                Assert.Equal("电工教材", ui.On(() => grid.Rows[1].Cells[1].Value));
+                ui.Click(Btn(ui, f, "buttonPrint"));
+                ui.Preview();
+            }
+        }
+
+        [Fact]
+        public void WorktypePapersAreAddedChangedAndPrinted()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedWorktypes(ui);
+                ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "601", "车工等级卷", 1, true);
+                ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "602", "电工等级卷", 1, false);
+                ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "701", "车工技师卷", 2, false);
+                SetPaperForWorktype f = ui.Open<SetPaperForWorktype>("设置试卷对应工种");
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "等级", "车工等级卷", "车工");
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "技师", "车工技师卷", "车工");
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "等级", "车工等级卷", "电工");
+                Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|601" }, Pairs(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
+                ui.Do(() => grid.CurrentCell = grid.Rows[2].Cells[0]);
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "等级", "电工等级卷", "电工");
+                Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|602" }, Pairs(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
+                Assert.Equal("电工等级卷", ui.On(() => grid.Rows[2].Cells[1].Value));
+                ui.Click(Btn(ui, f, "buttonPrint"));
+                ui.Preview();
+            }
+        }
     }
 }
