@@ -168,5 +168,80 @@ namespace gongkao2008.Tests
                 ui.Preview();
             }
         }
+
+        static void Candidate(Ui ui, string id, string allCode, string worktype, bool jc, bool zy)
+        {
+            ui.Execute("insert into Information(BianHao,AllCode,XingMing,BaoKaoGZCode,JiaoCaiJC,JiaoCaiZY) values(?,?,?,?,?,?)", allCode + id, allCode, "考生" + id, worktype, jc, zy);
+        }
+
+        [Fact]
+        public void BooksAreCountedPrintedExportedAndTheFiguresAccepted()
+        {
+            string xls = Path.Combine(Ui.Dir, "books.xls");
+            File.Delete(xls);
+            using (Ui ui = new Ui())
+            {
+                SeedWorktypes(ui);
+                ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100100000", "41", "郑州市", "001", "教育局", "000", "", "00", "");
+                ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "001", "车工教材", 20.0, true);
+                ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "002", "职业道德", 10.0, true);
+                ui.Execute("insert into BookForWorktype(WorktypeCode,BookCode) values(?,?)", "101", "001");
+                Candidate(ui, "1", "4100100000", "101", true, true);
+                Candidate(ui, "2", "4100100000", "101", true, false);
+                Candidate(ui, "3", "4100100000", "101", false, true);
+                Candidate(ui, "4", "4100100000", "102", true, true);
+                Candidate(ui, "5", "4200100000", "101", true, true);
+                StatBook f = ui.Open<StatBook>("教材统计");
+                GetInfoWorkplace unit = ui.On(() => f.Controls.Find("GetWorkplacePanel", true)[0].Controls.OfType<GetInfoWorkplace>().First());
+                ComboBox no1 = Get<ComboBox>(ui, unit, "comboBoxNo1");
+                ui.Do(() => no1.SelectedIndex = 0);
+                Button confirm = Btn(ui, f, "bConfirmWorkplace");
+                ui.Do(() => confirm.PerformClick());
+                ComboBox worktype = Get<ComboBox>(ui, f, "cApplyWorktype");
+                ui.Do(() => worktype.SelectedIndex = worktype.FindStringExact("车工"));
+                ui.Click(Btn(ui, f, "bStat"));
+                StatStyle style = ui.Form<StatStyle>();
+                Button ok = Btn(ui, style, "bConfirm");
+                ui.Do(() => { style.rFromInformation.Checked = true; ok.PerformClick(); });
+                ui.Gone(style);
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Do(() =>
+                {
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["BookName"].Value.Equals("车工教材"));
+                    row.Cells["ManualNumber"].Value = 3;
+                    ((DataRowView)row.DataBoundItem).EndEdit();
+                });
+                Assert.Equal(new[] { "职业道德|2|0|20", "车工教材|2|3|100" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>()
+                    .Select(r => string.Join("|", new[] { "BookName", "BookNumber", "ManualNumber", "TotalMoney" }.Select(c => Convert.ToString(r.Cells[c].Value)))).OrderBy(x => x, StringComparer.Ordinal).ToArray()));
+                ui.Click(Btn(ui, f, "bSave"));
+                Assert.Equal("保存成功", ui.Message());
+                Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|0" }, Pairs(ui.Query("select * from BookStat order by BookCode")));
+
+                ui.Click(Btn(ui, f, "bPrint"));
+                ui.Preview();
+                ui.Click(Btn(ui, f, "button1"));
+                ui.ChooseFile(xls);
+                Assert.Equal("导出数据完成", ui.Message());
+                ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
+                var c = Ui.Connect(xls);
+                Assert.Equal(new[] { "41|101|001|车工教材|2|3|20|100", "41|101|002|职业道德|2|0|10|20" }, Pairs(Ui.Query(c, "select * from BookStat order by BookCode")));
+                // the figures come back changed: they replace the unit's rows
+                Ui.Execute(c, "update BookStat set ManualNumber=? where BookCode=?", 7, "002");
+                c.Close();
+                ui.Execute("insert into BookStat values(?,?,?,?,?)", "41", "101", "009", 1, 1);
+                ui.Execute("insert into BookStat values(?,?,?,?,?)", "41", "102", "001", 5, 5);
+                ui.Do(() => f.Close());
+                AcceptBookNumber a = ui.Open<AcceptBookNumber>("接收教材信息");
+                ui.Click(Btn(ui, a, "bOpenFile"));
+                ui.ChooseFile(xls);
+                DataGridView rows = Get<DataGridView>(ui, a, "dataGridView1");
+                ui.Wait(() => rows.Rows.Count == 2 ? "" : null, "the workbook's rows");
+                ui.Click(Btn(ui, a, "bAccept"));
+                Assert.Equal("接收完毕", ui.Message());
+                Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|7", "41|102|001|5|5" },
+                    Pairs(ui.Query("select * from BookStat order by WorktypeCode,BookCode")));
+            }
+            File.Delete(xls);
+        }
     }
 }
