@@ -381,7 +381,7 @@ namespace gongkao2008
                     string paperName = InfoTable.Rows[0]["PaperName"].ToString().Trim();
                     string paperCode = InfoTable.Rows[0]["pu.PaperCode"].ToString().Trim();
                     string workType = InfoTable.Rows[0]["Gzmc"].ToString().Trim();
-                    bool isUnify = Convert.ToBoolean(InfoTable.Rows[0]["IsUnify"]);
+                    bool isUnify = InfoTable.Rows[0]["IsUnify"] != DBNull.Value && Convert.ToBoolean(InfoTable.Rows[0]["IsUnify"]);
                     num = 0;     
                     chu = 0;     
                     zhong = 0;   
@@ -504,7 +504,7 @@ namespace gongkao2008
                             paperName = dr["PaperName"].ToString().Trim();
                             paperCode = dr["pu.PaperCode"].ToString().Trim();
                             workType = dr["Gzmc"].ToString().Trim();
-                            isUnify = Convert.ToBoolean(dr["IsUnify"]);
+                            isUnify = dr["IsUnify"] != DBNull.Value && Convert.ToBoolean(dr["IsUnify"]);
                             num =1;
                             int gzjb = Convert.ToInt32(dr["BaoKaoJBCode"]);
                             switch (gzjb)

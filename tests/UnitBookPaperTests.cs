@@ -20,6 +20,17 @@ namespace gongkao2008.Tests
             return Get<Button>(ui, f, name);
         }
 
+        /// <summary>For use on the UI thread (inside ui.Do).</summary>
+        static T Get<T>(Form f, string name) where T : Control
+        {
+            return f.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        static Button Btn(Form f, string name)
+        {
+            return Get<Button>(f, name);
+        }
+
         static string[] Col(DataTable t, int c = 0)
         {
             return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[c])).ToArray();
@@ -240,6 +251,96 @@ namespace gongkao2008.Tests
                 Assert.Equal("接收完毕", ui.Message());
                 Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|7", "41|102|001|5|5" },
                     Pairs(ui.Query("select * from BookStat order by WorktypeCode,BookCode")));
+            }
+            File.Delete(xls);
+        }
+
+        /// <summary>
+        /// Exam kind 1 under the name StatPaper switches on; papers 601 (unified, 车工) and 602 (电工),
+        /// none for 钳工. Title 第一批, site 01: room 01 has 12 车工 (三级) and 3 电工 (四级), room 02
+        /// has 1 钳工 (四级) and 7 车工 (三级).
+        /// </summary>
+        static void SeedPapers(Ui ui)
+        {
+            SeedWorktypes(ui);
+            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "103", "钳工", "机械", false);
+            ui.Execute("update ExamNo set ExamNoName=? where ExamNoCode=1", "五至三级");
+            ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "601", "车工卷", 1, true);
+            ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "602", "电工卷", 1, false);
+            ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values(?,?,?)", "101", "601", 1);
+            ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values(?,?,?)", "102", "602", 1);
+            int n = 0;
+            foreach (var g in new[] { Tuple.Create("01", "101", 3, 12), Tuple.Create("01", "102", 2, 3), Tuple.Create("02", "103", 2, 1), Tuple.Create("02", "101", 3, 7) })
+                for (int k = 0; k < g.Item4; k++, n++)
+                    ui.Execute("insert into Information(BianHao,AllCode,XingMing,BaoKaoGZCode,BaoKaoJBCode,ExamNoCode,BiaoTi,KaoDian,KaoChang) values(?,?,?,?,?,?,?,?,?)",
+                        "4100100000" + n, "4100100000", "考生" + n, g.Item2, g.Item3, 1, "第一批", "01", g.Item1);
+        }
+
+        static void Pick(Ui ui, ComboBox c, string text)
+        {
+            ui.Do(() => c.SelectedIndex = c.FindStringExact(text));
+        }
+
+        [Fact]
+        public void PaperPacketsAreCountedPerSitePrintedAndExported()
+        {
+            string xls = Path.Combine(Ui.Dir, "papers.xls");
+            File.Delete(xls);
+            using (Ui ui = new Ui())
+            {
+                SeedPapers(ui);
+                StatPaper f = ui.Open<StatPaper>("试卷统计");
+                ComboBox grade = Get<ComboBox>(ui, f, "cGrade");
+                Pick(ui, grade, "技师");
+                Pick(ui, grade, "五至三级");
+                Pick(ui, Get<ComboBox>(ui, f, "cBiaoTi"), "第一批");
+                Pick(ui, Get<ComboBox>(ui, f, "cKaoDian"), "01");
+                ui.Do(() => Btn(f, "bStat").PerformClick());
+                // PaperName, code, unified, people, 四级, 三级, 30-, 10-, 5-copy packets; per room: 1-5 → 5, 6-10 → 10, 11-15 → 10+5
+                Assert.Equal(new[] { "钳工||False|1|1|0|0|0|1", "职业道德|444|True|23|4|19|0|2|1", "工勤技能岗位职业能力测试|555|True|23|4|19|0|2|1",
+                    "车工卷|601|True|19|0|19|0|2|1", "电工卷|602|False|3|3|0|0|0|1" },
+                    Pairs(ui.Query("select PaperName,PaperCode,Unify,PersonNum,ZhongjiNum,GaojiNum,Thirty,Ten,Five from PaperStat where Grade=? and BiaoTi=? and KaoDian=? order by PaperCode", "五至三级", "第一批", "01")));
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                Assert.Equal(3, ui.On(() => grid.Rows.Count));
+
+                ui.Do(() => Get<TextBox>(f, "tDiMing").Text = "郑州市");
+                ui.Click(Btn(ui, f, "bPrint"));
+                ui.Preview();
+                ui.Click(Btn(ui, f, "bPrint2"));
+                ui.Preview();
+                ui.Click(Btn(ui, f, "bPutOut"));
+                ui.ChooseFile(xls);
+                Assert.Equal("导出数据完成", ui.Message());
+                ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
+                var c = Ui.Connect(xls);
+                Assert.Equal(new[] { "五至三级|第一批|01|职业道德|444|23|0|2|1|0|0", "五至三级|第一批|01|工勤技能岗位职业能力测试|555|23|0|2|1|0|0", "五至三级|第一批|01|车工卷|601|19|0|2|1|0|0" },
+                    Pairs(Ui.Query(c, "select * from PaperStat order by PaperCode")));
+                c.Close();
+            }
+            File.Delete(xls);
+        }
+
+        [Fact]
+        public void PaperHeadCountsAreCountedPrintedAndExported()
+        {
+            string xls = Path.Combine(Ui.Dir, "heads.xls");
+            File.Delete(xls);
+            using (Ui ui = new Ui())
+            {
+                SeedPapers(ui);
+                StatPaperPerson f = ui.Open<StatPaperPerson>("StatPaperPerson");
+                ui.Do(() => Btn(f, "bStat").PerformClick());
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                Assert.Equal(new[] { "车工卷|三级|19" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.Value))).ToArray()));
+                ui.Click(Btn(ui, f, "bPrint"));
+                ui.Preview();
+                ui.Click(Btn(ui, f, "bOutput"));
+                ui.ChooseFile(xls);
+                Assert.Equal("导出数据完成", ui.Message());
+                ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
+                var c = Ui.Connect(xls);
+                Assert.Equal(new[] { "车工卷|三级|19" }, Pairs(Ui.Query(c, "select * from RenShu")));
+                c.Close();
             }
             File.Delete(xls);
         }
