@@ -41,15 +41,24 @@ namespace gongkao2008.Tests
             return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(Convert.ToString))).ToArray();
         }
 
+        /// <summary>Clicks the button, answers the modal windows it opens, and waits till its handler is through.</summary>
+        static void Run(Ui ui, Button b, Action answer)
+        {
+            bool done = false;
+            ui.Post(() => { b.PerformClick(); done = true; });
+            answer();
+            ui.Wait(() => done ? "" : null, b.Text);
+        }
+
         /// <summary>Answers the unit dialog the click opens with this code and name.</summary>
         static void NameAndCode(Ui ui, Button b, string code, string name)
         {
-            ui.Click(b);
-            SetWorkplace_NameAndCode d = ui.Form<SetWorkplace_NameAndCode>();
-            Button ok = Btn(ui, d, "buttonConfirm");
-            ui.Do(() => { d.textBoxCode.Text = code; d.textBoxName.Text = name; ok.PerformClick(); });
-            ui.Gone(d);
-            ui.Do(() => { });
+            Run(ui, b, () =>
+            {
+                SetWorkplace_NameAndCode d = ui.Form<SetWorkplace_NameAndCode>();
+                Button ok = Btn(ui, d, "buttonConfirm");
+                ui.Do(() => { d.textBoxCode.Text = code; d.textBoxName.Text = name; ok.PerformClick(); });
+            });
         }
 
         [Fact]
@@ -94,9 +103,7 @@ namespace gongkao2008.Tests
 
                 // delete the third-level unit: its rows and its candidates go
                 ui.Do(() => tree.SelectedNode = node("41005").Nodes[0]);
-                ui.Click(Btn(ui, f, "buttonDelete"));
-                ui.Message("OK");
-                ui.Do(() => { });
+                Run(ui, Btn(ui, f, "buttonDelete"), () => ui.Message("OK"));
                 Assert.Equal(new[] { "4100000000", "4100500000" }, Col(ui.Query("select AllCode from BelongFor order by AllCode")));
                 Assert.Empty(ui.Query("select * from Information").Rows);
 
@@ -210,11 +217,12 @@ namespace gongkao2008.Tests
                 ui.Do(() => confirm.PerformClick());
                 ComboBox worktype = Get<ComboBox>(ui, f, "cApplyWorktype");
                 ui.Do(() => worktype.SelectedIndex = worktype.FindStringExact("车工"));
-                ui.Click(Btn(ui, f, "bStat"));
-                StatStyle style = ui.Form<StatStyle>();
-                Button ok = Btn(ui, style, "bConfirm");
-                ui.Do(() => { style.rFromInformation.Checked = true; ok.PerformClick(); });
-                ui.Gone(style);
+                Run(ui, Btn(ui, f, "bStat"), () =>
+                {
+                    StatStyle style = ui.Form<StatStyle>();
+                    Button ok = Btn(ui, style, "bConfirm");
+                    ui.Do(() => { style.rFromInformation.Checked = true; ok.PerformClick(); });
+                });
                 DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
                 ui.Do(() =>
                 {
@@ -343,6 +351,54 @@ namespace gongkao2008.Tests
                 c.Close();
             }
             File.Delete(xls);
+        }
+
+        [Fact]
+        public void UnitCodesMustFitTheirLevelAndBeNew()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100000000", "41", "郑州市", "000", "", "000", "", "00", "");
+                ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100100000", "41", "郑州市", "001", "教育局", "000", "", "00", "");
+                ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100100200", "41", "郑州市", "001", "教育局", "002", "一中", "00", "");
+                ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100100203", "41", "郑州市", "001", "教育局", "002", "一中", "03", "初三");
+                SetWorkplace f = ui.Open<SetWorkplace>("单位设置");
+                TreeView tree = Get<TreeView>(ui, f, "treeView1");
+                Button add = Btn(ui, f, "buttonAdd");
+                foreach (var c in new[] { Tuple.Create("41", "01", "本级代码应为3位"), Tuple.Create("41001", "0001", "本级代码应为3位"), Tuple.Create("41001002", "003", "本级代码应为2位"),
+                    Tuple.Create("41001", "002", "") })
+                {
+                    ui.Do(() => tree.SelectedNode = tree.Nodes.Find(c.Item1, true).First());
+                    ui.Click(add);
+                    SetWorkplace_NameAndCode d = ui.Form<SetWorkplace_NameAndCode>();
+                    Button ok = Btn(ui, d, "buttonConfirm");
+                    ui.Do(() => { d.textBoxCode.Text = c.Item2; d.textBoxName.Text = "新单位"; ok.PerformClick(); });
+                    Assert.Contains(c.Item3, ui.Message(), StringComparison.OrdinalIgnoreCase);
+                }
+                foreach (string name in new[] { "00", "4100100203" })
+                {
+                    ui.Do(() => tree.SelectedNode = tree.Nodes.Find(name, true).First());
+                    ui.Click(add);
+                    Assert.Contains("下面不能再添加单位", ui.Message());
+                }
+                Assert.Equal(4, ui.Query("select * from BelongFor").Rows.Count);
+                Assert.Equal(1, ui.On(() => tree.Nodes.Find("41001", true).First().Nodes.Count));
+            }
+        }
+
+        [Fact]
+        public void PaperPacketsFollowTheHeadCount()
+        {
+            using (Ui ui = new Ui())
+            {
+                StatPaper f = ui.Open<StatPaper>("试卷统计");
+                var add = typeof(StatPaper).GetMethod("AddPaperRow", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                int[] sizes = { 1, 5, 6, 10, 11, 15, 16, 20, 21, 30 };
+                ui.Do(() => { foreach (int n in sizes) add.Invoke(f, new object[] { "卷" + n.ToString("D2"), "601", "", n, 0, 0, n, 0, 0, true }); });
+                // 30-, 10-, 5-copy packets
+                Assert.Equal(new[] { "1|0|0|1", "5|0|0|1", "6|0|1|0", "10|0|1|0", "11|0|1|1", "15|0|1|1", "16|0|2|0", "20|0|2|0", "21|1|0|0", "30|1|0|0" },
+                    Pairs(ui.Query("select PersonNum,Thirty,Ten,Five from PaperStatT order by PersonNum")));
+            }
         }
     }
 }
