@@ -476,7 +476,7 @@ namespace gongkao2008
 
                                     //增记成绩日志
                                     string RiQi = GetTimeString(DateTime.Now);
-                                    byte[] data1 = md5.ComputeHash(Encoding.Default.GetBytes(tKaoHao.Text + zhuanye0 + RiQi));
+                                    byte[] data1 = md5.ComputeHash(Encoding.Default.GetBytes(tKaoHao.Text + shicao0 + RiQi));
                                     sBuilder.Remove(0, sBuilder.Length);
                                     for (ag = 0; ag < data1.Length; ag++)
                                     {
@@ -967,7 +967,7 @@ namespace gongkao2008
 
                                     //增记成绩日志
                                     string RiQi = GetTimeString(DateTime.Now);
-                                    byte[] data1 = md5.ComputeHash(Encoding.Default.GetBytes(tKaoHao.Text + zhuanye0 + RiQi));
+                                    byte[] data1 = md5.ComputeHash(Encoding.Default.GetBytes(tKaoHao.Text + shicao0 + RiQi));
                                     sBuilder.Remove(0, sBuilder.Length);
                                     for (ag = 0; ag < data1.Length; ag++)
                                     {
@@ -1415,7 +1415,7 @@ namespace gongkao2008
 
                                 //增记成绩日志
                                 string RiQi = GetTimeString(DateTime.Now);
-                                byte[] data1 = md5.ComputeHash(Encoding.Default.GetBytes(tKaoHao.Text + zhuanye0 + RiQi));
+                                byte[] data1 = md5.ComputeHash(Encoding.Default.GetBytes(tKaoHao.Text + shicao0 + RiQi));
                                 sBuilder.Remove(0, sBuilder.Length);
                                 for (ag = 0; ag < data1.Length; ag++)
                                 {

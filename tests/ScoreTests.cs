@@ -1,0 +1,144 @@
+extern alias app;
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using app::System.Data.OleDb;
+using Xunit;
+
+namespace gongkao2008.Tests
+{
+    public class ScoreTests
+    {
+        const string KaoHao = "2008001001001001";
+
+        static string Md5(string s)
+        {
+            return string.Concat(MD5.Create().ComputeHash(Encoding.Default.GetBytes(s)).Select(b => b.ToString("x2")));
+        }
+
+        static T Get<T>(Ui ui, Form f, string name) where T : Control
+        {
+            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First()); // not inside ui.On
+        }
+
+        // One grade-3 candidate of worktype 101 in room 001 of site 01, whose practical paper is 101.
+        static void SeedCandidate(Ui ui, string kaoHao = KaoHao, string name = "张三", string zuoHao = "01")
+        {
+            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) select '101','车工','机械',false where not exists (select * from GongZhong)");
+            ui.Execute("insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,ExamNoCode,BiaoTi,KaoDian,KaoChang,ZuoHao,JiChu,ZhuanYe,ShiCao,HeJi,KaoChangJiLu) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                "0100000000" + kaoHao, name, "男", kaoHao, kaoHao, "0100000000", "101", 3, 1, "2008考试", "01", "001", zuoHao, "", "", "", 0.0, "");
+        }
+
+        // The answer file (.ygk) of papers 101 and 444 for 三级: two items in each part (1 point each in
+        // parts 1-2, 2 points in part 3), encrypted by the grading screen's own code.
+        static string MakeAnswerFile(Action<DataSet, string> encrypt)
+        {
+            DataTable t = new DataTable("Answer");
+            foreach (string c in new[] { "PaperCode", "PaperName", "Grade", "PaperType" })
+                t.Columns.Add(c, typeof(string));
+            t.Columns.Add("DaTi", typeof(int));
+            t.Columns.Add("XiaoTi", typeof(int));
+            t.Columns.Add("Answer", typeof(string));
+            t.Columns.Add("Score", typeof(double));
+            foreach (string p in new[] { "101", "444" })
+            {
+                t.Rows.Add(p, "试卷", "三级", "A", 1, 1, "1", 1.0);
+                t.Rows.Add(p, "试卷", "三级", "A", 1, 2, "0", 1.0);
+                t.Rows.Add(p, "试卷", "三级", "A", 2, 1, "A", 1.0);
+                t.Rows.Add(p, "试卷", "三级", "A", 2, 2, "B", 1.0);
+                t.Rows.Add(p, "试卷", "三级", "A", 3, 1, "F", 2.0);
+                t.Rows.Add(p, "试卷", "三级", "A", 3, 2, "G", 2.0);
+            }
+            DataSet ds = new DataSet();
+            ds.Tables.Add(t);
+            string file = Path.Combine(Ui.Dir, "answer.ygk");
+            File.Delete(file);
+            encrypt(ds, file);
+            return file;
+        }
+
+        // An answer card as the reader gives it: paper code at 2, exam number at 5, parts at 22/72/122.
+        static string Card(string paper, string p1, string p2, string p3, string kaoHao = KaoHao)
+        {
+            return "00" + paper + kaoHao + "." + p1.PadRight(50, '.') + p2.PadRight(50, '.') + p3.PadRight(50, '.') + "...";
+        }
+
+        static int cardFiles;
+
+        static void PutCards(params string[] cards)
+        {
+            string f = Path.Combine(Ui.Dir, "cards.txt");
+            File.WriteAllLines(f, cards);
+            File.SetLastWriteTimeUtc(f, new DateTime(2008, 1, 1).AddMinutes(++cardFiles));
+        }
+
+        [Fact]
+        public void GradePaperScoresCardsStoresAndPrints()
+        {
+            using (Ui ui = new Ui())
+            {
+                try
+                {
+                    SeedCandidate(ui);
+                    ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values('101','车工',1,false)");
+                    ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values('101','101',1)");
+                    string ygk = MakeAnswerFile(GradePaper.EncryptDataSetToXml);
+                    GradePaper f = ui.Open<GradePaper>("评卷");
+                    ui.Click(Get<Button>(ui, f, "bOpenAnswer"));
+                    ui.ChooseFile(ygk);
+                    TextBox file = Get<TextBox>(ui, f, "tAnswerFile");
+                    ui.Wait(() => file.Text == ygk ? "" : null, "the answer file");
+                    RadioButton first = Get<RadioButton>(ui, f, "radioButton1"), second = Get<RadioButton>(ui, f, "radioButton2");
+                    CheckBox one = Get<CheckBox>(ui, f, "cbIsOnePage");
+                    ui.Do(() => { first.Checked = true; one.Checked = true; });
+
+                    // first reading: all right but part 2 item 2 -> 1+1+1+0+2+2
+                    string card1 = Card("101", "10", "AC", "FG");
+                    PutCards(card1);
+                    ui.Click(Get<Button>(ui, f, "bRead"));
+                    ui.Wait(() => Ui.Query(ui.Main.conn, "select * from ChengJiRiZhi").Rows.Count == 1 ? "" : null, "the log row");
+                    DataRow i = ui.Query("select * from Information").Rows[0];
+                    Assert.Equal("7.0", i["ShiCao"]);
+                    Assert.Equal(card1 + Md5(card1).Substring(0, 25), i["ShiCaoAnswer"]);
+                    DataRow log = ui.Query("select * from ChengJiRiZhi").Rows[0];
+                    Assert.Equal(new object[] { 1, 3, "7.0" }, new[] { log["CaoZuo"], log["KeMu"], log["ChengJi"] });
+                    Assert.Equal(Md5(KaoHao + "7.0" + log["RiQi"]), log["JiaoYan"]);
+
+                    // second reading, another answer in part 3: asks which to keep; the second is kept
+                    ui.Do(() => second.Checked = true);
+                    PutCards(Card("101", "10", "AC", "F."));
+                    ui.Click(Get<Button>(ui, f, "bRead"));
+                    OneOrTwo ot = ui.Form<OneOrTwo>();
+                    Assert.Equal(new[] { "7.0", "5.0" }, ui.On(() => new[] { ot.textBox1.Text, ot.textBox2.Text }));
+                    Assert.Contains("第三大题，第2小题", ui.On(() => ot.richTextBox1.Text));
+                    ui.Click(Get<Button>(ui, ot, "buttonSecond"));
+                    ui.Wait(() => Ui.Query(ui.Main.conn, "select * from ChengJiRiZhi").Rows.Count == 2 ? "" : null, "the second log row");
+                    Assert.Equal("5.0", ui.Query("select ShiCao from Information").Rows[0][0]);
+                    log = ui.Query("select * from ChengJiRiZhi where CaoZuo=2").Rows[0];
+                    Assert.Equal(Md5(KaoHao + "5.0" + log["RiQi"]), log["JiaoYan"]);
+
+                    // first reading again over a score: asks for the reason
+                    ui.Do(() => first.Checked = true);
+                    PutCards(card1);
+                    ui.Click(Get<Button>(ui, f, "bRead"));
+                    InputText it = ui.Form<InputText>();
+                    ui.Do(() => it.textBox1.Text = "重读");
+                    ui.Click(Get<Button>(ui, it, "buttonConfirm"));
+                    ui.Wait(() => Ui.Query(ui.Main.conn, "select * from ChengJiRiZhi").Rows.Count == 3 ? "" : null, "the third log row");
+                    Assert.Equal(new object[] { "7.0", "第二次阅卡为准重读" }, ui.Query("select ShiCao,KaoChangJiLu from Information").Rows[0].ItemArray);
+
+                    ui.Click(Get<Button>(ui, f, "bPrint"));
+                    ui.Preview();
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(Ui.Dir, "cards.txt"));
+                }
+            }
+        }
+    }
+}
