@@ -67,8 +67,8 @@ namespace gongkao2008
             DataTable dt = new DataTable();
             cmd.CommandText = "select distinct BiaoTi from Information where BiaoTi is not null and BiaoTi<>'' order by BiaoTi";
             da.Fill(dt);
-            cBiaoTi.DataSource = dt;
             cBiaoTi.DisplayMember = "BiaoTi";
+            cBiaoTi.DataSource = dt;
 
             // FindString returns -1 when the preset title is not listed, which leaves the box with
             // no selection.
@@ -85,8 +85,8 @@ namespace gongkao2008
             DataTable dt = new DataTable();
             SetCommand("select distinct KaoDian from Information where BiaoTi=? and KaoDian is not null and KaoDian<>'' order by KaoDian", cBiaoTi.Text);
             da.Fill(dt);
-            cKaoDian.DataSource = dt;
             cKaoDian.DisplayMember = "KaoDian";
+            cKaoDian.DataSource = dt;
             cKaoDian.SelectedIndex = cKaoDian.FindString(m_kd);
         }
 
@@ -95,8 +95,8 @@ namespace gongkao2008
             DataTable dt = new DataTable();
             SetCommand("select distinct KaoChang from Information where BiaoTi=? and KaoDian=? and KaoChang is not null and KaoChang<>'' order by KaoChang", cBiaoTi.Text, cKaoDian.Text);
             da.Fill(dt);
-            cKaoChang.DataSource = dt;
             cKaoChang.DisplayMember = "KaoChang";
+            cKaoChang.DataSource = dt;
             cKaoChang.SelectedIndex = cKaoChang.FindString(m_kc);
         }
 
@@ -352,7 +352,7 @@ namespace gongkao2008
                 // "/". Otherwise it is the plain sum; for example, 85 + 90.5 + 70 gives 245.5.
                 if (dataGridView1.Rows[rowIndex].Cells["JiChu"].Value.ToString().Trim() == "" || dataGridView1.Rows[rowIndex].Cells["ZhuanYe"].Value.ToString().Trim() == "" || dataGridView1.Rows[rowIndex].Cells["ShiCao"].Value.ToString().Trim() == "")
                     hj = 0;
-                else if (dataGridView1.Rows[rowIndex].Cells["JiChu"].Value.ToString().Trim() == "有效" || dataGridView1.Rows[rowIndex].Cells["ZhuanYe"].Value.ToString().Trim() == "有效" || dataGridView1.Rows[rowIndex].Cells["ShiCao"].Value.ToString().Trim() == "")
+                else if (dataGridView1.Rows[rowIndex].Cells["JiChu"].Value.ToString().Trim() == "有效" || dataGridView1.Rows[rowIndex].Cells["ZhuanYe"].Value.ToString().Trim() == "有效" || dataGridView1.Rows[rowIndex].Cells["ShiCao"].Value.ToString().Trim() == "有效")
                     hj = 0;
                 else if (dataGridView1.Rows[rowIndex].Cells["JiChu"].Value.ToString().Trim().Substring(0, 1) == "*" ||
                     dataGridView1.Rows[rowIndex].Cells["JiChu"].Value.ToString().Trim().Substring(0, 1) == "/" ||

@@ -140,5 +140,49 @@ namespace gongkao2008.Tests
                 }
             }
         }
+
+        [Fact]
+        public void InputResultSavesTypedAndChangedScoresWithLog()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedCandidate(ui);
+                SeedCandidate(ui, "2008001001001002", "李四", "02");
+                ui.Execute("update Information set JiChu='80',ZhuanYe='70' where ZuoHao='01'");
+                ui.Execute("update Information set JiChu='85',ZhuanYe='75',ShiCao='有效' where ZuoHao='02'");
+                GradePaper g = ui.Open<GradePaper>("评卷");
+                ui.Click(Get<Button>(ui, g, "button1"));
+                InputResult f = ui.Form<InputResult>();
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                Assert.Equal(2, ui.On(() => grid.Rows.Count));
+                ui.Do(() =>
+                {
+                    grid.CurrentCell = grid.Rows[0].Cells["ShiCao"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "60";
+                    grid.EndEdit();
+                    grid.CurrentCell = grid.Rows[1].Cells["ZhuanYe"];
+                });
+                ui.Click(Get<Button>(ui, f, "bEdit"));
+                EditResult er = ui.Form<EditResult>();
+                Assert.Equal("75", ui.On(() => er.textBox1.Text));
+                ui.Do(() => er.textBox2.Text = "76");
+                ui.Click(Get<Button>(ui, er, "buttonConfirm"));
+                ui.Gone(er);
+                ui.Click(Get<Button>(ui, f, "bSave"));
+                Assert.Equal("保存成功", ui.Message());
+                Assert.Equal(new object[] { "80", "70", "60", 210.0, "85", "76", "有效", 0.0 },
+                    ui.Query("select JiChu,ZhuanYe,ShiCao,HeJi from Information order by ZuoHao").Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
+                DataTable log = ui.Query("select KaoHao,CaoZuo,KeMu,ChengJi,RiQi,JiaoYan from ChengJiRiZhi order by KaoHao");
+                Assert.Equal(new object[] { KaoHao, 1, 3, "60", "2008001001001002", 2, 2, "76" },
+                    log.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray.Take(4)).ToArray());
+                Assert.All(log.Rows.Cast<DataRow>(), r => Assert.Equal(Md5(r["KaoHao"] + (string)r["ChengJi"] + r["RiQi"]), r["JiaoYan"]));
+                ui.Click(Get<Button>(ui, f, "bPrint"));
+                ui.Preview();
+                ui.Do(() => f.Close());
+                ui.Gone(f);
+                Assert.True(ui.On(() => g.Visible));
+            }
+        }
     }
 }
