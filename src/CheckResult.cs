@@ -37,6 +37,9 @@ namespace gongkao2008
             cmd.CommandText = "select XingMing,KaoHao,JiChu,ZhuanYe,ShiCao,HeJi,KaoChangJiLu,JiChuAnswer,ZhuanYeAnswer,'' as s from Information where BaoKaoJBCode in (1,2) order by BiaoTi,KaoDian,KaoChang,ZuoHao";
             dt.Clear();
             da.Fill(dt);
+            // Mono's grid does not add the columns the fill adds to the bound table, so it is bound anew.
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = dt;
             foreach (DataRow r in dt.Rows)
             {
                 // Reset to an empty string so the += appends below build on text rather than on
@@ -81,6 +84,8 @@ namespace gongkao2008
             cmd.CommandText = "select XingMing,KaoHao,JiChu,ZhuanYe,ShiCao,HeJi,KaoChangJiLu,'' as s from Information order by BiaoTi,KaoDian,KaoChang,ZuoHao";
             dt.Clear();
             da.Fill(dt);
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = dt;
             foreach (DataRow r in dt.Rows)
             {
                 if(r["KaoChangJiLu"].ToString().Trim()!="")
@@ -284,6 +289,8 @@ namespace gongkao2008
             cmd.CommandText = "select XingMing,KaoHao,JiChu,ZhuanYe,ShiCao,HeJi,KaoChangJiLu,JiChuAnswer,ZhuanYeAnswer,ShiCaoAnswer,'' as s from Information where BaoKaoJBCode=3 order by BiaoTi,KaoDian,KaoChang,ZuoHao";
             dt.Clear();
             da.Fill(dt);
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = dt;
             MD5 md5;
             StringBuilder sb;
             string s;
@@ -307,13 +314,13 @@ namespace gongkao2008
                     if (r["JiChu"].ToString().Trim() != "//")
                         r["s"] += "科目1阅卡信息空白且无缺考标记;";
                 }
-                else if (r["JiChuAnswer"].ToString().Trim().Length < 175)
+                else if (r["JiChuAnswer"].ToString().Trim().Length < 200)
                     r["s"] += "科目1阅卡信息长度错误;";
                 else
                 {
                     // Only the first 175 characters are hashed; the next 25 characters must equal
                     // the first 25 lowercase hex digits of that MD5, so a stored answer needs at
-                    // least 200 characters or Substring(175, 25) throws.
+                    // least 200 characters.
                     mibyte = md5.ComputeHash(Encoding.Default.GetBytes(r["JiChuAnswer"].ToString().Trim().Substring(0, 175)));
                     for (i = 0; i < mibyte.Length; i++)
                         sb.Append(mibyte[i].ToString("x2"));
@@ -326,7 +333,7 @@ namespace gongkao2008
                     if (r["ZhuanYe"].ToString().Trim() != "//")
                         r["s"] += "科目2阅卡信息空白且无缺考标记;";
                 }
-                else if (r["ZhuanYeAnswer"].ToString().Trim().Length < 175)
+                else if (r["ZhuanYeAnswer"].ToString().Trim().Length < 200)
                     r["s"] += "科目2阅卡信息长度错误;";
                 else
                 {
@@ -352,6 +359,8 @@ namespace gongkao2008
             cmd.CommandText = "select XingMing,KaoHao,JiChu,ZhuanYe,ShiCao,HeJi,KaoChangJiLu,JiChuAnswer,ZhuanYeAnswer,ShiCaoAnswer,'科目3成绩空白' as s from Information where (ShiCao is null or ShiCao='') and BaoKaoJBCode=4 order by BiaoTi,KaoDian,KaoChang,ZuoHao";
             dt.Clear();
             da.Fill(dt);
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = dt;
         }
     }
 }

@@ -42,6 +42,9 @@ namespace gongkao2008
             dt.Clear();
             //填充数据
             da.Fill(dt);
+            // Mono's grid does not add the columns the fill adds to the bound table, so it is bound anew.
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = dt;
             //设置转换条件
             foreach (DataRow dx in dt.Rows)
             {
@@ -79,6 +82,8 @@ namespace gongkao2008
             dt.Clear();
             //填充数据
             da.Fill(dt);
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = dt;
             //设置转换条件
             foreach (DataRow dx in dt.Rows)
             {
@@ -295,6 +300,8 @@ namespace gongkao2008
             dt.Clear();
             //填充数据
             da.Fill(dt);
+            dataGridView1.DataSource = null;
+            dataGridView1.DataSource = dt;
             //设置转换条件
             foreach (DataRow dx in dt.Rows)
             {
@@ -309,7 +316,7 @@ namespace gongkao2008
                 if (dx["ZhuanYeAnswer"].ToString().Trim() == "")
                     dx["s"] = true;
                 //基础
-                if (dx["JiChuAnswer"].ToString().Trim().Length < 175)
+                if (dx["JiChuAnswer"].ToString().Trim().Length < 200)
                     dx["s"] = true;
                 else
                 {//取candinate后25位判断是否满足设定值
@@ -328,7 +335,7 @@ namespace gongkao2008
                         dx["s"] = true;
                 }
                 //专业
-                if (dx["ZhuanYeAnswer"].ToString().Trim().Length < 175)
+                if (dx["ZhuanYeAnswer"].ToString().Trim().Length < 200)
                     dx["s"] = true;
                 else
                 {//取candinate后25位判断是否满足设定值

@@ -168,7 +168,7 @@ namespace gongkao2008.Tests
                 Assert.Equal("75", ui.On(() => er.textBox1.Text));
                 ui.Do(() => er.textBox2.Text = "76");
                 ui.Click(Get<Button>(ui, er, "buttonConfirm"));
-                ui.Gone(er);
+                ui.Wait(() => grid.Rows[1].Cells["ZhuanYe"].Value.ToString() == "76" ? "" : null, "the changed score");
                 ui.Click(Get<Button>(ui, f, "bSave"));
                 Assert.Equal("保存成功", ui.Message());
                 Assert.Equal(new object[] { "80", "70", "60", 210.0, "85", "76", "有效", 0.0 },
@@ -183,6 +183,43 @@ namespace gongkao2008.Tests
                 ui.Gone(f);
                 Assert.True(ui.On(() => g.Visible));
             }
+        }
+
+        // Grade-3 candidates: 01 complete, 02 with a cut-off subject-1 answer, 03 without a practical score.
+        // The screen's level-3 check lists 02 and 03 (KaoHao and its note) and prints them.
+        static string[] CheckThree<T>(string entry) where T : Form
+        {
+            using (Ui ui = new Ui())
+            {
+                string answer = Card("444", "10", "AB", "FG");
+                answer += Md5(answer).Substring(0, 25);
+                for (int n = 1; n <= 3; n++)
+                {
+                    SeedCandidate(ui, KaoHao.Substring(0, 15) + n, "考生" + n, "0" + n);
+                    ui.Execute("update Information set JiChu='8.0',ZhuanYe='8.0',ShiCao=?,JiChuAnswer=?,ZhuanYeAnswer=? where ZuoHao=?",
+                        n == 3 ? "" : "60", n == 2 ? answer.Substring(0, 180) : answer, answer, "0" + n);
+                }
+                T f = ui.Open<T>(entry);
+                ui.Click(Get<Button>(ui, f, "bCheckThree"));
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Do(() => { });
+                string[] rows = ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["KaoHao"].Value + " " + r.Cells["s"].Value).ToArray());
+                ui.Click(Get<Button>(ui, f, "bPrint"));
+                ui.Preview();
+                return rows;
+            }
+        }
+
+        [Fact]
+        public void CheckResultListsIncompleteScoresAndPrints()
+        {
+            Assert.Equal(new[] { "2008001001001002 科目1阅卡信息长度错误;", "2008001001001003 科目3成绩空白;" }, CheckThree<CheckResult>("检查成绩"));
+        }
+
+        [Fact]
+        public void ReportResultListsIncompleteScoresAndPrints()
+        {
+            Assert.Equal(new[] { "2008001001001002 True", "2008001001001003 True" }, CheckThree<ReportResult>("上报成绩"));
         }
     }
 }
