@@ -180,8 +180,7 @@ namespace gongkao2008.Tests
                 ui.Click(Get<Button>(ui, f, "bPrint"));
                 ui.Preview();
                 ui.Do(() => f.Close());
-                ui.Gone(f);
-                Assert.True(ui.On(() => g.Visible));
+                ui.Wait(() => g.Visible ? "" : null, "the grading screen back");
             }
         }
 
@@ -220,6 +219,34 @@ namespace gongkao2008.Tests
         public void ReportResultListsIncompleteScoresAndPrints()
         {
             Assert.Equal(new[] { "2008001001001002 True", "2008001001001003 True" }, CheckThree<ReportResult>("上报成绩"));
+        }
+
+        [Fact]
+        public void AcceptAnswerReplacesPapersAndAnswersFromFile()
+        {
+            string mdb = Path.Combine(Ui.Dir, "answers.mdb");
+            Ui.MakeDatabase(mdb);
+            OleDbConnection c = Ui.Connect(mdb);
+            Ui.Execute(c, "insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values('444','职业道德',1,true)");
+            Ui.Execute(c, "insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values('101','101',1)");
+            Ui.Execute(c, "insert into Answer(PaperCode,PaperName,PaperType,Grade,DaTi,XiaoTi,Answer,Score) values('444','职业道德','A','三级',1,1,'1',1.5)");
+            Ui.Execute(c, "insert into Answer(PaperCode,PaperName,PaperType,Grade,DaTi,XiaoTi,Answer,Score) values('444','职业道德','A','三级',3,1,'F',2)");
+            c.Close();
+            using (Ui ui = new Ui())
+            {
+                ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values('999','旧',1,false)");
+                AcceptAnswer f = ui.Open<AcceptAnswer>("接收答案");
+                ui.Click(Get<Button>(ui, f, "bOpenFile"));
+                ui.ChooseFile(mdb);
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Wait(() => grid.Rows.Count == 2 ? "" : null, "the answers shown");
+                ui.Click(Get<Button>(ui, f, "bAccept"));
+                Assert.Equal("接收完毕", ui.Message());
+                Assert.Equal(new object[] { "444", "职业道德", (byte)1, true }, ui.Query("select PaperCode,PaperName,ExamNoCode,IsUnify from PaperUnify").Rows.Cast<DataRow>().Single().ItemArray);
+                Assert.Equal(new object[] { "101", "101", (byte)1 }, ui.Query("select WorktypeCode,PaperCode,ExamNoCode from PaperforWorktype").Rows.Cast<DataRow>().Single().ItemArray);
+                Assert.Equal(new object[] { "三级", 1, 1, "1", 1.5, "三级", 3, 1, "F", 2.0 },
+                    ui.Query("select Grade,DaTi,XiaoTi,Answer,Score from Answer order by DaTi").Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
+            }
         }
     }
 }
