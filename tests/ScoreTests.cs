@@ -248,5 +248,30 @@ namespace gongkao2008.Tests
                     ui.Query("select Grade,DaTi,XiaoTi,Answer,Score from Answer order by DaTi").Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
             }
         }
+
+        [Fact]
+        public void PingDingFenShuScoresOneAnswerSheetAndPrints()
+        {
+            using (Ui ui = new Ui())
+            {
+                SeedCandidate(ui);
+                ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values('101','车工',1,false)");
+                ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values('101','101',1)");
+                string card = Card("101", "10", "AC", "FG");
+                ui.Execute("update Information set ShiCao='7.0',ShiCaoAnswer=?", card + Md5(card).Substring(0, 25));
+                string ygk = MakeAnswerFile(PingDingFenShu.EncryptDataSetToXml);
+                PingDingFenShu f = ui.Open<PingDingFenShu>("评定分数");
+                ui.Click(Get<Button>(ui, f, "bOpenAnswer"));
+                ui.ChooseFile(ygk);
+                TextBox file = Get<TextBox>(ui, f, "tAnswerFile");
+                ui.Wait(() => file.Text == ygk ? "" : null, "the answer file");
+                RadioButton shiCao = Get<RadioButton>(ui, f, "radioButton3");
+                TextBox kaoHao = Get<TextBox>(ui, f, "tKaoHao");
+                ui.Do(() => { shiCao.Checked = true; kaoHao.Text = KaoHao; });
+                ui.Click(Get<Button>(ui, f, "button1"));
+                ui.Preview();
+                Assert.Equal("7.0", ui.On(() => typeof(PingDingFenShu).GetField("tScore", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)));
+            }
+        }
     }
 }
