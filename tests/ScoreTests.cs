@@ -273,5 +273,45 @@ namespace gongkao2008.Tests
                 Assert.Equal("7.0", ui.On(() => typeof(PingDingFenShu).GetField("tScore", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)));
             }
         }
+
+        // A score file: 1 passed below its subject-1 line, 2 failed above every line, 3 passed rightly.
+        static string MakeScoreFile(string name, string zhuanYe2 = "70")
+        {
+            string mdb = Path.Combine(Ui.Dir, name);
+            Ui.MakeDatabase(mdb);
+            OleDbConnection c = Ui.Connect(mdb);
+            foreach (object[] r in new[] { new object[] { "1", "合格", "50", "70", "70", 190.0 }, new object[] { "2", "不合格", "70", zhuanYe2, "70", 210.0 }, new object[] { "3", "合格", "60", "60", "60", 180.0 } })
+                Ui.Execute(c, "insert into Information(BianHao,XingMing,KaoHao,HeGe,JiChu,ZhuanYe,ShiCao,HeJi,JiChuXian,ZhuanYeXian,ShiCaoXian,HeJiXian) values(?,?,?,?,?,?,?,?,'60','60','60','180')",
+                    r[0], "考生" + r[0], KaoHao.Substring(0, 15) + r[0], r[1], r[2], r[3], r[4], r[5]);
+            Ui.Execute(c, "insert into ChengJiRiZhi(KaoHao,CaoZuo,KeMu,ChengJi,RiQi,JiaoYan) values('1',1,1,'50','2008-01-01 00:00:00','x')");
+            Ui.Execute(c, "insert into ChengJiRiZhi(KaoHao,CaoZuo,KeMu,ChengJi,RiQi,JiaoYan) values('1',1,1,'50','2008-01-01 00:00:00','x')");
+            c.Close();
+            return mdb;
+        }
+
+        [Fact]
+        public void ShenHeChengJiListsResultsAgainstPassLinesAndTidiesLog()
+        {
+            string mdb = MakeScoreFile("scores.mdb");
+            using (Ui ui = new Ui())
+            {
+                ShenHeChengJi f = ui.Open<ShenHeChengJi>("审核成绩");
+                ui.Click(Get<Button>(ui, f, "bOpenDatabase"));
+                ui.ChooseFile(mdb);
+                TextBox file = Get<TextBox>(ui, f, "textBox1");
+                ui.Wait(() => file.Text == mdb ? "" : null, "the score file");
+                ui.Click(Get<Button>(ui, f, "bShenHe"));
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Do(() => { });
+                Assert.Equal(new[] { "考生1", "考生2" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["XingMing"].Value).ToArray()));
+                ui.Click(Get<Button>(ui, f, "button1"));
+                ui.Do(() => { });
+                ui.Do(() => f.Close());
+                ui.Gone(f);
+            }
+            OleDbConnection c = Ui.Connect(mdb);
+            Assert.Equal(1, Ui.Query(c, "select * from ChengJiRiZhi").Rows.Count);
+            c.Close();
+        }
     }
 }
