@@ -281,7 +281,7 @@ namespace gongkao2008.Tests
             Ui.MakeDatabase(mdb);
             OleDbConnection c = Ui.Connect(mdb);
             foreach (object[] r in new[] { new object[] { "1", "合格", "50", "70", "70", 190.0 }, new object[] { "2", "不合格", "70", zhuanYe2, "70", 210.0 }, new object[] { "3", "合格", "60", "60", "60", 180.0 } })
-                Ui.Execute(c, "insert into Information(BianHao,XingMing,KaoHao,HeGe,JiChu,ZhuanYe,ShiCao,HeJi,JiChuXian,ZhuanYeXian,ShiCaoXian,HeJiXian) values(?,?,?,?,?,?,?,?,'60','60','60','180')",
+                Ui.Execute(c, "insert into Information(BianHao,XingMing,KaoHao,HeGe,JiChu,ZhuanYe,ShiCao,HeJi,JiChuXian,ZhuanYeXian,ShiCaoXian,HeJiXian,BaoKaoJBCode,AllCode) values(?,?,?,?,?,?,?,?,'60','60','60','180',3,'0100000000')",
                     r[0], "考生" + r[0], KaoHao.Substring(0, 15) + r[0], r[1], r[2], r[3], r[4], r[5]);
             Ui.Execute(c, "insert into ChengJiRiZhi(KaoHao,CaoZuo,KeMu,ChengJi,RiQi,JiaoYan) values('1',1,1,'50','2008-01-01 00:00:00','x')");
             Ui.Execute(c, "insert into ChengJiRiZhi(KaoHao,CaoZuo,KeMu,ChengJi,RiQi,JiaoYan) values('1',1,1,'50','2008-01-01 00:00:00','x')");
@@ -312,6 +312,35 @@ namespace gongkao2008.Tests
             OleDbConnection c = Ui.Connect(mdb);
             Assert.Equal(1, Ui.Query(c, "select * from ChengJiRiZhi").Rows.Count);
             c.Close();
+        }
+
+        [Fact]
+        public void CompareResultListsDifferencesAndStoresCorrections()
+        {
+            string mdb1 = MakeScoreFile("scores.mdb"), mdb2 = MakeScoreFile("scores2.mdb", "71");
+            using (Ui ui = new Ui())
+            {
+                CompareResult f = ui.Open<CompareResult>("比对成绩");
+                ui.Click(Get<Button>(ui, f, "bOpenDatabase1"));
+                ui.ChooseFile(mdb1);
+                ui.Click(Get<Button>(ui, f, "bOpenDatabase2"));
+                ui.ChooseFile(mdb2);
+                TextBox file2 = Get<TextBox>(ui, f, "textBox2");
+                ui.Wait(() => file2.Text == mdb2 ? "" : null, "the second file");
+                ui.Click(Get<Button>(ui, f, "bCompare"));
+                Assert.Equal("错误记录 1 条", ui.Message());
+                DataGridView grid2 = Get<DataGridView>(ui, f, "dataGridView2");
+                Assert.Equal("考生2", ui.On(() => grid2.Rows.Cast<DataGridViewRow>().Single().Cells["XingMing"].Value));
+                ui.Do(() => grid2.Rows[0].Cells["ZhuanYe"].Value = "70.5");
+                ui.Click(Get<Button>(ui, f, "bSave"));
+                Assert.Equal("保存成功", ui.Message());
+            }
+            foreach (var e in new[] { Tuple.Create(mdb1, "70", 210.0), Tuple.Create(mdb2, "70.5", 210.5) })
+            {
+                OleDbConnection c = Ui.Connect(e.Item1);
+                Assert.Equal(new object[] { e.Item2, e.Item3 }, Ui.Query(c, "select ZhuanYe,HeJi from Information where XingMing='考生2'").Rows[0].ItemArray);
+                c.Close();
+            }
         }
     }
 }
