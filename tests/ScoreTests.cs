@@ -342,5 +342,32 @@ namespace gongkao2008.Tests
                 c.Close();
             }
         }
+
+        [Fact]
+        public void KuaiSuChengJiChaXunFillsWorkbookWithResults()
+        {
+            string xls = Path.Combine(Ui.Dir, "lookup.xls");
+            File.Delete(xls);
+            OleDbConnection c = Ui.Connect(xls);
+            Ui.Execute(c, "create table Sheet1 (xm text, kh text, jg text, dd1 text, nl1 text, sc1 text, hj1 text, dd2 text, nl2 text, sc2 text, hj2 text, bz text)");
+            foreach (string n in new[] { "1", "2", "9" })
+                Ui.Execute(c, "insert into [Sheet1$](xm,kh,jg) values(?,?,'')", "考生" + n, KaoHao.Substring(0, 15) + n);
+            c.Close();
+            using (Ui ui = new Ui())
+            {
+                SeedCandidate(ui, KaoHao.Substring(0, 15) + "1", "考生1", "01");
+                SeedCandidate(ui, KaoHao.Substring(0, 15) + "2", "考生2", "02");
+                ui.Execute("update Information set HeGe='不合格',JiChu='50',ZhuanYe='70',ShiCao='70',HeJi=190,JiChuXian='60',ZhuanYeXian='60',ShiCaoXian='60',HeJiXian='180' where ZuoHao='01'");
+                ui.Execute("update Information set HeGe='合格' where ZuoHao='02'");
+                KuaiSuChengJiChaXun f = ui.Open<KuaiSuChengJiChaXun>("快速成绩查询");
+                ui.Click(Get<Button>(ui, f, "bChengJiChaXun"));
+                ui.ChooseFile(xls);
+                Assert.Equal("查询完成", ui.Message());
+            }
+            c = Ui.Connect(xls);
+            Assert.Equal(new object[] { "不合格", "50", "70", "70", "190", "60", "180", "合格", "", "", "无此考号", "", "" },
+                Ui.Query(c, "select jg,dd1,nl1,sc1,hj1,dd2,hj2 from [Sheet1$] order by kh").Rows.Cast<DataRow>().SelectMany(r => r.ItemArray.Take(r["jg"].ToString() == "不合格" ? 7 : 3)).Select(o => o.ToString()).ToArray());
+            c.Close();
+        }
     }
 }
