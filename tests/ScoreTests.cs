@@ -369,5 +369,26 @@ namespace gongkao2008.Tests
                 Ui.Query(c, "select jg,dd1,nl1,sc1,hj1,dd2,hj2 from [Sheet1$] order by kh").Rows.Cast<DataRow>().SelectMany(r => r.ItemArray.Take(r["jg"].ToString() == "不合格" ? 7 : 3)).Select(o => o.ToString()).ToArray());
             c.Close();
         }
+
+        [Fact]
+        public void PrintResultShowsScoresAndPrints()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Execute("insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values('0100000000','01','省直','000','','000','','00','')");
+                SeedCandidate(ui);
+                ui.Execute("update Information set JiChu='80',ZhuanYe='70',ShiCao='60',HeJi=210");
+                PrintResult f = ui.Open<PrintResult>("打印成绩表");
+                ui.Click(Get<Button>(ui, f, "bConfirmWorkplace"));
+                ComboBox grade = Get<ComboBox>(ui, f, "cApplyGrade"), worktype = Get<ComboBox>(ui, f, "cApplyWorktype");
+                ui.Do(() => { grade.SelectedIndex = 0; worktype.SelectedIndex = worktype.Items.Count - 1; });
+                ui.Click(Get<Button>(ui, f, "bConfirm"));
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Wait(() => grid.Rows.Count == 1 ? "" : null, "the candidate's row");
+                Assert.Equal(new object[] { "张三", "60", 210.0 }, ui.On(() => new[] { "XingMing", "ShiCao", "HeJi" }.Select(c => grid.Rows[0].Cells[c].Value).ToArray()));
+                ui.Click(Get<Button>(ui, f, "bPrint"));
+                ui.Preview();
+            }
+        }
     }
 }
