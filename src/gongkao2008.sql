@@ -424,9 +424,9 @@ INSERT INTO Grade (GradeCode, GradeName) VALUES
     (4, '二级'),
     (5, '一级');
 
--- ExamNo: 1 = levels 五级..三级, 2 = level 二级, 3 = level 一级. The code looks the kinds up
--- by name (unique), the names themselves do not occur in the code.
+-- ExamNo: 1 = levels 五级..三级, 2 = level 二级, 3 = level 一级, under the names that
+-- StatPaper switches on (五至三级, 二级); the code looks the kinds up by name (unique).
 INSERT INTO ExamNo (ExamNoCode, ExamNoName) VALUES
-    (1, '等级'),
-    (2, '技师'),
-    (3, '高级技师');
+    (1, '五至三级'),
+    (2, '二级'),
+    (3, '一级');

@@ -123,7 +123,7 @@ namespace gongkao2008.Tests
             }).ToArray();
         }
 
-        // 32 车工 三级, 2 车工 四级, 3 钳工 三级 at one place and time (kind 等级), one 二级 (kind 技师) there too.
+        // 32 车工 三级, 2 车工 四级, 3 钳工 三级 at one place and time (kind 五至三级), one 二级 (kind 二级) there too.
         static void SeedRooms(Ui ui, int from, int to)
         {
             for (int n = from; n <= to; n++)
@@ -134,7 +134,7 @@ namespace gongkao2008.Tests
         static Form OpenRooms(Ui ui, string entry, bool theory, string mode)
         {
             Form f = theory ? (Form)ui.Open<AssignExamroomAsPaper>(entry) : ui.Open<AssignSCExamroom>(entry);
-            Pick(ui, f, "cGrade", "等级");
+            Pick(ui, f, "cGrade", "五至三级");
             Pick(ui, f, "cTitle", theory ? "考务一" : "实操点一");
             Pick(ui, f, "cExamplaceCode", theory ? "01" : "5月1日");
             RadioButton r = C<RadioButton>(ui, f, mode);
@@ -214,7 +214,7 @@ namespace gongkao2008.Tests
             }
         }
 
-        // 培训一: 车工 三级 ×2 and 五级, 钳工 三级; 培训二: 车工 二级 (a paper for kind 技师, not unified). Units 单位甲 and 单位乙.
+        // 培训一: 车工 三级 ×2 and 五级, 钳工 三级; 培训二: 车工 二级 (a paper for kind 二级, not unified). Units 单位甲 and 单位乙.
         static void SeedTraining(Ui ui)
         {
             Seed(ui);

@@ -174,12 +174,12 @@ namespace gongkao2008.Tests
                 ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "701", "车工技师卷", 2, false);
                 SetPaperForWorktype f = ui.Open<SetPaperForWorktype>("设置试卷对应工种");
                 DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
-                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "等级", "车工等级卷", "车工");
-                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "技师", "车工技师卷", "车工");
-                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "等级", "车工等级卷", "电工");
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "五至三级", "车工等级卷", "车工");
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "二级", "车工技师卷", "车工");
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "五至三级", "车工等级卷", "电工");
                 Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|601" }, Pairs(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
                 ui.Do(() => grid.CurrentCell = grid.Rows[2].Cells[0]);
-                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "等级", "电工等级卷", "电工");
+                Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "五至三级", "电工等级卷", "电工");
                 Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|602" }, Pairs(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
                 Assert.Equal("电工等级卷", ui.On(() => grid.Rows[2].Cells[1].Value));
                 ui.Click(Btn(ui, f, "buttonPrint"));
@@ -272,7 +272,6 @@ namespace gongkao2008.Tests
         {
             SeedWorktypes(ui);
             ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "103", "钳工", "机械", false);
-            ui.Execute("update ExamNo set ExamNoName=? where ExamNoCode=1", "五至三级");
             ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "601", "车工卷", 1, true);
             ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "602", "电工卷", 1, false);
             ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values(?,?,?)", "101", "601", 1);
@@ -299,7 +298,7 @@ namespace gongkao2008.Tests
                 SeedPapers(ui);
                 StatPaper f = ui.Open<StatPaper>("试卷统计");
                 ComboBox grade = Get<ComboBox>(ui, f, "cGrade");
-                Pick(ui, grade, "技师");
+                Pick(ui, grade, "二级");
                 Pick(ui, grade, "五至三级");
                 Pick(ui, Get<ComboBox>(ui, f, "cBiaoTi"), "第一批");
                 Pick(ui, Get<ComboBox>(ui, f, "cKaoDian"), "01");
