@@ -1,0 +1,103 @@
+extern alias app;
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace gongkao2008.Tests
+{
+    public class PhotoCertificateTests
+    {
+        const string Id1 = "110101197501010011", Id2 = "110101198002020022";
+
+        // Two candidates of unit 一厂 applying for 车工 五级; ZhaoPian set as given.
+        static void Seed(Ui ui, bool photo1 = false, bool photo2 = false)
+        {
+            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+            ui.Execute("insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values(?,?,?,?,?,?,?,?,?)",
+                "0100000000", "01", "一厂", "000", "", "000", "", "00", "");
+            int i = 0;
+            foreach (var p in new[] { ("张三", "男", Id1, photo1), ("李四", "女", Id2, photo2) })
+                ui.Execute("insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,BaoKaoGZCode,BaoKaoJBCode,ZhaoPian,NianCi,HeGe,KaoDian,BiaoTi) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                    "0100000000" + p.Item3, p.Item1, p.Item2, "0810100" + (++i), p.Item3, "0100000000", "1975.01", "101", 1, p.Item4, "2008", "合格", "", "");
+        }
+
+        // A control by name, on the UI thread (C) or from the test's thread (Get).
+        static T C<T>(Control f, string name) where T : Control
+        {
+            return f.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        static T Get<T>(Ui ui, Form f, string name) where T : Control
+        {
+            return ui.On(() => C<T>(f, name));
+        }
+
+        static void Press(Ui ui, Form f, string button)
+        {
+            Button b = Get<Button>(ui, f, button);
+            ui.Do(() => b.PerformClick());
+        }
+
+        static void Camera()
+        {
+            using (Bitmap b = new Bitmap(1056, 704))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                    g.Clear(Color.Red);
+                b.Save(Path.Combine(Ui.Dir, "camera.jpg"), ImageFormat.Jpeg);
+            }
+        }
+
+        [Fact]
+        public void TakePhotoFindsCandidateCapturesAndChecksIdCard()
+        {
+            Camera();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    Seed(ui);
+                    TakePhoto f = ui.Open<TakePhoto>("拍摄数码照片");
+                    DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                    // by unit: level 1 chosen in the embedded picker, all grades and worktypes
+                    GetInfoWorkplace w = ui.On(() => f.Controls.Find("GetWorkplacePanel", true)[0].Controls.OfType<GetInfoWorkplace>().First());
+                    ui.Do(() => C<ComboBox>(w, "comboBoxNo1").SelectedIndex = 0);
+                    Press(ui, f, "bConfirmWorkplace");
+                    ui.Do(() => { C<ComboBox>(f, "cApplyGrade").Text = "所有级别"; C<ComboBox>(f, "cApplyWorktype").Text = "所有工种"; });
+                    Press(ui, f, "bConfirm");
+                    Assert.Equal(2, ui.On(() => grid.Rows.Count));
+                    // by name
+                    ui.Do(() => C<TextBox>(f, "tCondition").Text = "李四");
+                    Press(ui, f, "bLookfor");
+                    Assert.Equal(Id2, ui.On(() => C<TextBox>(f, "tShenFenZH").Text));
+                    // connect, preview, capture
+                    Press(ui, f, "btnConnect");
+                    Press(ui, f, "btnUse");
+                    TakePhoto_Evf evf = ui.Form<TakePhoto_Evf>();
+                    ui.Wait(() => evf.Controls.OfType<PictureBox>().First().Image != null ? "" : null, "a live frame");
+                    Press(ui, f, "btnCapture");
+                    string jpg = Ui.Photos + Id2 + ".JPG";
+                    Assert.True(File.Exists(jpg));
+                    using (Image img = Image.FromFile(jpg))
+                        Assert.Equal(new Size(227, 344), img.Size);
+                    Assert.NotNull(ui.On(() => C<PictureBox>(f, "pictureBox2").Image));
+                    // the ID card of 张三 with another name selects him and warns
+                    File.WriteAllText(Path.Combine(Ui.Dir, "idcard.txt"), "张山\t" + Id1);
+                    ui.Click(Get<Button>(ui, f, "bReadCard2"));
+                    Assert.Equal("身份证上姓名和数据库中姓名不一致，请确认", ui.Message());
+                    Assert.Equal(Id1, ui.On(() => C<TextBox>(f, "tShenFenZH").Text));
+                }
+            }
+            finally
+            {
+                File.Delete(Path.Combine(Ui.Dir, "camera.jpg"));
+                File.Delete(Path.Combine(Ui.Dir, "idcard.txt"));
+            }
+        }
+    }
+}
