@@ -1638,6 +1638,8 @@ namespace gongkao2008
             cmd.Parameters.Clear();
             infoTable.Clear();
             da.Fill(infoTable);
+            // Mono's grid does not add the columns the fill adds to the bound table (ZhengShuHao...), so it is bound anew.
+            dataGridView1.DataSource = null;
             dataGridView1.DataSource = infoTable;
             tCondition.Text = infoTable.Rows.Count.ToString(); ;
             // With nothing to export, the file dialog is never opened.

@@ -37,10 +37,30 @@ namespace gongkao2008.Tests
             return ui.On(() => C<T>(f, name));
         }
 
+        // Clicks without waiting (a modal may open); an exception in the click fails the test, as
+        // Mono keeps an exception of a BeginInvoke'd call from Application.ThreadException.
+        static void Click(Ui ui, Form f, string button)
+        {
+            Button b = Get<Button>(ui, f, button);
+            ui.Post(() => { try { b.PerformClick(); } catch (Exception e) { Application.OnThreadException(e); } });
+        }
+
         static void Press(Ui ui, Form f, string button)
         {
             Button b = Get<Button>(ui, f, button);
             ui.Do(() => b.PerformClick());
+        }
+
+        // The photo screens' search by unit: level 1 chosen in the embedded picker, all grades and
+        // worktypes; returns the grid's row count.
+        static int FindByUnit(Ui ui, Form f)
+        {
+            GetInfoWorkplace w = ui.On(() => f.Controls.Find("GetWorkplacePanel", true)[0].Controls.OfType<GetInfoWorkplace>().First());
+            ui.Do(() => C<ComboBox>(w, "comboBoxNo1").SelectedIndex = 0);
+            Press(ui, f, "bConfirmWorkplace");
+            ui.Do(() => { C<ComboBox>(f, "cApplyGrade").Text = "所有级别"; C<ComboBox>(f, "cApplyWorktype").Text = "所有工种"; });
+            Press(ui, f, "bConfirm");
+            return ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count);
         }
 
         static void Camera()
@@ -63,14 +83,7 @@ namespace gongkao2008.Tests
                 {
                     Seed(ui);
                     TakePhoto f = ui.Open<TakePhoto>("拍摄数码照片");
-                    DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
-                    // by unit: level 1 chosen in the embedded picker, all grades and worktypes
-                    GetInfoWorkplace w = ui.On(() => f.Controls.Find("GetWorkplacePanel", true)[0].Controls.OfType<GetInfoWorkplace>().First());
-                    ui.Do(() => C<ComboBox>(w, "comboBoxNo1").SelectedIndex = 0);
-                    Press(ui, f, "bConfirmWorkplace");
-                    ui.Do(() => { C<ComboBox>(f, "cApplyGrade").Text = "所有级别"; C<ComboBox>(f, "cApplyWorktype").Text = "所有工种"; });
-                    Press(ui, f, "bConfirm");
-                    Assert.Equal(2, ui.On(() => grid.Rows.Count));
+                    Assert.Equal(2, FindByUnit(ui, f));
                     // by name
                     ui.Do(() => C<TextBox>(f, "tCondition").Text = "李四");
                     Press(ui, f, "bLookfor");
@@ -88,7 +101,7 @@ namespace gongkao2008.Tests
                     Assert.NotNull(ui.On(() => C<PictureBox>(f, "pictureBox2").Image));
                     // the ID card of 张三 with another name selects him and warns
                     File.WriteAllText(Path.Combine(Ui.Dir, "idcard.txt"), "张山\t" + Id1);
-                    ui.Click(Get<Button>(ui, f, "bReadCard2"));
+                    Click(ui, f, "bReadCard2");
                     Assert.Equal("身份证上姓名和数据库中姓名不一致，请确认", ui.Message());
                     Assert.Equal(Id1, ui.On(() => C<TextBox>(f, "tShenFenZH").Text));
                 }
@@ -97,6 +110,50 @@ namespace gongkao2008.Tests
             {
                 File.Delete(Path.Combine(Ui.Dir, "camera.jpg"));
                 File.Delete(Path.Combine(Ui.Dir, "idcard.txt"));
+            }
+        }
+    
+        [Fact]
+        public void TakePhotoEdsdkCapturesSyncsFlagsAndExportsList()
+        {
+            Camera();
+            string xls = Path.Combine(Ui.Dir, "nophoto.xls");
+            File.Delete(xls);
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    Seed(ui, photo2: true);
+                    TakePhotoEDSDK f = ui.Open<TakePhotoEDSDK>("数码拍照");
+                    Assert.Equal(2, FindByUnit(ui, f));
+                    ui.Do(() => C<TextBox>(f, "tCondition").Text = Id1);
+                    Press(ui, f, "bLookfor");
+                    Assert.Equal("张三", ui.On(() => C<TextBox>(f, "tName").Text));
+                    Press(ui, f, "bSession");
+                    Press(ui, f, "bLiveView");
+                    ui.Wait(() => (bool)typeof(TakePhotoEDSDK).GetField("adjusted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f) ? "" : null, "a live frame");
+                    Press(ui, f, "btnCapture");
+                    Assert.True(File.Exists(Ui.Photos + Id1 + ".JPG"));
+                    Assert.NotNull(ui.On(() => C<PictureBox>(f, "pictureBox2").Image));
+                    // the ID card of 李四 selects her
+                    File.WriteAllText(Path.Combine(Ui.Dir, "idcard.txt"), "李四\n" + Id2);
+                    Press(ui, f, "bReadCard");
+                    Assert.Equal(Id2, ui.On(() => C<TextBox>(f, "tShenFenZH").Text));
+                    // flags follow the files; those without a photo go to the workbook
+                    Click(ui, f, "bOutputInfo");
+                    ui.ChooseFile(xls);
+                    Assert.Equal("导出基本信息完成", ui.Message());
+                    Assert.Equal("张三:True 李四:False", string.Join(" ", ui.Query("select XingMing,ZhaoPian from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
+                    var c = Ui.Connect(xls);
+                    DataTable t = Ui.Query(c, "select * from Information");
+                    c.Close();
+                    Assert.Equal(Id2, t.Rows.Cast<DataRow>().Single()["身份证号"]);
+                }
+            }
+            finally
+            {
+                foreach (string x in new[] { "camera.jpg", "idcard.txt", "nophoto.xls" })
+                    File.Delete(Path.Combine(Ui.Dir, x));
             }
         }
     }
