@@ -36,8 +36,8 @@ namespace gongkao2008
         }
 
         /// <summary>
-        /// Syncs the ZhaoPian flag with the photo folder: a photo exists if &lt;ShenFenZH&gt;.jpg
-        /// or &lt;BianHao&gt;.jpg is in mf.databasePath. Paths are joined by plain concatenation,
+        /// Syncs the ZhaoPian flag with the photo folder: a photo exists if &lt;ShenFenZH&gt;.JPG
+        /// or &lt;BianHao&gt;.JPG is in mf.databasePath. Paths are joined by plain concatenation,
         /// so databasePath must end with a separator.
         /// </summary>
         private void bAddPhoto_Click(object sender, EventArgs e)
@@ -51,7 +51,7 @@ namespace gongkao2008
             while (reader.Read())
             {
                 // Only rows whose flag disagrees with the files are written.
-                if ((File.Exists(mf.databasePath + reader["ShenFenZH"].ToString() + ".jpg") || File.Exists(mf.databasePath + reader["BianHao"].ToString() + ".jpg")) && Convert.ToBoolean(reader["ZhaoPian"]) == false)
+                if ((File.Exists(mf.databasePath + reader["ShenFenZH"].ToString() + ".JPG") || File.Exists(mf.databasePath + reader["BianHao"].ToString() + ".JPG")) && Convert.ToBoolean(reader["ZhaoPian"]) == false)
                 {
                     // The update keys on ShenFenZH, so every row sharing that ID number gets the
                     // same flag.
@@ -71,7 +71,7 @@ namespace gongkao2008
                     // this one applied.
                     continue;
                 }
-                if ((!File.Exists(mf.databasePath + reader["ShenFenZH"].ToString() + ".jpg") && !File.Exists(mf.databasePath + reader["BianHao"].ToString() + ".jpg")) && Convert.ToBoolean(reader["ZhaoPian"]) == true)
+                if ((!File.Exists(mf.databasePath + reader["ShenFenZH"].ToString() + ".JPG") && !File.Exists(mf.databasePath + reader["BianHao"].ToString() + ".JPG")) && Convert.ToBoolean(reader["ZhaoPian"]) == true)
                 {
                     commond.CommandText = "update Information set ZhaoPian=false where ShenFenZH=?";
                     commond.Parameters.Clear();

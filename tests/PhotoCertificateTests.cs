@@ -63,6 +63,11 @@ namespace gongkao2008.Tests
             return ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count);
         }
 
+        static string Flags(Ui ui)
+        {
+            return string.Join(" ", ui.Query("select XingMing,ZhaoPian from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
+        }
+
         static void Camera()
         {
             using (Bitmap b = new Bitmap(1056, 704))
@@ -143,7 +148,7 @@ namespace gongkao2008.Tests
                     Click(ui, f, "bOutputInfo");
                     ui.ChooseFile(xls);
                     Assert.Equal("导出基本信息完成", ui.Message());
-                    Assert.Equal("张三:True 李四:False", string.Join(" ", ui.Query("select XingMing,ZhaoPian from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
+                    Assert.Equal("张三:True 李四:False", Flags(ui));
                     var c = Ui.Connect(xls);
                     DataTable t = Ui.Query(c, "select * from Information");
                     c.Close();
@@ -154,6 +159,24 @@ namespace gongkao2008.Tests
             {
                 foreach (string x in new[] { "camera.jpg", "idcard.txt", "nophoto.xls" })
                     File.Delete(Path.Combine(Ui.Dir, x));
+            }
+        }
+    
+        [Fact]
+        public void StatPhotoCorrectsFlagsListsAndPrintsThoseWithout()
+        {
+            using (Ui ui = new Ui())
+            {
+                Seed(ui, photo2: true);
+                File.WriteAllBytes(Ui.Photos + Id1 + ".JPG", new byte[] { 1 });
+                StatPhoto f = ui.Open<StatPhoto>("统计照片信息");
+                Click(ui, f, "bAddPhoto");
+                Assert.Equal("添加完成", ui.Message());
+                Assert.Equal("张三:True 李四:False", Flags(ui));
+                Press(ui, f, "bStatNoPhoto");
+                Assert.Equal(new[] { Id2 }, ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ShenFenZH"].Value).ToArray()));
+                Click(ui, f, "bPrint");
+                ui.Preview();
             }
         }
     }
