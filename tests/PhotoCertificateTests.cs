@@ -179,5 +179,48 @@ namespace gongkao2008.Tests
                 ui.Preview();
             }
         }
+    
+        [Fact]
+        public void AcceptHeGeTakesChosenPassRowsIntoHuiZongXinXi()
+        {
+            string mdb = Path.Combine(Ui.Dir, "hege.mdb");
+            File.Delete(mdb);
+            // the pass file: units, and a table Information laid out as HuiZongXinXi
+            var c = Ui.Connect(mdb);
+            string sql = File.ReadAllText(Path.Combine(Ui.Dir, "gongkao2008.sql"));
+            foreach (string t in new[] { "BelongFor", "HuiZongXinXi" })
+            {
+                int at = sql.IndexOf("CREATE TABLE " + t);
+                Ui.Execute(c, sql.Substring(at, sql.IndexOf(");", at) + 1 - at).Replace("HuiZongXinXi", "Information"));
+            }
+            foreach (var p in new[] { ("张三", Id1, "0100000000", "2008"), ("李四", Id2, "0100000000", "2008"), ("王五", "110101197003030033", "0200000000", "2008"), ("赵六", "110101197004040044", "0100000000", "2007") })
+                Ui.Execute(c, "insert into Information(XingMing,XingBie,ShenFenZH,HeGe,AllCode,DanWei,ZhengShuJBCode,BaoKaoJBCode,BaoKaoJB,BaoKaoGZCode,BaoKaoGZ,ZhengShuHao,NianCi) values(?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                    p.Item1, "男", p.Item2, "合格", p.Item3, "一厂", "0", "1", "五级", "101", "车工", "0810100001", p.Item4);
+            c.Close();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Execute("insert into HuiZongXinXi(XingMing,ShenFenZH,HeGe) values(?,?,?)", "张三", Id1, "不合格");
+                    AcceptHeGe f = ui.Open<AcceptHeGe>("接收合格信息");
+                    Click(ui, f, "bOpenFile");
+                    ui.ChooseFile(mdb);
+                    ui.Wait(() => C<ComboBox>(f, "comboBox2").Items.Count == 3 ? "" : null, "the units of the file");
+                    ui.Do(() => { C<ComboBox>(f, "comboBox2").Text = "01"; C<ComboBox>(f, "comboBox1").Text = "2008"; });
+                    Press(ui, f, "bConfirm");
+                    Assert.Equal(2, ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count));
+                    Click(ui, f, "bAccept");
+                    ui.Message();
+                    Assert.Contains("数据库中有重复，是否覆盖", ui.Message("Yes"));
+                    Assert.Equal("接收完毕,共接收2人", ui.Message());
+                    Assert.Equal(new[] { "张三|合格|车工|0810100001|2008", "李四|合格|车工|0810100001|2008" }, ui.Query("select * from HuiZongXinXi order by ShenFenZH").Rows.Cast<DataRow>()
+                        .Select(r => string.Join("|", r["XingMing"], r["HeGe"], r["BaoKaoGZ"], r["ZhengShuHao"], r["NianCi"])).ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(mdb);
+            }
+        }
     }
 }
