@@ -22,8 +22,8 @@ namespace gongkao2008.Tests
                 "0100000000", "01", "一厂", "000", "", "000", "", "00", "");
             int i = 0;
             foreach (var p in new[] { ("张三", "男", Id1, photo1), ("李四", "女", Id2, photo2) })
-                ui.Execute("insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,BaoKaoGZCode,BaoKaoJBCode,ZhaoPian,NianCi,HeGe,KaoDian,BiaoTi) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
-                    "0100000000" + p.Item3, p.Item1, p.Item2, "0810100" + (++i), p.Item3, "0100000000", "1975.01", "101", 1, p.Item4, "2008", "合格", "", "");
+                ui.Execute("insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,BaoKaoGZCode,BaoKaoJBCode,ZhengShuGZCode,ZhengShuJBCode,ZhaoPian,NianCi,HeGe,KaoDian,BiaoTi) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                    "0100000000" + p.Item3, p.Item1, p.Item2, "0810100" + (++i), p.Item3, "0100000000", "1975.01", "101", 1, "101", 0, p.Item4, "2008", "合格", "", "");
         }
 
         // A control by name, on the UI thread (C) or from the test's thread (Get).
@@ -220,6 +220,32 @@ namespace gongkao2008.Tests
             finally
             {
                 File.Delete(mdb);
+            }
+        }
+    
+        [Fact]
+        public void PrintHeGePrintsPassedAndFailedBrokenByUnitLevel()
+        {
+            using (Ui ui = new Ui())
+            {
+                Seed(ui);
+                ui.Execute("insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values(?,?,?,?,?,?,?,?,?)", "0200000000", "02", "二厂", "000", "", "000", "", "00", "");
+                ui.Execute("insert into Information(BianHao,XingMing,XingBie,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,ZhengShuGZCode,ZhengShuJBCode,HeGe) values(?,?,?,?,?,?,?,?,?,?)",
+                    "0200000000x", "王五", "男", "x", "0200000000", "101", 1, "101", 0, "合格");
+                ui.Execute("update Information set HeGe=? where ShenFenZH=?", "不合格", Id2);
+                PrintHeGe f = ui.Open<PrintHeGe>("打印考核结果名册表");
+                Press(ui, f, "bConfirmWorkplace");
+                ui.Do(() => { C<ComboBox>(f, "cApplyGrade").Text = "五级"; C<ComboBox>(f, "cApplyWorktype").Text = "车工"; C<ComboBox>(f, "comboBox1").Text = "省辖市"; });
+                Press(ui, f, "bConfirm");
+                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                Assert.Equal(new object[] { "张三", "王五" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value).ToArray()));
+                Click(ui, f, "bPrint");
+                ui.Preview();
+                Assert.Equal(2, ui.On(() => typeof(PrintHeGe).GetField("allYe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)));
+                ui.Do(() => C<RadioButton>(f, "rBuHeGe").Checked = true);
+                Assert.Equal(new object[] { "李四" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value).ToArray()));
+                Click(ui, f, "bPrint");
+                ui.Preview();
             }
         }
     }
