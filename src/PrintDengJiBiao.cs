@@ -1936,9 +1936,9 @@ namespace gongkao2008
             int i = 1;
             for (; i < 100; i++)
             {
-                if (!Directory.Exists(mf.photoPath + @"\" + i.ToString()))
+                if (!Directory.Exists(Path.Combine(mf.photoPath, i.ToString())))
                 {
-                    path = mf.photoPath + @"\" + i.ToString() + @"\";
+                    path = Path.Combine(mf.photoPath, i.ToString()) + Path.DirectorySeparatorChar;
                     Directory.CreateDirectory(path);
                     break;
                 }
@@ -1952,9 +1952,9 @@ namespace gongkao2008
             // 复制文件夹
             foreach (DataGridViewRow row in dataGridView1.Rows)
             {
-                if (File.Exists(mf.databasePath + row.Cells["ShenFenZH"].Value.ToString()+".jpg"))
+                if (File.Exists(mf.databasePath + row.Cells["ShenFenZH"].Value.ToString()+".JPG"))
                 {
-                    File.Copy(mf.databasePath + row.Cells["ShenFenZH"].Value.ToString() + ".jpg", path + row.Cells["ShenFenZH"].Value.ToString()+".jpg");
+                    File.Copy(mf.databasePath + row.Cells["ShenFenZH"].Value.ToString() + ".JPG", path + row.Cells["ShenFenZH"].Value.ToString()+".jpg");
                 }
             }
 

@@ -1,10 +1,11 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace gongkao2008
 {
-    //打印预览窗口：只是一个容器，调用者把名为"PrintPreview"的PrintPreviewControl加进来
+    //打印预览窗口：只是一个容器，调用者把一个PrintPreviewControl加进来（多名为"PrintPreview"，也有"PrintPreview2"、"PrintPreview3"）
     public partial class PrintPreview : Form
     {
         public PrintPreview()
@@ -14,7 +15,7 @@ namespace gongkao2008
 
         PrintPreviewControl Preview
         {
-            get { return Controls["PrintPreview"] as PrintPreviewControl; }
+            get { return Controls.OfType<PrintPreviewControl>().FirstOrDefault(); }
         }
 
         private void PrintPreview_Load(object sender, EventArgs e)

@@ -248,5 +248,57 @@ namespace gongkao2008.Tests
                 ui.Preview();
             }
         }
+    
+        [Fact]
+        public void PrintDengJiBiaoOpensPassFileFiltersPrintsAndExportsPhotos()
+        {
+            string jg = Path.Combine(Ui.Dir, "pass.jg"), photo = Path.Combine(Ui.Dir, "photo");
+            if (Directory.Exists(photo))
+                Directory.Delete(photo, true);
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    Seed(ui);
+                    ui.Execute("insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values(?,?,?,?,?,?,?,?,?)", "0200000000", "02", "二厂", "000", "", "000", "", "00", "");
+                    ui.Execute("insert into Information(BianHao,XingMing,XingBie,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,ZhengShuGZCode,ZhengShuJBCode,HeGe,NianCi) values(?,?,?,?,?,?,?,?,?,?,?)",
+                        "0200000000x", "王五", "男", "x", "0200000000", "101", 1, "101", 0, "合格", "2008");
+                    using (Bitmap b = new Bitmap(100, 140))
+                        b.Save(Ui.Photos + Id1 + ".JPG", ImageFormat.Jpeg);
+                    // the pass file as OutputInformation lays it out, encrypted by the reading screen's own writer
+                    DataSet ds = new DataSet();
+                    ds.Tables.Add(ui.Query("select '' as XuHao,XingMing,KaoHao,HeGe,'' as JiChu,'' as ZhuanYe,'' as ShiCao,0 as HeJi,XingBie,ChuShengSJ,WenHuaCD,No1,No2,No3,No4,GongZuoSJ,n.Gzmc,GradeName,GradeCode,a.Gzmc as sbgz,GongZuoNowNX,GongZuoNX,ZhengShuHao,ZhengShuSJ,ShenFenZH,NianCi,ExamNoCode,BianHao,'' as JiChuXian,'' as ZhuanYeXian,'' as ShiCaoXian,'' as HeJiXian from BelongFor,Information i,Grade,GongZhong n,GongZhong a "
+                        + "where BelongFor.AllCode=i.AllCode and BaoKaoJBCode=GradeCode and ZhengShuGZCode=n.Xgz and BaoKaoGZCode=a.Xgz order by i.AllCode,XingMing"));
+                    PrintDengJiBiao.EncryptDataSetToXml(ds, jg);
+                    PrintDengJiBiao f = ui.Open<PrintDengJiBiao>("打印晋升登记表和证书");
+                    Click(ui, f, "bOpenFile");
+                    ui.ChooseFile(jg);
+                    DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                    ui.Wait(() => grid.Rows.Count == 3 ? "" : null, "the pass file's rows");
+                    // unit 一厂 chosen in the first filter box
+                    ui.Do(() =>
+                    {
+                        ComboBox c = C<ComboBox>(f, "comboBox1");
+                        c.SelectedIndex = c.FindStringExact("一厂");
+                        typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
+                    });
+                    Assert.Equal(new object[] { "1|张三", "2|李四" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XuHao"].Value + "|" + r.Cells["XingMing"].Value).ToArray()));
+                    foreach (string b in new[] { "bPrint", "bPrintZhengShu", "bPrintPhoto", "bPrintHeGe" })
+                    {
+                        Click(ui, f, b);
+                        ui.Preview();
+                    }
+                    Click(ui, f, "bOutputPhoto");
+                    Assert.Equal("导出完成", ui.Message());
+                    Assert.Equal(new[] { Id1 + ".jpg" }, Directory.GetFiles(Path.Combine(photo, "1")).Select(Path.GetFileName).ToArray());
+                }
+            }
+            finally
+            {
+                File.Delete(jg);
+                if (Directory.Exists(photo))
+                    Directory.Delete(photo, true);
+            }
+        }
     }
 }
