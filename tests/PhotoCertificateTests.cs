@@ -300,5 +300,27 @@ namespace gongkao2008.Tests
                     Directory.Delete(photo, true);
             }
         }
+    
+        // Certificate numbers: year (2 digits) + province code + level + 5-digit serial from the
+        // start number, skipping serials with a 4, for the passed of the chosen level only. The
+        // screen keeps its button hidden, so its handler is called.
+        [Fact]
+        public void CertificateNumbersCountFromStartNumberSkippingFours()
+        {
+            using (Ui ui = new Ui())
+            {
+                Seed(ui);
+                ui.Execute("insert into Information(BianHao,XingMing,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,HeGe,NianCi) values(?,?,?,?,?,?,?,?)", "b3", "王五", "3", "0100000000", "101", 1, "不合格", "2008");
+                ui.Execute("insert into Information(BianHao,XingMing,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,HeGe,NianCi) values(?,?,?,?,?,?,?,?)", "b4", "赵六", "4", "0100000000", "101", 2, "合格", "2008");
+                PrintDengJiBiao f = ui.Open<PrintDengJiBiao>("打印晋升登记表和证书");
+                ui.Post(() => typeof(PrintDengJiBiao).GetMethod("bMadeZhengShuHao_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty }));
+                PrintDengJiBiao_StartNumber d = ui.Form<PrintDengJiBiao_StartNumber>();
+                ui.Do(() => { C<TextBox>(d, "tStartNumber").Text = "13"; C<ComboBox>(d, "cApplyGrade").SelectedIndex = 0; });
+                Press(ui, d, "bConfirm");
+                Assert.Equal("生成证书号完成", ui.Message());
+                Assert.Equal(new[] { "张三:0801100013", "李四:0801100015", "王五:", "赵六:" }, ui.Query("select XingMing,ZhengShuHao from Information order by BianHao").Rows.Cast<DataRow>()
+                    .Select(r => r[0] + ":" + r[1]).ToArray());
+            }
+        }
     }
 }
