@@ -37,12 +37,9 @@ namespace gongkao2008.Tests
             return ui.On(() => C<T>(f, name));
         }
 
-        // Clicks without waiting (a modal may open); an exception in the click fails the test, as
-        // Mono keeps an exception of a BeginInvoke'd call from Application.ThreadException.
         static void Click(Ui ui, Form f, string button)
         {
-            Button b = Get<Button>(ui, f, button);
-            ui.Post(() => { try { b.PerformClick(); } catch (Exception e) { Application.OnThreadException(e); } });
+            ui.Click(Get<Button>(ui, f, button));
         }
 
         static void Press(Ui ui, Form f, string button)

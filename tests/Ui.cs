@@ -79,7 +79,11 @@ namespace gongkao2008.Tests
         /// <summary>Starts a on the UI thread without waiting: for actions that open a modal window.</summary>
         public void Post(Action a)
         {
-            ui.BeginInvoke(a);
+            ui.BeginInvoke((Action)(() =>
+            {
+                try { a(); }
+                catch (Exception e) { lock (errors) errors.Add(e); }
+            }));
         }
 
         public T Wait<T>(Func<T> f, string what, int ms = 30000) where T : class
