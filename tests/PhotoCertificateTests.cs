@@ -146,9 +146,8 @@ namespace gongkao2008.Tests
                     ui.ChooseFile(xls);
                     Assert.Equal("导出基本信息完成", ui.Message());
                     Assert.Equal("张三:True 李四:False", Flags(ui));
-                    var c = Ui.Connect(xls);
-                    DataTable t = Ui.Query(c, "select * from Information");
-                    c.Close();
+                    ui.Wait(() => C<Button>(f, "bOutputInfo").Enabled ? "" : null, "the export to end");
+                    DataTable t = ui.On(() => { var c = Ui.Connect(xls); DataTable r = Ui.Query(c, "select * from Information"); c.Close(); return r; });
                     Assert.Equal(Id2, t.Rows.Cast<DataRow>().Single()["身份证号"]);
                 }
             }
