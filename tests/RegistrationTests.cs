@@ -12,7 +12,7 @@ namespace gongkao2008.Tests
 {
     public class RegistrationTests
     {
-        const string Unit = "0100100100", Id = "410102197512150011";
+        const string Unit = "0100100101", Id = "410102197512150011";
 
         // A registration card as the reader returns it (layout of ReadInfomation.Check): unit,
         // name as GB2312 area/position pairs less 160, sex, schooling, ID, birth, joined work,
@@ -26,16 +26,42 @@ namespace gongkao2008.Tests
                 + "2" + "20000601" + applyGrade + applyTrade + "01" + "21";
         }
 
-        static void Seed(Ui ui)
+
+        // Seeds the trade and unit the candidates name, on the program's database or an exchange file.
+        static void Seed(OleDbConnection c)
         {
-            ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
-            ui.Execute("insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values(?,?,?,?,?,?,?,?,?)",
-                Unit, "01", "省直", "001", "交通厅", "001", "公路局", "00", "");
+            Ui.Execute(c, "insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+            Ui.Execute(c, "insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values(?,?,?,?,?,?,?,?,?)",
+                Unit, "01", "省直", "001", "交通厅", "001", "公路局", "01", "养护站");
+        }
+
+        static void Person(OleDbConnection c, string name, string id, string kaoHao = "", string unit = Unit)
+        {
+            Ui.Execute(c, "insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,GongZuoNowNX,ZhengShuJBCode,ZhengShuSJ,ZhengShuGZCode,BaoKaoGZCode,BaoKaoJBCode,NianCi,ExamNoCode,JiaoCaiJC,JiaoCaiZY,ZhaoPian,isSpecial,CheckResult,InputNo,RandomNum,HeJi,ShenHe) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                unit + id, name, "男", kaoHao, id, unit, "1975.12.15", "高中", "1995.07.01", "13", "10", (byte)2, "2000.06.01", "101", "101", (byte)3, "2008", (byte)1, true, false, false, false, (byte)0, 0, 7, 0.0, "");
+        }
+
+        static string Exchange(string file, params string[] people)
+        {
+            string path = Path.Combine(Ui.Dir, file);
+            Ui.MakeDatabase(path);
+            OleDbConnection c = Ui.Connect(path);
+            Seed(c);
+            for (int i = 0; i < people.Length; i += 2)
+                Person(c, people[i], people[i + 1]);
+            c.Close();
+            return path;
+        }
+
+        // A control of a screen, on the UI thread (C) or from the test's thread (Find).
+        static T C<T>(Form f, string name) where T : Control
+        {
+            return f.Controls.Find(name, true).OfType<T>().First();
         }
 
         static T Find<T>(Ui ui, Form f, string name) where T : Control
         {
-            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First());
+            return ui.On(() => C<T>(f, name));
         }
 
         [Fact]
@@ -46,7 +72,7 @@ namespace gongkao2008.Tests
             {
                 using (Ui ui = new Ui())
                 {
-                    Seed(ui);
+                    ui.Do(() => Seed(ui.Main.conn));
                     File.WriteAllLines(cards, new[] { Card(Unit, "张三", Id), Card(Unit, "欧阳明", "410102751215002"), Card("0999999999", "李四", "410102197512150033") });
                     ReadInfomation f = ui.Open<ReadInfomation>("读入报名信息卡");
                     ui.Click(Find<Button>(ui, f, "buttonRead"));
@@ -63,6 +89,63 @@ namespace gongkao2008.Tests
             {
                 File.Delete(cards);
             }
+        }
+    
+        // Opens an exchange file in an accept screen, picks its unit and all grades and trades, accepts
+        // (agreeing to overwrite known candidates) and prints the list.
+        static void Accept(Ui ui, Form f, string file)
+        {
+            ui.Click(Find<Button>(ui, f, "bOpenFile"));
+            ui.ChooseFile(file);
+            ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+            ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
+            ui.Click(Find<Button>(ui, f, "bConfirmWorkplace"));
+            ui.Do(() =>
+            {
+                ComboBox g = C<ComboBox>(f, "cApplyGrade"), w = C<ComboBox>(f, "cApplyWorktype");
+                g.SelectedIndex = g.Items.Count - 1;
+                w.SelectedIndex = w.Items.Count - 1;
+            });
+            ui.Click(Find<Button>(ui, f, "bConfirm"));
+            ui.Click(Find<Button>(ui, f, "bAccept"));
+            ui.Message();
+            ui.Message("Yes");
+            Assert.Contains("接收完毕", ui.Message());
+            ui.Click(Find<Button>(ui, f, "bPrint"));
+            ui.Preview();
+        }
+
+        static void AcceptInsertsNewUpdatesKnown<T>(int nth) where T : Form
+        {
+            string file = Exchange("exchange.mdb", "张三", Id, "李四", "410102198001010022");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+                    ui.Do(() => Person(ui.Main.conn, "张山", Id));
+                    T f = ui.Open<T>("接收报名基本信息", nth);
+                    Accept(ui, f, file);
+                    Assert.Equal(new[] { "张三", "李四" }, ui.Query("select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                    Assert.Equal(new[] { "01", "01001", "01001001", Unit }, ui.Query("select AllCode from BelongFor order by AllCode").Rows.Cast<DataRow>().Select(r => ((string)r[0]).TrimEnd('0')));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AcceptInfoInsertsNewUpdatesKnownAddsUnitsAndPrints()
+        {
+            AcceptInsertsNewUpdatesKnown<AcceptInfo>(0);
+        }
+
+        [Fact]
+        public void AcceptOldInfoInsertsNewUpdatesKnownAddsUnitsAndPrints()
+        {
+            AcceptInsertsNewUpdatesKnown<AcceptOldInfo>(1);
         }
     }
 }
