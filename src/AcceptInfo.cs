@@ -225,7 +225,7 @@ namespace gongkao2008
             dataGridView1.Columns["HeGe"].Visible = false;
             dataGridView1.Columns["ZhaoPian"].HeaderText = "照片";
             dataGridView1.Columns["DanWeiJB"].HeaderText = "单位级别";
-            dataGridView1.Columns["IsSpecial"].Visible = false;
+            dataGridView1.Columns["isSpecial"].Visible = false;
             dataGridView1.Columns["CheckResult"].Visible = false;
             dataGridView1.Columns["WorkplaceType"].HeaderText = "单位性质";
             dataGridView1.Columns["Manager"].Visible = false;
@@ -1299,7 +1299,7 @@ namespace gongkao2008
             dataGridView1.Columns["HeGe"].Visible = false;
             dataGridView1.Columns["ZhaoPian"].HeaderText = "照片";
             dataGridView1.Columns["DanWeiJB"].HeaderText = "单位级别";
-            dataGridView1.Columns["IsSpecial"].Visible = false;
+            dataGridView1.Columns["isSpecial"].Visible = false;
             dataGridView1.Columns["CheckResult"].Visible = false;
             dataGridView1.Columns["WorkplaceType"].HeaderText = "单位性质";
             dataGridView1.Columns["Manager"].Visible = false;

@@ -55,7 +55,7 @@ namespace gongkao2008
             // and once for the applied one. The resulting column names "wa.Gzmc", "wn.Gzmc",
             // "gn.GradeName" and "ga.GradeName" are used as keys by the comparison and by
             // printing.
-            cmd1.CommandText = "select ShenFenZH,XingMing,wa.Gzmc,XingBie,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,wn.Gzmc,GongZuoNowNX,gn.GradeName,ZhengShuSJ,ga.GradeName,No1,No2,No3,No4,false as visible from Information i,BelongFor b,Grade gn,Grade ga,GongZhong wn,GongZhong wa where i.AllCode=b.AllCode and ZhengShuJBCode=gn.GradeCode and ZhengShuGZCode=wn.Xgz and BaoKaoJBCode=ga.GradeCode and BaoKaoGZCode=wa.Xgz and i.AllCode like ?";
+            cmd1.CommandText = "select ShenFenZH,XingMing,wa.Gzmc,XingBie,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,wn.Gzmc,GongZuoNowNX,gn.GradeName,ZhengShuSJ,ga.GradeName,No1,No2,No3,No4,KaoHao,false as visible from Information i,BelongFor b,Grade gn,Grade ga,GongZhong wn,GongZhong wa where i.AllCode=b.AllCode and ZhengShuJBCode=gn.GradeCode and ZhengShuGZCode=wn.Xgz and BaoKaoJBCode=ga.GradeCode and BaoKaoGZCode=wa.Xgz and i.AllCode like ?";
             cmd1.Parameters.Clear();
             // This is a prefix match on AllCode. For example, "41" selects codes starting with 41.
             // An empty region box gives "%", which matches every code.
@@ -85,7 +85,7 @@ namespace gongkao2008
             da.SelectCommand = cmd2;
             // This must stay the same query as cmd1 apart from the connection, so that both tables
             // have identical columns and the same sort order.
-            cmd2.CommandText = "select ShenFenZH,XingMing,wa.Gzmc,XingBie,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,wn.Gzmc,GongZuoNowNX,gn.GradeName,ZhengShuSJ,ga.GradeName,No1,No2,No3,No4,false as visible from Information i,BelongFor b,Grade gn,Grade ga,GongZhong wn,GongZhong wa where i.AllCode=b.AllCode and ZhengShuJBCode=gn.GradeCode and ZhengShuGZCode=wn.Xgz and BaoKaoJBCode=ga.GradeCode and BaoKaoGZCode=wa.Xgz and i.AllCode like ?";
+            cmd2.CommandText = "select ShenFenZH,XingMing,wa.Gzmc,XingBie,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,wn.Gzmc,GongZuoNowNX,gn.GradeName,ZhengShuSJ,ga.GradeName,No1,No2,No3,No4,KaoHao,false as visible from Information i,BelongFor b,Grade gn,Grade ga,GongZhong wn,GongZhong wa where i.AllCode=b.AllCode and ZhengShuJBCode=gn.GradeCode and ZhengShuGZCode=wn.Xgz and BaoKaoJBCode=ga.GradeCode and BaoKaoGZCode=wa.Xgz and i.AllCode like ?";
             cmd2.Parameters.Clear();
             cmd2.Parameters.AddWithValue("@AllCode", comboBox1.Text + "%");
             //获取筛选条件

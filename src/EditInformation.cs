@@ -101,7 +101,7 @@ namespace gongkao2008
             dataGridView1.Columns["JiaoCaiJC"].HeaderText="职业道德";
             dataGridView1.Columns["JiaoCaiZY"].HeaderText="工勤技能岗位职业能力测试";
             dataGridView1.Columns["DanWeiJB"].HeaderText = "单位级别";
-            dataGridView1.Columns["IsSpecial"].HeaderText = "是否特殊晋级";
+            dataGridView1.Columns["isSpecial"].HeaderText = "是否特殊晋级";
             dataGridView1.Columns["WorkplaceType"].HeaderText = "单位性质";
             // The NoNCode columns stay hidden, but the print routines still read them to pick the
             // deepest workplace level.

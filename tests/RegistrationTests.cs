@@ -48,7 +48,7 @@ namespace gongkao2008.Tests
             OleDbConnection c = Ui.Connect(path);
             Seed(c);
             for (int i = 0; i < people.Length; i += 2)
-                Person(c, people[i], people[i + 1]);
+                Person(c, people[i], people[i + 1], "2008" + people[i + 1].Substring(12));
             c.Close();
             return path;
         }
@@ -64,6 +64,18 @@ namespace gongkao2008.Tests
             return ui.On(() => C<T>(f, name));
         }
 
+        // Clicks a button as ui.Click does, but hands an exception of its handler to the UI thread's
+        // handler (Mono keeps an exception of a BeginInvoke'd action in its result, so ui.Click loses it).
+        static void Press(Ui ui, Form f, string name)
+        {
+            Button b = Find<Button>(ui, f, name);
+            ui.Post(() =>
+            {
+                try { b.PerformClick(); }
+                catch (Exception e) { Application.OnThreadException(e); }
+            });
+        }
+
         [Fact]
         public void ReadCardsStoresCandidatesReportsBadCardAndPrintsBatch()
         {
@@ -75,13 +87,13 @@ namespace gongkao2008.Tests
                     ui.Do(() => Seed(ui.Main.conn));
                     File.WriteAllLines(cards, new[] { Card(Unit, "张三", Id), Card(Unit, "欧阳明", "410102751215002"), Card("0999999999", "李四", "410102197512150033") });
                     ReadInfomation f = ui.Open<ReadInfomation>("读入报名信息卡");
-                    ui.Click(Find<Button>(ui, f, "buttonRead"));
+                    Press(ui, f, "buttonRead");
                     Assert.Contains("0999999999", ui.Message());
                     DataTable t = ui.Query("select XingMing,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,XingBie,ZhengShuSJ from Information order by InputNo");
                     Assert.Equal(2, t.Rows.Count);
                     Assert.Equal(new object[] { "张三", Id, Unit, "101", (byte)3, "男", "2000.06.01" }, t.Rows[0].ItemArray);
                     Assert.Equal(new object[] { "欧阳明", "410102751215002" }, new[] { t.Rows[1][0], t.Rows[1][1] });
-                    ui.Click(Find<Button>(ui, f, "buttonPrint"));
+                    Press(ui, f, "buttonPrint");
                     ui.Preview();
                 }
             }
@@ -95,23 +107,23 @@ namespace gongkao2008.Tests
         // (agreeing to overwrite known candidates) and prints the list.
         static void Accept(Ui ui, Form f, string file)
         {
-            ui.Click(Find<Button>(ui, f, "bOpenFile"));
+            Press(ui, f, "bOpenFile");
             ui.ChooseFile(file);
             ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
             ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
-            ui.Click(Find<Button>(ui, f, "bConfirmWorkplace"));
+            Press(ui, f, "bConfirmWorkplace");
             ui.Do(() =>
             {
                 ComboBox g = C<ComboBox>(f, "cApplyGrade"), w = C<ComboBox>(f, "cApplyWorktype");
                 g.SelectedIndex = g.Items.Count - 1;
                 w.SelectedIndex = w.Items.Count - 1;
             });
-            ui.Click(Find<Button>(ui, f, "bConfirm"));
-            ui.Click(Find<Button>(ui, f, "bAccept"));
+            Press(ui, f, "bConfirm");
+            Press(ui, f, "bAccept");
             ui.Message();
             ui.Message("Yes");
             Assert.Contains("接收完毕", ui.Message());
-            ui.Click(Find<Button>(ui, f, "bPrint"));
+            Press(ui, f, "bPrint");
             ui.Preview();
         }
 
@@ -146,6 +158,43 @@ namespace gongkao2008.Tests
         public void AcceptOldInfoInsertsNewUpdatesKnownAddsUnitsAndPrints()
         {
             AcceptInsertsNewUpdatesKnown<AcceptOldInfo>(1);
+        }
+    
+        [Fact]
+        public void CompareInformationShowsDifferencesAndTakesNamesFromSecondFile()
+        {
+            string a = Exchange("compare1.mdb", "张三", Id, "李四", "410102198001010022");
+            string b = Exchange("compare2.mdb", "张三", Id, "李思", "410102198001010022");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    CompareInformation f = ui.Open<CompareInformation>("比较报名基本信息");
+                    Press(ui, f, "bOpenDatabase1");
+                    ui.ChooseFile(a);
+                    Press(ui, f, "bOpenDatabase2");
+                    ui.ChooseFile(b);
+                    ui.Wait(() => C<TextBox>(f, "tDatabase2").Text == b ? "" : null, "the files open");
+                    ui.Do(() => { C<ComboBox>(f, "comboBox1").Text = "01"; C<ComboBox>(f, "cGrade").Text = "三级"; });
+                    Press(ui, f, "bCompare");
+                    ui.Wait(() => C<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "1" && C<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "1" ? "" : null, "1 difference in each");
+                    Assert.Equal(new object[] { "李四", "李思" }, ui.On(() => new[] { C<DataGridView>(f, "dataGridView1"), C<DataGridView>(f, "dataGridView2") }.Select(g => g.Rows.Count == 1 ? g.Rows[0].Cells["XingMing"].Value : null).ToArray()));
+                    Press(ui, f, "bPrint1");
+                    ui.Preview();
+                    Press(ui, f, "bAcceptXingMing");
+                    ui.Do(() => { });
+                    ui.Do(() => f.Close());
+                    ui.Gone(f);
+                }
+                OleDbConnection c = Ui.Connect(a);
+                Assert.Equal(new[] { "张三", "李思" }, Ui.Query(c, "select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                c.Close();
+            }
+            finally
+            {
+                File.Delete(a);
+                File.Delete(b);
+            }
         }
     }
 }
