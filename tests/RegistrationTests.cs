@@ -37,8 +37,8 @@ namespace gongkao2008.Tests
 
         static void Person(OleDbConnection c, string name, string id, string kaoHao = "", string unit = Unit)
         {
-            Ui.Execute(c, "insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,GongZuoNowNX,ZhengShuJBCode,ZhengShuSJ,ZhengShuGZCode,BaoKaoGZCode,BaoKaoJBCode,NianCi,ExamNoCode,JiaoCaiJC,JiaoCaiZY,ZhaoPian,isSpecial,CheckResult,InputNo,RandomNum,HeJi,ShenHe) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
-                unit + id, name, "男", kaoHao, id, unit, "1975.12.15", "高中", "1995.07.01", "13", "10", (byte)2, "2000.06.01", "101", "101", (byte)3, "2008", (byte)1, true, false, false, false, (byte)0, 0, 7, 0.0, "");
+            Ui.Execute(c, "insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,GongZuoNowNX,ZhengShuJBCode,ZhengShuSJ,ZhengShuGZCode,BaoKaoGZCode,BaoKaoJBCode,NianCi,ExamNoCode,JiaoCaiJC,JiaoCaiZY,ZhaoPian,isSpecial,CheckResult,InputNo,RandomNum,HeJi,ShenHe,DanWeiJB,WorkplaceType) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                unit + id, name, "男", kaoHao, id, unit, "1975.12.15", "高中", "1995.07.01", "13", "10", (byte)2, "2000.06.01", "101", "101", (byte)3, "2008", (byte)1, true, false, false, false, (byte)0, 0, 7, 0.0, "", "省直", "行政");
         }
 
         static string Exchange(string file, params string[] people)
@@ -110,15 +110,7 @@ namespace gongkao2008.Tests
             Press(ui, f, "bOpenFile");
             ui.ChooseFile(file);
             ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
-            ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
-            Press(ui, f, "bConfirmWorkplace");
-            ui.Do(() =>
-            {
-                ComboBox g = C<ComboBox>(f, "cApplyGrade"), w = C<ComboBox>(f, "cApplyWorktype");
-                g.SelectedIndex = g.Items.Count - 1;
-                w.SelectedIndex = w.Items.Count - 1;
-            });
-            Press(ui, f, "bConfirm");
+            AllOfUnit(ui, f);
             Press(ui, f, "bAccept");
             ui.Message();
             ui.Message("Yes");
@@ -194,6 +186,56 @@ namespace gongkao2008.Tests
             {
                 File.Delete(a);
                 File.Delete(b);
+            }
+        }
+    
+        // Picks the first unit of a screen's unit picker and confirms it, then all grades and trades.
+        static void AllOfUnit(Ui ui, Form f)
+        {
+            ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
+            Press(ui, f, "bConfirmWorkplace");
+            ui.Do(() =>
+            {
+                ComboBox g = C<ComboBox>(f, "cApplyGrade"), w = C<ComboBox>(f, "cApplyWorktype");
+                g.SelectedIndex = g.Items.Count - 1;
+                w.SelectedIndex = w.Items.Count - 1;
+            });
+            Press(ui, f, "bConfirm");
+        }
+
+        static void SelectRow(Ui ui, Form f, string name)
+        {
+            ui.Do(() =>
+            {
+                DataGridView g = C<DataGridView>(f, "dataGridView1");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["XingMing"].Value == name).Cells["XingMing"];
+            });
+        }
+
+        [Fact]
+        public void EditInformationFiltersEditsDeletesAndPrints()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
+                EditInformation f = ui.Open<EditInformation>("查询修改信息");
+                AllOfUnit(ui, f);
+                ui.Wait(() => C<TextBox>(f, "tCondition").Text == "2" ? "" : null, "2 candidates listed");
+                SelectRow(ui, f, "张三");
+                Press(ui, f, "bEdit");
+                InputInformation d = ui.Form<InputInformation>();
+                ui.Do(() => C<TextBox>(d, "textBoxName").Text = "张叁");
+                Press(ui, d, "buttonConfirm");
+                ui.Gone(d);
+                Assert.Equal("张叁", ui.Query("select XingMing from Information where ShenFenZH=?", Id).Rows[0][0]);
+                SelectRow(ui, f, "李四");
+                Press(ui, f, "bDelete");
+                ui.Message("OK");
+                ui.Do(() => { });
+                Assert.Equal("张叁", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
+                Assert.Equal("李四", ui.Query("select XingMing from DeleteInformation").Rows.Cast<DataRow>().Single()[0]);
+                Press(ui, f, "bPrint");
+                ui.Preview();
             }
         }
     }
