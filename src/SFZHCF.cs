@@ -83,6 +83,7 @@ namespace gongkao2008
 			// gap scan depends on.
 			cmdAccept.CommandText = "select BiaoTi,KaoDian,KaoChang,ZuoHao,BaoKaoGZCode,BaoKaoJBCode,false as f from Information order by BiaoTi,KaoDian,KaoChang,BaoKaoGZCode,BaoKaoJBCode,ZuoHao";
 			acceptTable.Clear();
+			acceptTable.DefaultView.RowFilter = "";
 			da.Fill(acceptTable);
 			// Holds at most 10000 breaks; one more raises an index error.
 			KC[] BiaoTi=new KC[10000];
@@ -147,6 +148,7 @@ namespace gongkao2008
 			// Lists exam numbers whose last seven characters repeat within a BiaoTi.
 			cmdAccept.CommandText = "select BiaoTi,right(KaoHao,7),count(*) as num from Information group by BiaoTi,right(KaoHao,7) having count(*)>1 order by BiaoTi,right(KaoHao,7)";
 			acceptTable.Clear();
+			acceptTable.DefaultView.RowFilter = "";
 			da.Fill(acceptTable);
 			dataGridView1.DataSource = acceptTable;
 			bCheck.Enabled = true;

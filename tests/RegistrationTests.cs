@@ -238,5 +238,38 @@ namespace gongkao2008.Tests
                 ui.Preview();
             }
         }
+    
+        [Fact]
+        public void SFZHCFChecksEachListTheirRows()
+        {
+            string file = Exchange("checks.mdb", "张三", Id, "李四", "410102198001010022");
+            OleDbConnection c = Ui.Connect(file);
+            // one room with seats 01 and 03, a repeated exam number, 张三 not passed though over the line and under 30 in JiChu
+            Ui.Execute(c, "update Information set BiaoTi='T',KaoDian='01',KaoChang='001',ZuoHao=?,KaoHao=?,HeGe=?,HeJi=?,HeJiXian='60',JiChu=? where XingMing=?", "01", "2008150011", "不合格", 70.0, "20", "张三");
+            Ui.Execute(c, "update Information set BiaoTi='T',KaoDian='01',KaoChang='001',ZuoHao=?,KaoHao=?,HeGe=?,HeJi=?,HeJiXian='60',JiChu=? where XingMing=?", "03", "3008150011", "合格", 80.0, "80", "李四");
+            c.Close();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    SFZHCF f = ui.Open<SFZHCF>("身份证号重复");
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    foreach (var check in new[] { Tuple.Create("bCheck", 2, ""), Tuple.Create("button1", 1, ""), Tuple.Create("button2", 1, "1"),
+                        Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("bCheck", 2, "1/2=0.500"), Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("button1", 1, "1/2=0.500") })
+                    {
+                        ui.Do(() => { C<DataGridView>(f, "dataGridView1").DataSource = null; C<RadioButton>(f, "radioButton1").Checked = true; });
+                        Press(ui, f, check.Item1);
+                        ui.Wait(() => C<DataGridView>(f, "dataGridView1").DataSource != null && C<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
+                        Assert.Equal(check.Item2 + " " + check.Item3, ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count + " " + C<TextBox>(f, "textBox1").Text));
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
