@@ -241,10 +241,10 @@ namespace gongkao2008
             int i;
             for (i = 1; i < 100; i++)
             {
-                if (!Directory.Exists(mf.photoPath + "\\" + i))
+                if (!Directory.Exists(Path.Combine(mf.photoPath, i.ToString())))
                 {
-                    newpath = mf.photoPath + "\\" + i + "\\";
-                    Directory.CreateDirectory(mf.photoPath + "\\" + i);
+                    newpath = Path.Combine(mf.photoPath, i.ToString()) + Path.DirectorySeparatorChar;
+                    Directory.CreateDirectory(Path.Combine(mf.photoPath, i.ToString()));
                     break;
                 }
             }
@@ -256,9 +256,9 @@ namespace gongkao2008
 
             foreach (DataGridViewRow dr in dataGridView1.Rows)
             {
-                if (File.Exists(mf.databasePath + dr.Cells["ShenFenZH"].Value.ToString() + ".jpg"))
+                if (File.Exists(mf.databasePath + dr.Cells["ShenFenZH"].Value.ToString() + ".JPG"))
                 {
-                    File.Copy(mf.databasePath + dr.Cells["ShenFenZH"].Value.ToString() + ".jpg", newpath + dr.Cells["BianHao"].Value.ToString() + ".jpg");
+                    File.Copy(mf.databasePath + dr.Cells["ShenFenZH"].Value.ToString() + ".JPG", newpath + dr.Cells["BianHao"].Value.ToString() + ".jpg");
                 }
             }
             MessageBox.Show("导出完成");
@@ -341,11 +341,11 @@ namespace gongkao2008
             string fileName = "";
             if (WorkplaceHeadCode == "")
             {
-                fileName = Application.StartupPath + "\\河南省.jg";
+                fileName = Path.Combine(Application.StartupPath, "河南省.jg");
             }
             else
             {
-                fileName = Application.StartupPath + "\\" + WorkplaceHeadCode +".jg";
+                fileName = Path.Combine(Application.StartupPath, WorkplaceHeadCode +".jg");
             }
             EncryptDataSetToXml(ds, fileName);
             MessageBox.Show(fileName);

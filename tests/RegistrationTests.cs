@@ -271,5 +271,41 @@ namespace gongkao2008.Tests
                 File.Delete(file);
             }
         }
+    
+        [Fact]
+        public void OutputInformationExportsWorkbookAndPhotos()
+        {
+            string xls = Path.Combine(Ui.Dir, "export.xls"), photos = Path.Combine(Ui.Dir, "photo");
+            File.Delete(xls);
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
+                    File.WriteAllText(Ui.Photos + Id + ".JPG", "photo");
+                    OutputInformation f = ui.Open<OutputInformation>("导出报名基本信息");
+                    AllOfUnit(ui, f);
+                    ui.Wait(() => C<DataGridView>(f, "dataGridView1").Rows.Count == 2 ? "" : null, "2 candidates listed");
+                    Press(ui, f, "bOutput");
+                    ui.ChooseFile(xls);
+                    Assert.Equal("导出基本信息完成", ui.Message());
+                    ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
+                    OleDbConnection c = Ui.Connect(xls);
+                    Assert.Equal(new[] { "张三 省直", "李四 省直" }, Ui.Query(c, "select 姓名,一 from Information order by 身份证号").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+                    c.Close();
+                    int n = Directory.Exists(photos) ? Directory.GetDirectories(photos).Length : 0;
+                    Press(ui, f, "bOutputPhoto");
+                    Assert.Equal("导出完成", ui.Message());
+                    Assert.Equal("photo", File.ReadAllText(Path.Combine(photos, (n + 1).ToString(), Unit + Id + ".jpg")));
+                    Assert.Single(Directory.GetFiles(Path.Combine(photos, (n + 1).ToString())));
+                }
+            }
+            finally
+            {
+                File.Delete(xls);
+                if (Directory.Exists(photos))
+                    Directory.Delete(photos, true);
+            }
+        }
     }
 }
