@@ -35,10 +35,10 @@ namespace gongkao2008.Tests
                 Unit, "01", "省直", "001", "交通厅", "001", "公路局", "01", "养护站");
         }
 
-        static void Person(OleDbConnection c, string name, string id, string kaoHao = "", string unit = Unit)
+        static void Person(OleDbConnection c, string name, string id, string kaoHao = "", string trade = "101")
         {
             Ui.Execute(c, "insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,GongZuoNowNX,ZhengShuJBCode,ZhengShuSJ,ZhengShuGZCode,BaoKaoGZCode,BaoKaoJBCode,NianCi,ExamNoCode,JiaoCaiJC,JiaoCaiZY,ZhaoPian,isSpecial,CheckResult,InputNo,RandomNum,HeJi,ShenHe,DanWeiJB,WorkplaceType) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
-                unit + id, name, "男", kaoHao, id, unit, "1975.12.15", "高中", "1995.07.01", "13", "10", (byte)2, "2000.06.01", "101", "101", (byte)3, "2008", (byte)1, true, false, false, false, (byte)0, 0, 7, 0.0, "", "省直", "行政");
+                Unit + id, name, "男", kaoHao, id, Unit, "1975.12.15", "高中", "1995.07.01", "13", "10", (byte)2, "2000.06.01", "101", trade, (byte)3, "2008", (byte)1, true, false, false, false, (byte)0, 0, 7, 0.0, "", "省直", "行政");
         }
 
         static string Exchange(string file, params string[] people)
@@ -305,6 +305,68 @@ namespace gongkao2008.Tests
                 File.Delete(xls);
                 if (Directory.Exists(photos))
                     Directory.Delete(photos, true);
+            }
+        }
+    
+        // 张三 applies for 车工 (industry 机械), 李四 for 驾驶员 (industry 交通).
+        static void TwoIndustries(OleDbConnection c)
+        {
+            Seed(c);
+            Ui.Execute(c, "insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "201", "驾驶员", "交通", true);
+            Person(c, "张三", Id);
+            Person(c, "李四", "410102198001010022", "", "201");
+        }
+
+        static void Choose(Ui ui, Form f, string combo, string text)
+        {
+            ui.Do(() => { ComboBox b = C<ComboBox>(f, combo); b.SelectedIndex = b.FindStringExact(text); });
+        }
+
+        [Fact]
+        public void AcceptHangYeTakesOneIndustrysCandidates()
+        {
+            string file = Path.Combine(Ui.Dir, "hangye.mdb");
+            Ui.MakeDatabase(file);
+            OleDbConnection c = Ui.Connect(file);
+            TwoIndustries(c);
+            c.Close();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    AcceptHangYe f = ui.Open<AcceptHangYe>("接收行业工种");
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
+                    Press(ui, f, "bConfirmWorkplace");
+                    Choose(ui, f, "cApplyGrade", "机械");
+                    Press(ui, f, "bConfirm");
+                    Press(ui, f, "bAccept");
+                    Assert.Equal("接收完毕", ui.Message());
+                    Assert.Equal("张三", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
+                    Assert.Equal(4, ui.Query("select AllCode from BelongFor").Rows.Count);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DeleteHangYeDeletesOneIndustrysCandidates()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Do(() => TwoIndustries(ui.Main.conn));
+                DeleteHangYe f = ui.Open<DeleteHangYe>("删除行业工种人员");
+                Choose(ui, f, "cHangYe", "机械");
+                Press(ui, f, "bConfirm");
+                ui.Wait(() => C<TextBox>(f, "tRenShu").Text == "1" ? "" : null, "1 candidate listed");
+                Press(ui, f, "bDelete");
+                ui.Wait(() => C<DataGridView>(f, "dataGridView1").Rows.Count == 0 ? "" : null, "the list emptied");
+                Assert.Equal("李四", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
             }
         }
     }
