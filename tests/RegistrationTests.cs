@@ -369,5 +369,63 @@ namespace gongkao2008.Tests
                 Assert.Equal("李四", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
             }
         }
+    
+        static string[] Names(Ui ui, Form f, string column)
+        {
+            return ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[column].Value.ToString()).ToArray());
+        }
+
+        [Fact]
+        public void StoreDataWritesCandidatesToProtectedFile()
+        {
+            string file = Path.Combine(Ui.Dir, "store.dat");
+            File.Delete(file);
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
+                    StoreData f = ui.Open<StoreData>("StoreData");
+                    Assert.Equal("2", ui.On(() => C<TextBox>(f, "textBox1").Text));
+                    Press(ui, f, "bOutput");
+                    ui.ChooseFile(file);
+                    Assert.StartsWith("导出数据完毕", ui.Message());
+                    Assert.DoesNotContain("张三", Encoding.Unicode.GetString(File.ReadAllBytes(file)));
+                    // the screen's own import, with the password the export took, reads the candidates back
+                    Press(ui, f, "bInput");
+                    ui.ChooseFile(file);
+                    // (the table it fills; Mono's grid shows only the first of rows added to a table it showed cleared)
+                    ui.Wait(() => ((DataTable)C<DataGridView>(f, "dataGridView1").DataSource).Rows.Count == 2 ? "" : null, "2 rows read back");
+                    Assert.Equal(new object[] { "张三", "李四" }, ui.On(() => ((DataTable)C<DataGridView>(f, "dataGridView1").DataSource).Rows.Cast<DataRow>().Select(r => r["XingMing"]).ToArray()));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ReadWordListsNamesAndExamNumbers()
+        {
+            string file = Path.Combine(Ui.Dir, "names.doc");
+            File.WriteAllText(file, "张三123 李四456");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ReadWord f = ui.Open<ReadWord>("读取word文档");
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => C<DataGridView>(f, "dataGridView1").DataSource != null ? "" : null, "the list");
+                    Assert.Equal(new[] { "张三", "李四" }, Names(ui, f, "XingMing"));
+                    Assert.Equal(new[] { "123", "456" }, Names(ui, f, "KaoHao"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
