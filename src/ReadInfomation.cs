@@ -1052,8 +1052,10 @@ namespace gongkao2008
                     case 5:
                         {
                             // Grade 5 needs current grade 4 held at least five years.
-                            // applyGradeYear is not read from the date box in this branch, so it
-                            // stays 0 here.
+                            if (this.textBoxNowGradeDate.Text != "")
+                            {
+                                applyGradeYear = int.Parse(textBoxNowGradeDate.Text.Substring(0, 4));
+                            }
                             if (nowGradeCode != 4 || systemYear - applyGradeYear < 5) { result = false; }
                             else
                             {

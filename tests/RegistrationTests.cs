@@ -18,12 +18,12 @@ namespace gongkao2008.Tests
         // name as GB2312 area/position pairs less 160, sex, schooling, ID, birth, joined work,
         // work years, current trade, its years, current grade and date, applied grade and trade,
         // textbook flags, unit level and nature.
-        static string Card(string unit, string name, string id, string applyGrade = "3", string applyTrade = "101")
+        static string Card(string unit, string name, string id, string applyGrade = "3", string nowGrade = "2", string gradeDate = "20000601")
         {
             byte[] b = Encoding.GetEncoding("GB2312").GetBytes(name);
             string n = string.Concat(b.Select(x => (x - 160).ToString("00"))).PadRight(12, '.');
             return "0" + unit + n + "0" + "13" + id.PadRight(18, '.') + "19751215" + "19950701" + "13" + "101" + "10"
-                + "2" + "20000601" + applyGrade + applyTrade + "01" + "21";
+                + nowGrade + gradeDate + applyGrade + "101" + "01" + "21";
         }
 
 
@@ -425,6 +425,34 @@ namespace gongkao2008.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+    
+        [Fact]
+        public void CardChecksRefuseBadIdBadNameDuplicateAndTooEarlyPromotion()
+        {
+            string cards = Path.Combine(Ui.Dir, "cards.txt");
+            string good = Card(Unit, "张三", Id), badId = Card(Unit, "李四", "4101021980.1010022"), badName = "0" + Unit + "90" + good.Substring(13);
+            // 二级 held since 2006 is too short for 一级 in 2008 (five years needed)
+            string early = Card(Unit, "王五", "410102197001010033", "5", "4", "20060601");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Do(() => Seed(ui.Main.conn));
+                    File.WriteAllLines(cards, new[] { badId, badName, good, good, early });
+                    ReadInfomation f = ui.Open<ReadInfomation>("读入报名信息卡");
+                    foreach (string message in new[] { badId, badName, "不能存入数据库，请确认该人信息是否已存在？", "该人员不能报考" })
+                    {
+                        Press(ui, f, "buttonRead");
+                        Assert.Equal(message, ui.Message().TrimEnd('\0'));
+                    }
+                    Assert.Equal(Id, ui.Query("select ShenFenZH from Information").Rows.Cast<DataRow>().Single()[0]);
+                }
+            }
+            finally
+            {
+                File.Delete(cards);
             }
         }
     }
