@@ -26,7 +26,6 @@ namespace gongkao2008.Tests
                 + nowGrade + gradeDate + applyGrade + "101" + "01" + "21";
         }
 
-
         // Seeds the trade and unit the candidates name, on the program's database or an exchange file.
         static void Seed(OleDbConnection c)
         {
