@@ -1,0 +1,458 @@
+extern alias app;
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using app::System.Data.OleDb;
+using Xunit;
+
+namespace gongkao2008.Tests
+{
+    public class RegistrationTests
+    {
+        const string Unit = "0100100101", Id = "410102197512150011";
+
+        // A registration card as the reader returns it (layout of ReadInfomation.Check): unit,
+        // name as GB2312 area/position pairs less 160, sex, schooling, ID, birth, joined work,
+        // work years, current trade, its years, current grade and date, applied grade and trade,
+        // textbook flags, unit level and nature.
+        static string Card(string unit, string name, string id, string applyGrade = "3", string nowGrade = "2", string gradeDate = "20000601")
+        {
+            byte[] b = Encoding.GetEncoding("GB2312").GetBytes(name);
+            string n = string.Concat(b.Select(x => (x - 160).ToString("00"))).PadRight(12, '.');
+            return "0" + unit + n + "0" + "13" + id.PadRight(18, '.') + "19751215" + "19950701" + "13" + "101" + "10"
+                + nowGrade + gradeDate + applyGrade + "101" + "01" + "21";
+        }
+
+        // Seeds the trade and unit the candidates name, on the program's database or an exchange file.
+        static void Seed(OleDbConnection c)
+        {
+            Ui.Execute(c, "insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+            Ui.Execute(c, "insert into BelongFor(AllCode,No1Code,No1,No2Code,No2,No3Code,No3,No4Code,No4) values(?,?,?,?,?,?,?,?,?)",
+                Unit, "01", "省直", "001", "交通厅", "001", "公路局", "01", "养护站");
+        }
+
+        static void Person(OleDbConnection c, string name, string id, string kaoHao = "", string trade = "101")
+        {
+            Ui.Execute(c, "insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,WenHuaCD,GongZuoSJ,GongZuoNX,GongZuoNowNX,ZhengShuJBCode,ZhengShuSJ,ZhengShuGZCode,BaoKaoGZCode,BaoKaoJBCode,NianCi,ExamNoCode,JiaoCaiJC,JiaoCaiZY,ZhaoPian,isSpecial,CheckResult,InputNo,RandomNum,HeJi,ShenHe,DanWeiJB,WorkplaceType) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                Unit + id, name, "男", kaoHao, id, Unit, "1975.12.15", "高中", "1995.07.01", "13", "10", (byte)2, "2000.06.01", "101", trade, (byte)3, "2008", (byte)1, true, false, false, false, (byte)0, 0, 7, 0.0, "", "省直", "行政");
+        }
+
+        static string Exchange(string file, params string[] people)
+        {
+            string path = Path.Combine(Ui.Dir, file);
+            Ui.MakeDatabase(path);
+            OleDbConnection c = Ui.Connect(path);
+            Seed(c);
+            for (int i = 0; i < people.Length; i += 2)
+                Person(c, people[i], people[i + 1], "2008" + people[i + 1].Substring(12));
+            c.Close();
+            return path;
+        }
+
+        // A control of a screen, on the UI thread (C) or from the test's thread (Find).
+        static T C<T>(Form f, string name) where T : Control
+        {
+            return f.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        static T Find<T>(Ui ui, Form f, string name) where T : Control
+        {
+            return ui.On(() => C<T>(f, name));
+        }
+
+        // Clicks a button as ui.Click does, but hands an exception of its handler to the UI thread's
+        // handler (Mono keeps an exception of a BeginInvoke'd action in its result, so ui.Click loses it).
+        static void Press(Ui ui, Form f, string name)
+        {
+            Button b = Find<Button>(ui, f, name);
+            ui.Post(() =>
+            {
+                try { b.PerformClick(); }
+                catch (Exception e) { Application.OnThreadException(e); }
+            });
+        }
+
+        [Fact]
+        public void ReadCardsStoresCandidatesReportsBadCardAndPrintsBatch()
+        {
+            string cards = Path.Combine(Ui.Dir, "cards.txt");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Do(() => Seed(ui.Main.conn));
+                    File.WriteAllLines(cards, new[] { Card(Unit, "张三", Id), Card(Unit, "欧阳明", "410102751215002"), Card("0999999999", "李四", "410102197512150033") });
+                    ReadInfomation f = ui.Open<ReadInfomation>("读入报名信息卡");
+                    Press(ui, f, "buttonRead");
+                    Assert.Contains("0999999999", ui.Message());
+                    DataTable t = ui.Query("select XingMing,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,XingBie,ZhengShuSJ from Information order by InputNo");
+                    Assert.Equal(2, t.Rows.Count);
+                    Assert.Equal(new object[] { "张三", Id, Unit, "101", (byte)3, "男", "2000.06.01" }, t.Rows[0].ItemArray);
+                    Assert.Equal(new object[] { "欧阳明", "410102751215002" }, new[] { t.Rows[1][0], t.Rows[1][1] });
+                    Press(ui, f, "buttonPrint");
+                    ui.Preview();
+                }
+            }
+            finally
+            {
+                File.Delete(cards);
+            }
+        }
+    
+        // Opens an exchange file in an accept screen, picks its unit and all grades and trades, accepts
+        // (agreeing to overwrite known candidates) and prints the list.
+        static void Accept(Ui ui, Form f, string file)
+        {
+            Press(ui, f, "bOpenFile");
+            ui.ChooseFile(file);
+            ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+            AllOfUnit(ui, f);
+            Press(ui, f, "bAccept");
+            ui.Message();
+            ui.Message("Yes");
+            Assert.Contains("接收完毕", ui.Message());
+            Press(ui, f, "bPrint");
+            ui.Preview();
+        }
+
+        static void AcceptInsertsNewUpdatesKnown<T>(int nth) where T : Form
+        {
+            string file = Exchange("exchange.mdb", "张三", Id, "李四", "410102198001010022");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+                    ui.Do(() => Person(ui.Main.conn, "张山", Id));
+                    T f = ui.Open<T>("接收报名基本信息", nth);
+                    Accept(ui, f, file);
+                    Assert.Equal(new[] { "张三", "李四" }, ui.Query("select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                    Assert.Equal(new[] { "01", "01001", "01001001", Unit }, ui.Query("select AllCode from BelongFor order by AllCode").Rows.Cast<DataRow>().Select(r => ((string)r[0]).TrimEnd('0')));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AcceptInfoInsertsNewUpdatesKnownAddsUnitsAndPrints()
+        {
+            AcceptInsertsNewUpdatesKnown<AcceptInfo>(0);
+        }
+
+        [Fact]
+        public void AcceptOldInfoInsertsNewUpdatesKnownAddsUnitsAndPrints()
+        {
+            AcceptInsertsNewUpdatesKnown<AcceptOldInfo>(1);
+        }
+    
+        [Fact]
+        public void CompareInformationShowsDifferencesAndTakesNamesFromSecondFile()
+        {
+            string a = Exchange("compare1.mdb", "张三", Id, "李四", "410102198001010022");
+            string b = Exchange("compare2.mdb", "张三", Id, "李思", "410102198001010022");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    CompareInformation f = ui.Open<CompareInformation>("比较报名基本信息");
+                    Press(ui, f, "bOpenDatabase1");
+                    ui.ChooseFile(a);
+                    Press(ui, f, "bOpenDatabase2");
+                    ui.ChooseFile(b);
+                    ui.Wait(() => C<TextBox>(f, "tDatabase2").Text == b ? "" : null, "the files open");
+                    ui.Do(() => { C<ComboBox>(f, "comboBox1").Text = "01"; C<ComboBox>(f, "cGrade").Text = "三级"; });
+                    Press(ui, f, "bCompare");
+                    ui.Wait(() => C<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "1" && C<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "1" ? "" : null, "1 difference in each");
+                    Assert.Equal(new object[] { "李四", "李思" }, ui.On(() => new[] { C<DataGridView>(f, "dataGridView1"), C<DataGridView>(f, "dataGridView2") }.Select(g => g.Rows.Count == 1 ? g.Rows[0].Cells["XingMing"].Value : null).ToArray()));
+                    Press(ui, f, "bPrint1");
+                    ui.Preview();
+                    Press(ui, f, "bAcceptXingMing");
+                    ui.Do(() => { });
+                    ui.Do(() => f.Close());
+                    ui.Gone(f);
+                }
+                OleDbConnection c = Ui.Connect(a);
+                Assert.Equal(new[] { "张三", "李思" }, Ui.Query(c, "select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                c.Close();
+            }
+            finally
+            {
+                File.Delete(a);
+                File.Delete(b);
+            }
+        }
+    
+        // Picks the first unit of a screen's unit picker and confirms it, then all grades and trades.
+        static void AllOfUnit(Ui ui, Form f)
+        {
+            ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
+            Press(ui, f, "bConfirmWorkplace");
+            ui.Do(() =>
+            {
+                ComboBox g = C<ComboBox>(f, "cApplyGrade"), w = C<ComboBox>(f, "cApplyWorktype");
+                g.SelectedIndex = g.Items.Count - 1;
+                w.SelectedIndex = w.Items.Count - 1;
+            });
+            Press(ui, f, "bConfirm");
+        }
+
+        static void SelectRow(Ui ui, Form f, string name)
+        {
+            ui.Do(() =>
+            {
+                DataGridView g = C<DataGridView>(f, "dataGridView1");
+                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["XingMing"].Value == name).Cells["XingMing"];
+            });
+        }
+
+        [Fact]
+        public void EditInformationFiltersEditsDeletesAndPrints()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
+                EditInformation f = ui.Open<EditInformation>("查询修改信息");
+                AllOfUnit(ui, f);
+                ui.Wait(() => C<TextBox>(f, "tCondition").Text == "2" ? "" : null, "2 candidates listed");
+                SelectRow(ui, f, "张三");
+                Press(ui, f, "bEdit");
+                InputInformation d = ui.Form<InputInformation>();
+                ui.Do(() => C<TextBox>(d, "textBoxName").Text = "张叁");
+                Press(ui, d, "buttonConfirm");
+                ui.Gone(d);
+                Assert.Equal("张叁", ui.Query("select XingMing from Information where ShenFenZH=?", Id).Rows[0][0]);
+                SelectRow(ui, f, "李四");
+                Press(ui, f, "bDelete");
+                ui.Message("OK");
+                ui.Do(() => { });
+                Assert.Equal("张叁", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
+                Assert.Equal("李四", ui.Query("select XingMing from DeleteInformation").Rows.Cast<DataRow>().Single()[0]);
+                Press(ui, f, "bPrint");
+                ui.Preview();
+            }
+        }
+    
+        [Fact]
+        public void SFZHCFChecksEachListTheirRows()
+        {
+            string file = Exchange("checks.mdb", "张三", Id, "李四", "410102198001010022");
+            OleDbConnection c = Ui.Connect(file);
+            // one room with seats 01 and 03, a repeated exam number, 张三 not passed though over the line and under 30 in JiChu
+            Ui.Execute(c, "update Information set BiaoTi='T',KaoDian='01',KaoChang='001',ZuoHao=?,KaoHao=?,HeGe=?,HeJi=?,HeJiXian='60',JiChu=? where XingMing=?", "01", "2008150011", "不合格", 70.0, "20", "张三");
+            Ui.Execute(c, "update Information set BiaoTi='T',KaoDian='01',KaoChang='001',ZuoHao=?,KaoHao=?,HeGe=?,HeJi=?,HeJiXian='60',JiChu=? where XingMing=?", "03", "3008150011", "合格", 80.0, "80", "李四");
+            c.Close();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    SFZHCF f = ui.Open<SFZHCF>("身份证号重复");
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    foreach (var check in new[] { Tuple.Create("bCheck", 2, ""), Tuple.Create("button1", 1, ""), Tuple.Create("button2", 1, "1"),
+                        Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("bCheck", 2, "1/2=0.500"), Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("button1", 1, "1/2=0.500") })
+                    {
+                        ui.Do(() => { C<DataGridView>(f, "dataGridView1").DataSource = null; C<RadioButton>(f, "radioButton1").Checked = true; });
+                        Press(ui, f, check.Item1);
+                        ui.Wait(() => C<DataGridView>(f, "dataGridView1").DataSource != null && C<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
+                        Assert.Equal(check.Item2 + " " + check.Item3, ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count + " " + C<TextBox>(f, "textBox1").Text));
+                    }
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    
+        [Fact]
+        public void OutputInformationExportsWorkbookAndPhotos()
+        {
+            string xls = Path.Combine(Ui.Dir, "export.xls"), photos = Path.Combine(Ui.Dir, "photo");
+            File.Delete(xls);
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
+                    File.WriteAllText(Ui.Photos + Id + ".JPG", "photo");
+                    OutputInformation f = ui.Open<OutputInformation>("导出报名基本信息");
+                    AllOfUnit(ui, f);
+                    ui.Wait(() => C<DataGridView>(f, "dataGridView1").Rows.Count == 2 ? "" : null, "2 candidates listed");
+                    Press(ui, f, "bOutput");
+                    ui.ChooseFile(xls);
+                    Assert.Equal("导出基本信息完成", ui.Message());
+                    ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
+                    OleDbConnection c = Ui.Connect(xls);
+                    Assert.Equal(new[] { "张三 省直", "李四 省直" }, Ui.Query(c, "select 姓名,一 from Information order by 身份证号").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
+                    c.Close();
+                    int n = Directory.Exists(photos) ? Directory.GetDirectories(photos).Length : 0;
+                    Press(ui, f, "bOutputPhoto");
+                    Assert.Equal("导出完成", ui.Message());
+                    Assert.Equal("photo", File.ReadAllText(Path.Combine(photos, (n + 1).ToString(), Unit + Id + ".jpg")));
+                    Assert.Single(Directory.GetFiles(Path.Combine(photos, (n + 1).ToString())));
+                }
+            }
+            finally
+            {
+                File.Delete(xls);
+                if (Directory.Exists(photos))
+                    Directory.Delete(photos, true);
+            }
+        }
+    
+        // 张三 applies for 车工 (industry 机械), 李四 for 驾驶员 (industry 交通).
+        static void TwoIndustries(OleDbConnection c)
+        {
+            Seed(c);
+            Ui.Execute(c, "insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "201", "驾驶员", "交通", true);
+            Person(c, "张三", Id);
+            Person(c, "李四", "410102198001010022", "", "201");
+        }
+
+        static void Choose(Ui ui, Form f, string combo, string text)
+        {
+            ui.Do(() => { ComboBox b = C<ComboBox>(f, combo); b.SelectedIndex = b.FindStringExact(text); });
+        }
+
+        [Fact]
+        public void AcceptHangYeTakesOneIndustrysCandidates()
+        {
+            string file = Path.Combine(Ui.Dir, "hangye.mdb");
+            Ui.MakeDatabase(file);
+            OleDbConnection c = Ui.Connect(file);
+            TwoIndustries(c);
+            c.Close();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    AcceptHangYe f = ui.Open<AcceptHangYe>("接收行业工种");
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
+                    Press(ui, f, "bConfirmWorkplace");
+                    Choose(ui, f, "cApplyGrade", "机械");
+                    Press(ui, f, "bConfirm");
+                    Press(ui, f, "bAccept");
+                    Assert.Equal("接收完毕", ui.Message());
+                    Assert.Equal("张三", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
+                    Assert.Equal(4, ui.Query("select AllCode from BelongFor").Rows.Count);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DeleteHangYeDeletesOneIndustrysCandidates()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Do(() => TwoIndustries(ui.Main.conn));
+                DeleteHangYe f = ui.Open<DeleteHangYe>("删除行业工种人员");
+                Choose(ui, f, "cHangYe", "机械");
+                Press(ui, f, "bConfirm");
+                ui.Wait(() => C<TextBox>(f, "tRenShu").Text == "1" ? "" : null, "1 candidate listed");
+                Press(ui, f, "bDelete");
+                ui.Wait(() => C<DataGridView>(f, "dataGridView1").Rows.Count == 0 ? "" : null, "the list emptied");
+                Assert.Equal("李四", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
+            }
+        }
+    
+        static string[] Names(Ui ui, Form f, string column)
+        {
+            return ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[column].Value.ToString()).ToArray());
+        }
+
+        [Fact]
+        public void StoreDataWritesCandidatesToProtectedFile()
+        {
+            string file = Path.Combine(Ui.Dir, "store.dat");
+            File.Delete(file);
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
+                    StoreData f = ui.Open<StoreData>("StoreData");
+                    Assert.Equal("2", ui.On(() => C<TextBox>(f, "textBox1").Text));
+                    Press(ui, f, "bOutput");
+                    ui.ChooseFile(file);
+                    Assert.StartsWith("导出数据完毕", ui.Message());
+                    Assert.DoesNotContain("张三", Encoding.Unicode.GetString(File.ReadAllBytes(file)));
+                    // the screen's own import, with the password the export took, reads the candidates back
+                    Press(ui, f, "bInput");
+                    ui.ChooseFile(file);
+                    // (the table it fills; Mono's grid shows only the first of rows added to a table it showed cleared)
+                    ui.Wait(() => ((DataTable)C<DataGridView>(f, "dataGridView1").DataSource).Rows.Count == 2 ? "" : null, "2 rows read back");
+                    Assert.Equal(new object[] { "张三", "李四" }, ui.On(() => ((DataTable)C<DataGridView>(f, "dataGridView1").DataSource).Rows.Cast<DataRow>().Select(r => r["XingMing"]).ToArray()));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ReadWordListsNamesAndExamNumbers()
+        {
+            string file = Path.Combine(Ui.Dir, "names.doc");
+            File.WriteAllText(file, "张三123 李四456");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ReadWord f = ui.Open<ReadWord>("读取word文档");
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => C<DataGridView>(f, "dataGridView1").DataSource != null ? "" : null, "the list");
+                    Assert.Equal(new[] { "张三", "李四" }, Names(ui, f, "XingMing"));
+                    Assert.Equal(new[] { "123", "456" }, Names(ui, f, "KaoHao"));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    
+        [Fact]
+        public void CardChecksRefuseBadIdBadNameDuplicateAndTooEarlyPromotion()
+        {
+            string cards = Path.Combine(Ui.Dir, "cards.txt");
+            string good = Card(Unit, "张三", Id), badId = Card(Unit, "李四", "4101021980.1010022"), badName = "0" + Unit + "90" + good.Substring(13);
+            // 二级 held since 2006 is too short for 一级 in 2008 (five years needed)
+            string early = Card(Unit, "王五", "410102197001010033", "5", "4", "20060601");
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Do(() => Seed(ui.Main.conn));
+                    File.WriteAllLines(cards, new[] { badId, badName, good, good, early });
+                    ReadInfomation f = ui.Open<ReadInfomation>("读入报名信息卡");
+                    foreach (string message in new[] { badId, badName, "不能存入数据库，请确认该人信息是否已存在？", "该人员不能报考" })
+                    {
+                        Press(ui, f, "buttonRead");
+                        Assert.Equal(message, ui.Message().TrimEnd('\0'));
+                    }
+                    Assert.Equal(Id, ui.Query("select ShenFenZH from Information").Rows.Cast<DataRow>().Single()[0]);
+                }
+            }
+            finally
+            {
+                File.Delete(cards);
+            }
+        }
+    }
+}
