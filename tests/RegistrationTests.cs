@@ -63,16 +63,9 @@ namespace gongkao2008.Tests
             return ui.On(() => C<T>(f, name));
         }
 
-        // Clicks a button as ui.Click does, but hands an exception of its handler to the UI thread's
-        // handler (Mono keeps an exception of a BeginInvoke'd action in its result, so ui.Click loses it).
         static void Press(Ui ui, Form f, string name)
         {
-            Button b = Find<Button>(ui, f, name);
-            ui.Post(() =>
-            {
-                try { b.PerformClick(); }
-                catch (Exception e) { Application.OnThreadException(e); }
-            });
+            ui.Click(Find<Button>(ui, f, name));
         }
 
         [Fact]
