@@ -29,6 +29,7 @@ namespace gongkao2008.Tests
         static readonly Control ui = StartUiThread();
         static readonly List<Exception> errors = new List<Exception>();
         public readonly MainForm Main;
+        int posted;//posted actions not yet ended (a click that opened a modal window runs till it closes)
 
         public Ui()
         {
@@ -79,10 +80,12 @@ namespace gongkao2008.Tests
         /// <summary>Starts a on the UI thread without waiting: for actions that open a modal window.</summary>
         public void Post(Action a)
         {
+            Interlocked.Increment(ref posted);
             ui.BeginInvoke((Action)(() =>
             {
                 try { a(); }
                 catch (Exception e) { lock (errors) errors.Add(e); }
+                finally { Interlocked.Decrement(ref posted); }
             }));
         }
 
@@ -270,6 +273,7 @@ namespace gongkao2008.Tests
                 });
                 Thread.Sleep(50);
             }
+            Wait(() => posted == 0 ? "" : null, "the windows to close");
             Do(() => Main.Close());
             CheckErrors();
         }
