@@ -455,7 +455,7 @@ namespace gongkao2008
             PrintPreview.Document.PrinterSettings.ToPage = allYe;
             try
             {
-                PrintPreviewDialog myPrintPreviewDialog = new PrintPreviewDialog();
+                gongkao2008.PrintPreview myPrintPreviewDialog = new gongkao2008.PrintPreview();
                 PrintPreview.Size = myPrintPreviewDialog.PreferredSize;
                 PrintPreview.AutoZoom = true;
                 myPrintPreviewDialog.Controls.Add(PrintPreview);
@@ -516,7 +516,7 @@ namespace gongkao2008
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = System.Drawing.StringAlignment.Center;
-            g.DrawString(string.Format("{0}年度河南省机关事业单位技术工人申报工种人数统计表", mf.year), mainTitleFont, new SolidBrush(Color.Black), rect, format);
+            g.DrawString(string.Format("{0}年度河南省机关事业单位技术工人成绩统计表", mf.year), mainTitleFont, new SolidBrush(Color.Black), rect, format);
             rect.Height = 4;
             rect.Offset(0, 8);
             format.Alignment = StringAlignment.Near;
@@ -545,15 +545,15 @@ namespace gongkao2008
             g.DrawString("合计", titleFont, new SolidBrush(Color.Black), rect, format);
             rect.Offset(20, 0);
             rect.Width = 16;
-            g.DrawString("五级", titleFont, new SolidBrush(Color.Black), rect, format);
+            g.DrawString("0-30", titleFont, new SolidBrush(Color.Black), rect, format);
             rect.Offset(16, 0);
-            g.DrawString("四级", titleFont, new SolidBrush(Color.Black), rect, format);
+            g.DrawString("30-40", titleFont, new SolidBrush(Color.Black), rect, format);
             rect.Offset(16, 0);
-            g.DrawString("三级", titleFont, new SolidBrush(Color.Black), rect, format);
+            g.DrawString("40-60", titleFont, new SolidBrush(Color.Black), rect, format);
             rect.Offset(16, 0);
-            g.DrawString("二级", titleFont, new SolidBrush(Color.Black), rect, format);
+            g.DrawString("60-80", titleFont, new SolidBrush(Color.Black), rect, format);
             rect.Offset(16, 0);
-            g.DrawString("一级", titleFont, new SolidBrush(Color.Black), rect, format);
+            g.DrawString("80-100", titleFont, new SolidBrush(Color.Black), rect, format);
             g.DrawLine(blackPen, Xpos, Ypos + 12, Xpos + 170, Ypos + 12);
             // Moves back to the first column (20 + 50 + 20 + 16 * 4 = 154) and down one header
             // height, to the first data row.
@@ -573,18 +573,18 @@ namespace gongkao2008
                 g.DrawString(dataGridView1.Rows[rowNum].Cells["gongzhong"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
                 rect.Offset(50, 0);
                 rect.Width = 20;
-                g.DrawString(dataGridView1.Rows[rowNum].Cells["sum"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
+                g.DrawString(dataGridView1.Rows[rowNum].Cells["RenShu"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
                 rect.Offset(20, 0);
                 rect.Width = 16;
-                g.DrawString(dataGridView1.Rows[rowNum].Cells["chuji"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
+                g.DrawString(dataGridView1.Rows[rowNum].Cells["area0_30"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
                 rect.Offset(16, 0);
-                g.DrawString(dataGridView1.Rows[rowNum].Cells["zhongji"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
+                g.DrawString(dataGridView1.Rows[rowNum].Cells["area30_45"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
                 rect.Offset(16, 0);
-                g.DrawString(dataGridView1.Rows[rowNum].Cells["gaoji"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
+                g.DrawString(dataGridView1.Rows[rowNum].Cells["area45_60"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
                 rect.Offset(16, 0);
-                g.DrawString(dataGridView1.Rows[rowNum].Cells["jishi"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
+                g.DrawString(dataGridView1.Rows[rowNum].Cells["area60_80"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
                 rect.Offset(16, 0);
-                g.DrawString(dataGridView1.Rows[rowNum].Cells["gaojishi"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
+                g.DrawString(dataGridView1.Rows[rowNum].Cells["area80_100"].Value.ToString().Trim(), contextFont, new SolidBrush(Color.Black), rect, format);
                 // The horizontal rule under each row sits 12 below the header line, plus row times
                 // 8.
                 g.DrawLine(blackPen, Xpos, Ypos + 12 + row * rowInterval, Xpos + 170, Ypos + 12 + row * rowInterval);
