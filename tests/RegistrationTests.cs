@@ -18,11 +18,11 @@ namespace gongkao2008.Tests
         // name as GB2312 area/position pairs less 160, sex, schooling, ID, birth, joined work,
         // work years, current trade, its years, current grade and date, applied grade and trade,
         // textbook flags, unit level and nature.
-        static string Card(string unit, string name, string id, string applyGrade = "3", string nowGrade = "2", string gradeDate = "20000601")
+        static string Card(string unit, string name, string id, string applyGrade = "3", string nowGrade = "2", string gradeDate = "20000601", string overflow = "0")
         {
             byte[] b = Encoding.GetEncoding("GB2312").GetBytes(name);
             string n = string.Concat(b.Select(x => (x - 160).ToString("00"))).PadRight(12, '.');
-            return "0" + unit + n + "0" + "13" + id.PadRight(18, '.') + "19751215" + "19950701" + "13" + "101" + "10"
+            return "0" + unit + n + overflow + "13" + id.PadRight(18, '.') + "19751215" + "19950701" + "13" + "101" + "10"
                 + nowGrade + gradeDate + applyGrade + "101" + "01" + "21";
         }
 
@@ -77,14 +77,20 @@ namespace gongkao2008.Tests
                 using (Ui ui = new Ui())
                 {
                     ui.Do(() => Seed(ui.Main.conn));
-                    File.WriteAllLines(cards, new[] { Card(Unit, "张三", Id), Card(Unit, "欧阳明", "410102751215002"), Card("0999999999", "李四", "410102197512150033") });
+                    File.WriteAllLines(cards, new[] { Card(Unit, "张三", Id), Card(Unit, "欧阳明", "410102751215002"),
+                        Card(Unit, "司马", "410102197512150041", overflow: "1"), Card("0999999999", "李四", "410102197512150033") });
                     ReadInfomation f = ui.Open<ReadInfomation>("读入报名信息卡");
                     Press(ui, f, "buttonRead");
+                    // the name that overflowed the card is typed in
+                    ReadInformation_InputName name = ui.Form<ReadInformation_InputName>();
+                    ui.Do(() => name.TName.Text = "司马相如");
+                    ui.Click(Find<Button>(ui, name, "buttonConfirm"));
                     Assert.Contains("0999999999", ui.Message());
                     DataTable t = ui.Query("select XingMing,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,XingBie,ZhengShuSJ from Information order by InputNo");
-                    Assert.Equal(2, t.Rows.Count);
+                    Assert.Equal(3, t.Rows.Count);
                     Assert.Equal(new object[] { "张三", Id, Unit, "101", (byte)3, "男", "2000.06.01" }, t.Rows[0].ItemArray);
                     Assert.Equal(new object[] { "欧阳明", "410102751215002" }, new[] { t.Rows[1][0], t.Rows[1][1] });
+                    Assert.Equal("司马相如", t.Rows[2][0]);
                     Press(ui, f, "buttonPrint");
                     ui.Preview();
                 }
@@ -278,13 +284,22 @@ namespace gongkao2008.Tests
                     OutputInformation f = ui.Open<OutputInformation>("导出报名基本信息");
                     AllOfUnit(ui, f);
                     ui.Wait(() => C<DataGridView>(f, "dataGridView1").Rows.Count == 2 ? "" : null, "2 candidates listed");
-                    Press(ui, f, "bOutput");
-                    ui.ChooseFile(xls);
-                    Assert.Equal("导出基本信息完成", ui.Message());
-                    ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
-                    OleDbConnection c = Ui.Connect(xls);
-                    Assert.Equal(new[] { "张三 省直", "李四 省直" }, Ui.Query(c, "select 姓名,一 from Information order by 身份证号").Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
-                    c.Close();
+                    // a second export to the same workbook appends
+                    for (int run = 0; run < 2; run++)
+                    {
+                        Press(ui, f, "bOutput");
+                        ui.ChooseFile(xls);
+                        if (run == 1)
+                            Assert.Contains("overwrite", ui.Message());
+                        Assert.Equal("导出基本信息完成", ui.Message());
+                    }
+                    Assert.Equal(new[] { "张三 省直", "张三 省直", "李四 省直", "李四 省直" }, ui.On(() =>
+                    {
+                        OleDbConnection c = Ui.Connect(xls);
+                        DataTable t = Ui.Query(c, "select 姓名,一 from Information order by 身份证号");
+                        c.Close();
+                        return t;
+                    }).Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1]));
                     int n = Directory.Exists(photos) ? Directory.GetDirectories(photos).Length : 0;
                     Press(ui, f, "bOutputPhoto");
                     Assert.Equal("导出完成", ui.Message());

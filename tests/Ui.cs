@@ -147,11 +147,9 @@ namespace gongkao2008.Tests
         public void ChooseFile(string path)
         {
             Form d = Wait(() => Forms().LastOrDefault(f => f.GetType().FullName.Contains("CommonDialog")), "a file dialog");
-            Do(() =>
-            {
-                d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                d.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-            });
+            Do(() => d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
+            // posted: saving over a file asks first
+            Click(On(() => d.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save")));
         }
 
         /// <summary>
