@@ -28,6 +28,7 @@ namespace gongkao2008.Tests
         public static readonly string Photos = Path.Combine(Dir, "test") + Path.DirectorySeparatorChar;
         static readonly Control ui = StartUiThread();
         static readonly List<Exception> errors = new List<Exception>();
+        static bool stuck;
         public readonly MainForm Main;
         int posted;//posted actions not yet ended (a click that opened a modal window runs till it closes)
 
@@ -66,9 +67,14 @@ namespace gongkao2008.Tests
         /// <summary>Runs f on the UI thread and returns its result.</summary>
         public T On<T>(Func<T> f)
         {
+            if (stuck)
+                throw new TimeoutException("the UI thread is stuck since an earlier test");
             IAsyncResult r = ui.BeginInvoke(f);
             if (!r.AsyncWaitHandle.WaitOne(60000))
+            {
+                stuck = true;
                 throw new TimeoutException("the UI thread did not answer");
+            }
             return (T)ui.EndInvoke(r);
         }
 
