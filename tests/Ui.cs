@@ -140,13 +140,18 @@ namespace gongkao2008.Tests
         public string Message(string button = null)
         {
             Form box = Wait(() => Forms().LastOrDefault(f => f.GetType().Name == "MessageBoxForm"), "a message box");
-            return On(() =>
+            string message = On(() =>
             {
                 string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                 Button b = box.Controls.OfType<Button>().First(x => button == null || x.Text == button);
                 b.PerformClick();
                 return text;
             });
+            // The box's loop may take one more call before it ends; the second runs after the code
+            // that showed the box has gone on (to its end or to its next modal window).
+            On(() => 0);
+            On(() => 0);
+            return message;
         }
 
         /// <summary>Waits for a file dialog, types the file's name and presses Open or Save.</summary>
