@@ -30,7 +30,7 @@ namespace gongkao2008.Tests
         static readonly List<Exception> errors = new List<Exception>();
         static bool stuck;
         public readonly MainForm Main;
-        int posted;//posted actions not yet ended (a click that opened a modal window runs till it closes)
+        readonly List<object> posted = new List<object>();//posted actions not yet ended, innermost last (a click that opened a modal window runs till it closes)
 
         public Ui()
         {
@@ -86,12 +86,14 @@ namespace gongkao2008.Tests
         /// <summary>Starts a on the UI thread without waiting: for actions that open a modal window.</summary>
         public void Post(Action a)
         {
-            Interlocked.Increment(ref posted);
+            object token = new object();
+            lock (posted)
+                posted.Add(token);
             ui.BeginInvoke((Action)(() =>
             {
                 try { a(); }
                 catch (Exception e) { lock (errors) errors.Add(e); }
-                finally { Interlocked.Decrement(ref posted); }
+                finally { lock (posted) posted.Remove(token); }
             }));
         }
 
@@ -140,6 +142,10 @@ namespace gongkao2008.Tests
         public string Message(string button = null)
         {
             Form box = Wait(() => Forms().LastOrDefault(f => f.GetType().Name == "MessageBoxForm"), "a message box");
+            object shower;
+            lock (posted)
+                shower = posted.LastOrDefault();
+            List<Form> before = On(() => Forms());
             string message = On(() =>
             {
                 string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
@@ -147,10 +153,14 @@ namespace gongkao2008.Tests
                 b.PerformClick();
                 return text;
             });
-            // The box's loop may take one more call before it ends; the second runs after the code
-            // that showed the box has gone on (to its end or to its next modal window).
-            On(() => 0);
-            On(() => 0);
+            // the code that showed the box goes on, to its end or to its next window
+            Wait(() =>
+            {
+                lock (posted)
+                    if (!posted.Contains(shower))
+                        return "";
+                return Forms().Any(f => !before.Contains(f)) ? "" : null;
+            }, "the program to go on after the message");
             return message;
         }
 
@@ -282,7 +292,7 @@ namespace gongkao2008.Tests
                 });
                 Thread.Sleep(50);
             }
-            Wait(() => posted == 0 ? "" : null, "the windows to close");
+            Wait(() => { lock (posted) return posted.Count == 0 ? "" : null; }, "the windows to close");
             Do(() => Main.Close());
             CheckErrors();
         }
