@@ -39,14 +39,9 @@ namespace gongkao2008.Tests
             ui.Execute("insert into Information(" + string.Join(",", cols) + ") values(" + string.Join(",", cols.Select(c => "?")) + ")", vals.ToArray());
         }
 
-        static T C<T>(Ui ui, Form f, string name) where T : Control
-        {
-            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First());
-        }
-
         static void Pick(Ui ui, Form f, string combo, string text)
         {
-            ComboBox c = C<ComboBox>(ui, f, combo);
+            ComboBox c = ui.Get<ComboBox>(f, combo);
             ui.Do(() =>
             {
                 string[] items = c.Items.Cast<object>().Select(c.GetItemText).ToArray();
@@ -54,16 +49,6 @@ namespace gongkao2008.Tests
                     throw new Exception(combo + " lacks " + text + ": " + string.Join(",", items));
                 c.SelectedIndex = Array.IndexOf(items, text);
             });
-        }
-
-        static string[] Rows(DataTable t)
-        {
-            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
-        }
-
-        static string[] Col(DataTable t, int k = 0)
-        {
-            return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[k])).ToArray();
         }
 
         [Fact]
@@ -79,25 +64,25 @@ namespace gongkao2008.Tests
                 Pick(ui, f, "cApplyGrade", "三级");
                 Pick(ui, f, "cPeiXunDian", "培训一");
                 Pick(ui, f, "cApplyGongZhong", "所有工种");
-                ui.Click(C<Button>(ui, f, "bConfirm"));
-                TextBox renShu = C<TextBox>(ui, f, "tRenShu");
+                ui.Click(ui.Get<Button>(f, "bConfirm"));
+                TextBox renShu = ui.Get<TextBox>(f, "tRenShu");
                 ui.Wait(() => renShu.Text == "4" ? "" : null, "4 candidates");
-                ComboBox title = C<ComboBox>(ui, f, "cTitle"), place = C<ComboBox>(ui, f, "cExamplaceCode");
+                ComboBox title = ui.Get<ComboBox>(f, "cTitle"), place = ui.Get<ComboBox>(f, "cExamplaceCode");
                 ui.Do(() => { title.Text = "2008年第一次"; place.Text = "01"; });
-                ui.Click(C<Button>(ui, f, "bAssign"));
+                ui.Click(ui.Get<Button>(f, "bAssign"));
                 ui.Do(() => { });
                 Assert.Equal(new[] { "2008年第一次|01", "2008年第一次|01", "2008年第一次|01", "2008年第一次|01", "|" },
                     ui.Query("select BiaoTi,KaoDian from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToArray());
-                ui.Click(C<Button>(ui, f, "bViewExamplace"));
+                ui.Click(ui.Get<Button>(f, "bViewExamplace"));
                 var v = ui.Form<AssignExamPlace_ViewExamplace>();
-                DataGridView g = C<DataGridView>(ui, v, "dataGridView1");
+                DataGridView g = ui.Get<DataGridView>(v, "dataGridView1");
                 Assert.Equal(new[] { "||车工|1", "2008年第一次|01|车工|3", "2008年第一次|01|钳工|1" }, ui.On(() => g.Rows.Cast<DataGridViewRow>()
                     .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)))).ToArray()));
-                ui.Click(C<Button>(ui, v, "bPrint"));
+                ui.Click(ui.Get<Button>(v, "bPrint"));
                 ui.Preview();
                 ui.Do(() => v.Close());
                 ui.Gone(v);
-                ui.Click(C<Button>(ui, f, "bDelete"));
+                ui.Click(ui.Get<Button>(f, "bDelete"));
                 ui.Message("OK");
                 ui.Wait(() => Ui.Query(ui.Main.conn, "select * from Information where BiaoTi<>''").Rows.Count == 0 ? "" : null, "titles cleared");
             }
@@ -107,7 +92,7 @@ namespace gongkao2008.Tests
         {
             foreach (string b in buttons)
             {
-                ui.Click(C<Button>(ui, f, b));
+                ui.Click(ui.Get<Button>(f, b));
                 ui.Do(() => { });
             }
         }
@@ -137,7 +122,7 @@ namespace gongkao2008.Tests
             Pick(ui, f, "cGrade", "五至三级");
             Pick(ui, f, "cTitle", theory ? "考务一" : "实操点一");
             Pick(ui, f, "cExamplaceCode", theory ? "01" : "5月1日");
-            RadioButton r = C<RadioButton>(ui, f, mode);
+            RadioButton r = ui.Get<RadioButton>(f, mode);
             ui.Do(() => r.Checked = true);
             return f;
         }
@@ -162,7 +147,7 @@ namespace gongkao2008.Tests
                 Form f = OpenRooms(ui, entry + style, theory, "rNew");
                 Press(ui, f, "bConfirm", "bNext2", "bCombineKc", "bMakeZkzh", "bSave");
                 Assert.Equal(rooms.Split('|'), Rooms(ui, kc, zh, group));
-                Assert.Empty(Col(ui.Query("select XingMing||':'||KaoHao from Information where ExamNoCode=2 and " + kc + "<>'' or KaoHao<>'' and " +
+                Assert.Empty(Ui.Col(ui.Query("select XingMing||':'||KaoHao from Information where ExamNoCode=2 and " + kc + "<>'' or KaoHao<>'' and " +
                     (theory ? "KaoHao<>substr(AllCode,1,5)||BaoKaoGZCode||BaoKaoJBCode||KaoDian||KaoChang||ZuoHao" : "1") + " or " + (theory ? "ShiCaoKC" : "KaoChang") + "<>''")));
                 ui.Do(() => f.Close());
                 // 续编: two more 车工 三级 candidates join the last room after its taken seats.
@@ -170,20 +155,20 @@ namespace gongkao2008.Tests
                 f = OpenRooms(ui, entry + style, theory, "rAdd");
                 Press(ui, f, "bConfirm", "bNext2");
                 string last = rooms.Split('|').Last().Split(':')[0];
-                DataGridView g = C<DataGridView>(ui, f, "dataGridView2");
+                DataGridView g = ui.Get<DataGridView>(f, "dataGridView2");
                 ui.Do(() => g.Rows.Cast<DataGridViewRow>().Single(r => !(bool)r.Cells["flag"].Value).Cells["KaoChang"].Value = last);
                 Press(ui, f, "bCombineKc", "bMakeZkzh", "bSave");
                 string[] after = Rooms(ui, kc, zh, group);
                 Assert.StartsWith(last + ":" + (int.Parse(rooms.Split('|').Last().Split(':')[1]) + 2) + ":", after.Last());
                 ui.Do(() => f.Close());
                 Press(ui, OpenRooms(ui, entry + style, theory, "rNew"), "bDelete");
-                Assert.Empty(Col(ui.Query("select XingMing from Information where KaoHao<>'' or KaoChang<>'' or ShiCaoKC<>''")));
+                Assert.Empty(Ui.Col(ui.Query("select XingMing from Information where KaoHao<>'' or KaoChang<>'' or ShiCaoKC<>''")));
             }
         }
 
         static string[] Grid(Ui ui, Form f, string name = "dataGridView1")
         {
-            DataGridView g = C<DataGridView>(ui, f, name);
+            DataGridView g = ui.Get<DataGridView>(f, name);
             return ui.On(() => g.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                 .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => Convert.ToString(c.Value)))).ToArray());
         }
@@ -209,7 +194,7 @@ namespace gongkao2008.Tests
                 f = ui.Open<PrintAssignExamTable>("打印考场编排表");
                 Pick(ui, f, "cKaoDian", "01");
                 Assert.Equal(4, Grid(ui, f).Length);
-                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }
         }
@@ -238,7 +223,7 @@ namespace gongkao2008.Tests
                 Press(ui, f, "bStat");
                 Assert.Equal(new[] { "培训一|车工|True|1|0|2|0|0|3", "培训一|钳工|True|0|0|1|0|0|1", "培训二|车工|False|0|0|0|1|0|1" }, Grid(ui, f));
                 Assert.Equal(3, ui.Query("select * from TrainPersonNum where ApplyGrade=?", "所有级别").Rows.Count);
-                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }
         }
@@ -260,24 +245,24 @@ namespace gongkao2008.Tests
                 Press(ui, f, "bConfirm");
                 Assert.Equal("3", ui.On(() => f.Controls.Find("tXuanZhongRenShu", true)[0].Text));
                 Pick(ui, f, "cPrintTrainPlace", "培训一");
-                ui.Click(C<Button>(ui, f, "bPrintTrainPlace"));
+                ui.Click(ui.Get<Button>(f, "bPrintTrainPlace"));
                 ui.Preview();
-                ui.Click(C<Button>(ui, f, "bOutputTrainPlace"));
+                ui.Click(ui.Get<Button>(f, "bOutputTrainPlace"));
                 ui.ChooseFile(site);
                 Assert.Equal("导出信息完成", ui.Message());
                 Pick(ui, f, "cPrintWorkplace", "单位乙");
-                ui.Click(C<Button>(ui, f, "bPrintWorkplace"));
+                ui.Click(ui.Get<Button>(f, "bPrintWorkplace"));
                 ui.Preview();
-                ui.Click(C<Button>(ui, f, "bOutputWorkplace"));
+                ui.Click(ui.Get<Button>(f, "bOutputWorkplace"));
                 ui.ChooseFile(unit);
                 Assert.Equal("导出信息完成", ui.Message());
             }
             var c = Ui.Connect(site);
             Assert.Equal(new[] { "考生1|410102198001000001|三级|车工|4100110130100101|培训一|省直|单位甲|√|×", "考生2|410102198001000002|三级|车工||培训一|省直|单位乙|√|×", "考生3|410102198001000003|五级|车工||培训一|省直|单位甲|√|×" },
-                Rows(Ui.Query(c, "select 姓名,身份证号,申报级别,申报工种,准考证号,培训点,一,二,职业道德,工勤技能岗位职业能力测试 from Information order by 身份证号")));
+                Ui.Rows(Ui.Query(c, "select 姓名,身份证号,申报级别,申报工种,准考证号,培训点,一,二,职业道德,工勤技能岗位职业能力测试 from Information order by 身份证号")));
             c.Close();
             c = Ui.Connect(unit);
-            Assert.Equal(new[] { "考生2|车工|三级|单位乙" }, Rows(Ui.Query(c, "select 姓名,申报工种,申报级别,二 from Information")));
+            Assert.Equal(new[] { "考生2|车工|三级|单位乙" }, Ui.Rows(Ui.Query(c, "select 姓名,申报工种,申报级别,二 from Information")));
             c.Close();
             File.Delete(site);
             File.Delete(unit);
@@ -307,18 +292,18 @@ namespace gongkao2008.Tests
                 string[] boxes = { "tKaoDian", "tLiLun1", "tLiLun1Year", "tLiLun1Month", "tLiLun1Day", "tLiLun1Begin", "tLiLun1End", "tLiLun2", "tLiLun2Year", "tLiLun2Month", "tLiLun2Day", "tLiLun2Begin", "tLiLun2End" };
                 for (int i = 0; i < v.Length; i++)
                 {
-                    TextBox t = C<TextBox>(ui, f, boxes[i]);
+                    TextBox t = ui.Get<TextBox>(f, boxes[i]);
                     ui.Do(() => t.Text = v[i]);
                 }
                 Press(ui, f, "bSave");
                 Assert.Equal(new[] { "考务一|01|第一中学|1|基础知识|2008|5|10|9:00|10:30", "考务一|01|第一中学|2|专业知识|2008|5|10|14:00|15:30" },
-                    Rows(ui.Query("select * from LiLunKaoDianXinXi order by ChangCi")));
-                RadioButton r = C<RadioButton>(ui, f, "rKaoDian");
+                    Ui.Rows(ui.Query("select * from LiLunKaoDianXinXi order by ChangCi")));
+                RadioButton r = ui.Get<RadioButton>(f, "rKaoDian");
                 ui.Do(() => r.Checked = true);
                 Pick(ui, f, "cKaoChang", "所有考场");
                 foreach (string b in new[] { "bPrintZKZ", "bPrintZKZB5", "bPrintDFC", "bPrintZCB1", "bPrintFFB" })
                 {
-                    ui.Click(C<Button>(ui, f, b));
+                    ui.Click(ui.Get<Button>(f, b));
                     ui.Preview();
                 }
             }
@@ -331,14 +316,14 @@ namespace gongkao2008.Tests
             {
                 SeedTickets(ui);
                 var f = ui.Open<PrintLiLunZKZSupply>("补打理论准考证");
-                TextBox t = C<TextBox>(ui, f, "tCondition");
+                TextBox t = ui.Get<TextBox>(f, "tCondition");
                 foreach (string who in new[] { "考生1", "41001102301002" + "04", "410102198001000003" })
                 {
                     ui.Do(() => t.Text = who);
                     Press(ui, f, "bQuery");
                 }
                 Assert.Equal(new[] { "考生1", "考生4", "考生3" }, Grid(ui, f, "dataGridView1").Select(r => r.Split('|').First(x => x.StartsWith("考生"))).ToArray());
-                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }
         }
@@ -367,7 +352,7 @@ namespace gongkao2008.Tests
                 Pick(ui, f, "cShiCaoKD", "实操点一");
                 Press(ui, f, "bConfirm");
                 Assert.Equal(33, Grid(ui, f).Length);
-                ui.Click(C<Button>(ui, f, "bPrintDFC"));
+                ui.Click(ui.Get<Button>(f, "bPrintDFC"));
                 Assert.Equal(3, PreviewPages(ui));
                 Press(ui, f, "button1");
                 Assert.Equal(new[] { "实操点一|5月1日|车工|三级|32", "实操点一|5月1日|钳工|三级|1", "实操点二|5月1日|钳工|三级|1" }, Grid(ui, f, "dataGridView2"));
@@ -392,7 +377,7 @@ namespace gongkao2008.Tests
                 Pick(ui, f, "cApplyGrade", "所有级别");
                 Press(ui, f, "bConfirm");
                 Assert.Equal(counts, Grid(ui, f));
-                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }
         }
@@ -411,7 +396,7 @@ namespace gongkao2008.Tests
                 Pick(ui, f, "cApplyGrade", "所有级别");
                 Press(ui, f, "bStatistic");
                 Assert.Equal(new[] { "101|车工|4|1|0|2|1|0", "102|钳工|1|0|0|1|0|0" }, Grid(ui, f).Take(2));
-                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }
         }
@@ -430,11 +415,11 @@ namespace gongkao2008.Tests
                 Press(ui, f, "bConfirmWorkplace");
                 Pick(ui, f, "cApplyGrade", "三级");
                 Pick(ui, f, "cApplyWorktype", "车工");
-                RadioButton r = C<RadioButton>(ui, f, "rAsWorkplace");
+                RadioButton r = ui.Get<RadioButton>(f, "rAsWorkplace");
                 ui.Do(() => r.Checked = true);
                 Press(ui, f, "bConfirm");
                 Assert.Equal(new[] { "考生1", "考生2" }, Grid(ui, f).Select(x => x.Split('|')[0]));
-                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }
         }

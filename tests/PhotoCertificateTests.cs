@@ -26,25 +26,14 @@ namespace gongkao2008.Tests
                     "0100000000" + p.Item3, p.Item1, p.Item2, "0810100" + (++i), p.Item3, "0100000000", "1975.01", "101", 1, "101", 0, p.Item4, "2008", "合格", "", "");
         }
 
-        // A control by name, on the UI thread (C) or from the test's thread (Get).
-        static T C<T>(Control f, string name) where T : Control
-        {
-            return f.Controls.Find(name, true).OfType<T>().First();
-        }
-
-        static T Get<T>(Ui ui, Form f, string name) where T : Control
-        {
-            return ui.On(() => C<T>(f, name));
-        }
-
         static void Click(Ui ui, Form f, string button)
         {
-            ui.Click(Get<Button>(ui, f, button));
+            ui.Click(ui.Get<Button>(f, button));
         }
 
         static void Press(Ui ui, Form f, string button)
         {
-            Button b = Get<Button>(ui, f, button);
+            Button b = ui.Get<Button>(f, button);
             ui.Do(() => b.PerformClick());
         }
 
@@ -53,11 +42,11 @@ namespace gongkao2008.Tests
         static int FindByUnit(Ui ui, Form f)
         {
             GetInfoWorkplace w = ui.On(() => f.Controls.Find("GetWorkplacePanel", true)[0].Controls.OfType<GetInfoWorkplace>().First());
-            ui.Do(() => C<ComboBox>(w, "comboBoxNo1").SelectedIndex = 0);
+            ui.Do(() => Ui.Find<ComboBox>(w, "comboBoxNo1").SelectedIndex = 0);
             Press(ui, f, "bConfirmWorkplace");
-            ui.Do(() => { C<ComboBox>(f, "cApplyGrade").Text = "所有级别"; C<ComboBox>(f, "cApplyWorktype").Text = "所有工种"; });
+            ui.Do(() => { Ui.Find<ComboBox>(f, "cApplyGrade").Text = "所有级别"; Ui.Find<ComboBox>(f, "cApplyWorktype").Text = "所有工种"; });
             Press(ui, f, "bConfirm");
-            return ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count);
+            return ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count);
         }
 
         static string Flags(Ui ui)
@@ -87,9 +76,9 @@ namespace gongkao2008.Tests
                     TakePhoto f = ui.Open<TakePhoto>("拍摄数码照片");
                     Assert.Equal(2, FindByUnit(ui, f));
                     // by name
-                    ui.Do(() => C<TextBox>(f, "tCondition").Text = "李四");
+                    ui.Do(() => Ui.Find<TextBox>(f, "tCondition").Text = "李四");
                     Press(ui, f, "bLookfor");
-                    Assert.Equal(Id2, ui.On(() => C<TextBox>(f, "tShenFenZH").Text));
+                    Assert.Equal(Id2, ui.On(() => Ui.Find<TextBox>(f, "tShenFenZH").Text));
                     // connect, preview, capture
                     Press(ui, f, "btnConnect");
                     Press(ui, f, "btnUse");
@@ -100,12 +89,12 @@ namespace gongkao2008.Tests
                     Assert.True(File.Exists(jpg));
                     using (Image img = Image.FromFile(jpg))
                         Assert.Equal(new Size(227, 344), img.Size);
-                    Assert.NotNull(ui.On(() => C<PictureBox>(f, "pictureBox2").Image));
+                    Assert.NotNull(ui.On(() => Ui.Find<PictureBox>(f, "pictureBox2").Image));
                     // the ID card of 张三 with another name selects him and warns
                     File.WriteAllText(Path.Combine(Ui.Dir, "idcard.txt"), "张山\t" + Id1);
                     Click(ui, f, "bReadCard2");
                     Assert.Equal("身份证上姓名和数据库中姓名不一致，请确认", ui.Message());
-                    Assert.Equal(Id1, ui.On(() => C<TextBox>(f, "tShenFenZH").Text));
+                    Assert.Equal(Id1, ui.On(() => Ui.Find<TextBox>(f, "tShenFenZH").Text));
                 }
             }
             finally
@@ -128,25 +117,25 @@ namespace gongkao2008.Tests
                     Seed(ui, photo2: true);
                     TakePhotoEDSDK f = ui.Open<TakePhotoEDSDK>("数码拍照");
                     Assert.Equal(2, FindByUnit(ui, f));
-                    ui.Do(() => C<TextBox>(f, "tCondition").Text = Id1);
+                    ui.Do(() => Ui.Find<TextBox>(f, "tCondition").Text = Id1);
                     Press(ui, f, "bLookfor");
-                    Assert.Equal("张三", ui.On(() => C<TextBox>(f, "tName").Text));
+                    Assert.Equal("张三", ui.On(() => Ui.Find<TextBox>(f, "tName").Text));
                     Press(ui, f, "bSession");
                     Press(ui, f, "bLiveView");
                     ui.Wait(() => (bool)typeof(TakePhotoEDSDK).GetField("adjusted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f) ? "" : null, "a live frame");
                     Press(ui, f, "btnCapture");
                     Assert.True(File.Exists(Ui.Photos + Id1 + ".JPG"));
-                    Assert.NotNull(ui.On(() => C<PictureBox>(f, "pictureBox2").Image));
+                    Assert.NotNull(ui.On(() => Ui.Find<PictureBox>(f, "pictureBox2").Image));
                     // the ID card of 李四 selects her
                     File.WriteAllText(Path.Combine(Ui.Dir, "idcard.txt"), "李四\n" + Id2);
                     Press(ui, f, "bReadCard");
-                    Assert.Equal(Id2, ui.On(() => C<TextBox>(f, "tShenFenZH").Text));
+                    Assert.Equal(Id2, ui.On(() => Ui.Find<TextBox>(f, "tShenFenZH").Text));
                     // flags follow the files; those without a photo go to the workbook
                     Click(ui, f, "bOutputInfo");
                     ui.ChooseFile(xls);
                     Assert.Equal("导出基本信息完成", ui.Message());
                     Assert.Equal("张三:True 李四:False", Flags(ui));
-                    ui.Wait(() => C<Button>(f, "bOutputInfo").Enabled ? "" : null, "the export to end");
+                    ui.Wait(() => Ui.Find<Button>(f, "bOutputInfo").Enabled ? "" : null, "the export to end");
                     DataTable t = ui.On(() => { var c = Ui.Connect(xls); DataTable r = Ui.Query(c, "select * from Information"); c.Close(); return r; });
                     Assert.Equal(Id2, t.Rows.Cast<DataRow>().Single()["身份证号"]);
                 }
@@ -170,7 +159,7 @@ namespace gongkao2008.Tests
                 Assert.Equal("添加完成", ui.Message());
                 Assert.Equal("张三:True 李四:False", Flags(ui));
                 Press(ui, f, "bStatNoPhoto");
-                Assert.Equal(new[] { Id2 }, ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ShenFenZH"].Value).ToArray()));
+                Assert.Equal(new[] { Id2 }, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ShenFenZH"].Value).ToArray()));
                 Click(ui, f, "bPrint");
                 ui.Preview();
             }
@@ -201,10 +190,10 @@ namespace gongkao2008.Tests
                     AcceptHeGe f = ui.Open<AcceptHeGe>("接收合格信息");
                     Click(ui, f, "bOpenFile");
                     ui.ChooseFile(mdb);
-                    ui.Wait(() => C<ComboBox>(f, "comboBox2").Items.Count == 3 ? "" : null, "the units of the file");
-                    ui.Do(() => { C<ComboBox>(f, "comboBox2").Text = "01"; C<ComboBox>(f, "comboBox1").Text = "2008"; });
+                    ui.Wait(() => Ui.Find<ComboBox>(f, "comboBox2").Items.Count == 3 ? "" : null, "the units of the file");
+                    ui.Do(() => { Ui.Find<ComboBox>(f, "comboBox2").Text = "01"; Ui.Find<ComboBox>(f, "comboBox1").Text = "2008"; });
                     Press(ui, f, "bConfirm");
-                    Assert.Equal(2, ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count));
+                    Assert.Equal(2, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count));
                     Click(ui, f, "bAccept");
                     ui.Message();
                     Assert.Contains("数据库中有重复，是否覆盖", ui.Message("Yes"));
@@ -231,14 +220,14 @@ namespace gongkao2008.Tests
                 ui.Execute("update Information set HeGe=? where ShenFenZH=?", "不合格", Id2);
                 PrintHeGe f = ui.Open<PrintHeGe>("打印考核结果名册表");
                 Press(ui, f, "bConfirmWorkplace");
-                ui.Do(() => { C<ComboBox>(f, "cApplyGrade").Text = "五级"; C<ComboBox>(f, "cApplyWorktype").Text = "车工"; C<ComboBox>(f, "comboBox1").Text = "省辖市"; });
+                ui.Do(() => { Ui.Find<ComboBox>(f, "cApplyGrade").Text = "五级"; Ui.Find<ComboBox>(f, "cApplyWorktype").Text = "车工"; Ui.Find<ComboBox>(f, "comboBox1").Text = "省辖市"; });
                 Press(ui, f, "bConfirm");
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Assert.Equal(new object[] { "张三", "王五" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value).ToArray()));
                 Click(ui, f, "bPrint");
                 ui.Preview();
                 Assert.Equal(2, ui.On(() => typeof(PrintHeGe).GetField("allYe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)));
-                ui.Do(() => C<RadioButton>(f, "rBuHeGe").Checked = true);
+                ui.Do(() => Ui.Find<RadioButton>(f, "rBuHeGe").Checked = true);
                 Assert.Equal(new object[] { "李四" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value).ToArray()));
                 Click(ui, f, "bPrint");
                 ui.Preview();
@@ -269,12 +258,12 @@ namespace gongkao2008.Tests
                     PrintDengJiBiao f = ui.Open<PrintDengJiBiao>("打印晋升登记表和证书");
                     Click(ui, f, "bOpenFile");
                     ui.ChooseFile(jg);
-                    DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                    DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                     ui.Wait(() => grid.Rows.Count == 3 ? "" : null, "the pass file's rows");
                     // unit 一厂 chosen in the first filter box
                     ui.Do(() =>
                     {
-                        ComboBox c = C<ComboBox>(f, "comboBox1");
+                        ComboBox c = Ui.Find<ComboBox>(f, "comboBox1");
                         c.SelectedIndex = c.FindStringExact("一厂");
                         typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { EventArgs.Empty });
                     });
@@ -311,7 +300,7 @@ namespace gongkao2008.Tests
                 PrintDengJiBiao f = ui.Open<PrintDengJiBiao>("打印晋升登记表和证书");
                 ui.Post(() => typeof(PrintDengJiBiao).GetMethod("bMadeZhengShuHao_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty }));
                 PrintDengJiBiao_StartNumber d = ui.Form<PrintDengJiBiao_StartNumber>();
-                ui.Do(() => { C<TextBox>(d, "tStartNumber").Text = "13"; C<ComboBox>(d, "cApplyGrade").SelectedIndex = 0; });
+                ui.Do(() => { Ui.Find<TextBox>(d, "tStartNumber").Text = "13"; Ui.Find<ComboBox>(d, "cApplyGrade").SelectedIndex = 0; });
                 Press(ui, d, "bConfirm");
                 Assert.Equal("生成证书号完成", ui.Message());
                 Assert.Equal(new[] { "张三:0801100013", "李四:0801100015", "王五:", "赵六:" }, ui.Query("select XingMing,ZhengShuHao from Information order by BianHao").Rows.Cast<DataRow>()

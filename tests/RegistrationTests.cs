@@ -52,20 +52,9 @@ namespace gongkao2008.Tests
             return path;
         }
 
-        // A control of a screen, on the UI thread (C) or from the test's thread (Find).
-        static T C<T>(Form f, string name) where T : Control
-        {
-            return f.Controls.Find(name, true).OfType<T>().First();
-        }
-
-        static T Find<T>(Ui ui, Form f, string name) where T : Control
-        {
-            return ui.On(() => C<T>(f, name));
-        }
-
         static void Press(Ui ui, Form f, string name)
         {
-            ui.Click(Find<Button>(ui, f, name));
+            ui.Click(ui.Get<Button>(f, name));
         }
 
         [Fact]
@@ -84,7 +73,7 @@ namespace gongkao2008.Tests
                     // the name that overflowed the card is typed in
                     ReadInformation_InputName name = ui.Form<ReadInformation_InputName>();
                     ui.Do(() => name.TName.Text = "司马相如");
-                    ui.Click(Find<Button>(ui, name, "buttonConfirm"));
+                    ui.Click(ui.Get<Button>(name, "buttonConfirm"));
                     Assert.Contains("0999999999", ui.Message());
                     DataTable t = ui.Query("select XingMing,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,XingBie,ZhengShuSJ from Information order by InputNo");
                     Assert.Equal(3, t.Rows.Count);
@@ -107,7 +96,7 @@ namespace gongkao2008.Tests
         {
             Press(ui, f, "bOpenFile");
             ui.ChooseFile(file);
-            ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+            ui.Wait(() => Ui.Find<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
             AllOfUnit(ui, f);
             Press(ui, f, "bAccept");
             ui.Message();
@@ -164,11 +153,11 @@ namespace gongkao2008.Tests
                     ui.ChooseFile(a);
                     Press(ui, f, "bOpenDatabase2");
                     ui.ChooseFile(b);
-                    ui.Wait(() => C<TextBox>(f, "tDatabase2").Text == b ? "" : null, "the files open");
-                    ui.Do(() => { C<ComboBox>(f, "comboBox1").Text = "01"; C<ComboBox>(f, "cGrade").Text = "三级"; });
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase2").Text == b ? "" : null, "the files open");
+                    ui.Do(() => { Ui.Find<ComboBox>(f, "comboBox1").Text = "01"; Ui.Find<ComboBox>(f, "cGrade").Text = "三级"; });
                     Press(ui, f, "bCompare");
-                    ui.Wait(() => C<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "1" && C<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "1" ? "" : null, "1 difference in each");
-                    Assert.Equal(new object[] { "李四", "李思" }, ui.On(() => new[] { C<DataGridView>(f, "dataGridView1"), C<DataGridView>(f, "dataGridView2") }.Select(g => g.Rows.Count == 1 ? g.Rows[0].Cells["XingMing"].Value : null).ToArray()));
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "1" && Ui.Find<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "1" ? "" : null, "1 difference in each");
+                    Assert.Equal(new object[] { "李四", "李思" }, ui.On(() => new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }.Select(g => g.Rows.Count == 1 ? g.Rows[0].Cells["XingMing"].Value : null).ToArray()));
                     Press(ui, f, "bPrint1");
                     ui.Preview();
                     Press(ui, f, "bAcceptXingMing");
@@ -190,11 +179,11 @@ namespace gongkao2008.Tests
         // Picks the first unit of a screen's unit picker and confirms it, then all grades and trades.
         static void AllOfUnit(Ui ui, Form f)
         {
-            ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
+            ui.Do(() => Ui.Find<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
             Press(ui, f, "bConfirmWorkplace");
             ui.Do(() =>
             {
-                ComboBox g = C<ComboBox>(f, "cApplyGrade"), w = C<ComboBox>(f, "cApplyWorktype");
+                ComboBox g = Ui.Find<ComboBox>(f, "cApplyGrade"), w = Ui.Find<ComboBox>(f, "cApplyWorktype");
                 g.SelectedIndex = g.Items.Count - 1;
                 w.SelectedIndex = w.Items.Count - 1;
             });
@@ -205,7 +194,7 @@ namespace gongkao2008.Tests
         {
             ui.Do(() =>
             {
-                DataGridView g = C<DataGridView>(f, "dataGridView1");
+                DataGridView g = Ui.Find<DataGridView>(f, "dataGridView1");
                 g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["XingMing"].Value == name).Cells["XingMing"];
             });
         }
@@ -218,11 +207,11 @@ namespace gongkao2008.Tests
                 ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
                 EditInformation f = ui.Open<EditInformation>("查询修改信息");
                 AllOfUnit(ui, f);
-                ui.Wait(() => C<TextBox>(f, "tCondition").Text == "2" ? "" : null, "2 candidates listed");
+                ui.Wait(() => Ui.Find<TextBox>(f, "tCondition").Text == "2" ? "" : null, "2 candidates listed");
                 SelectRow(ui, f, "张三");
                 Press(ui, f, "bEdit");
                 InputInformation d = ui.Form<InputInformation>();
-                ui.Do(() => C<TextBox>(d, "textBoxName").Text = "张叁");
+                ui.Do(() => Ui.Find<TextBox>(d, "textBoxName").Text = "张叁");
                 Press(ui, d, "buttonConfirm");
                 ui.Gone(d);
                 Assert.Equal("张叁", ui.Query("select XingMing from Information where ShenFenZH=?", Id).Rows[0][0]);
@@ -253,14 +242,14 @@ namespace gongkao2008.Tests
                     SFZHCF f = ui.Open<SFZHCF>("身份证号重复");
                     Press(ui, f, "bOpenFile");
                     ui.ChooseFile(file);
-                    ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
                     foreach (var check in new[] { Tuple.Create("bCheck", 2, ""), Tuple.Create("button1", 1, ""), Tuple.Create("button2", 1, "1"),
                         Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("bCheck", 2, "1/2=0.500"), Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("button1", 1, "1/2=0.500") })
                     {
-                        ui.Do(() => { C<DataGridView>(f, "dataGridView1").DataSource = null; C<RadioButton>(f, "radioButton1").Checked = true; });
+                        ui.Do(() => { Ui.Find<DataGridView>(f, "dataGridView1").DataSource = null; Ui.Find<RadioButton>(f, "radioButton1").Checked = true; });
                         Press(ui, f, check.Item1);
-                        ui.Wait(() => C<DataGridView>(f, "dataGridView1").DataSource != null && C<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
-                        Assert.Equal(check.Item2 + " " + check.Item3, ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Count + " " + C<TextBox>(f, "textBox1").Text));
+                        ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").DataSource != null && Ui.Find<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
+                        Assert.Equal(check.Item2 + " " + check.Item3, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "textBox1").Text));
                     }
                 }
             }
@@ -283,7 +272,7 @@ namespace gongkao2008.Tests
                     File.WriteAllText(Ui.Photos + Id + ".JPG", "photo");
                     OutputInformation f = ui.Open<OutputInformation>("导出报名基本信息");
                     AllOfUnit(ui, f);
-                    ui.Wait(() => C<DataGridView>(f, "dataGridView1").Rows.Count == 2 ? "" : null, "2 candidates listed");
+                    ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count == 2 ? "" : null, "2 candidates listed");
                     // a second export to the same workbook appends
                     for (int run = 0; run < 2; run++)
                     {
@@ -326,7 +315,7 @@ namespace gongkao2008.Tests
 
         static void Choose(Ui ui, Form f, string combo, string text)
         {
-            ui.Do(() => { ComboBox b = C<ComboBox>(f, combo); b.SelectedIndex = b.FindStringExact(text); });
+            ui.Do(() => { ComboBox b = Ui.Find<ComboBox>(f, combo); b.SelectedIndex = b.FindStringExact(text); });
         }
 
         [Fact]
@@ -344,8 +333,8 @@ namespace gongkao2008.Tests
                     AcceptHangYe f = ui.Open<AcceptHangYe>("接收行业工种");
                     Press(ui, f, "bOpenFile");
                     ui.ChooseFile(file);
-                    ui.Wait(() => C<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
-                    ui.Do(() => C<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    ui.Do(() => Ui.Find<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
                     Press(ui, f, "bConfirmWorkplace");
                     Choose(ui, f, "cApplyGrade", "机械");
                     Press(ui, f, "bConfirm");
@@ -370,16 +359,16 @@ namespace gongkao2008.Tests
                 DeleteHangYe f = ui.Open<DeleteHangYe>("删除行业工种人员");
                 Choose(ui, f, "cHangYe", "机械");
                 Press(ui, f, "bConfirm");
-                ui.Wait(() => C<TextBox>(f, "tRenShu").Text == "1" ? "" : null, "1 candidate listed");
+                ui.Wait(() => Ui.Find<TextBox>(f, "tRenShu").Text == "1" ? "" : null, "1 candidate listed");
                 Press(ui, f, "bDelete");
-                ui.Wait(() => C<DataGridView>(f, "dataGridView1").Rows.Count == 0 ? "" : null, "the list emptied");
+                ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count == 0 ? "" : null, "the list emptied");
                 Assert.Equal("李四", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
             }
         }
     
         static string[] Names(Ui ui, Form f, string column)
         {
-            return ui.On(() => C<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[column].Value.ToString()).ToArray());
+            return ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[column].Value.ToString()).ToArray());
         }
 
         [Fact]
@@ -393,7 +382,7 @@ namespace gongkao2008.Tests
                 {
                     ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
                     StoreData f = ui.Open<StoreData>("StoreData");
-                    Assert.Equal("2", ui.On(() => C<TextBox>(f, "textBox1").Text));
+                    Assert.Equal("2", ui.On(() => Ui.Find<TextBox>(f, "textBox1").Text));
                     Press(ui, f, "bOutput");
                     ui.ChooseFile(file);
                     Assert.StartsWith("导出数据完毕", ui.Message());
@@ -402,8 +391,8 @@ namespace gongkao2008.Tests
                     Press(ui, f, "bInput");
                     ui.ChooseFile(file);
                     // (the table it fills; Mono's grid shows only the first of rows added to a table it showed cleared)
-                    ui.Wait(() => ((DataTable)C<DataGridView>(f, "dataGridView1").DataSource).Rows.Count == 2 ? "" : null, "2 rows read back");
-                    Assert.Equal(new object[] { "张三", "李四" }, ui.On(() => ((DataTable)C<DataGridView>(f, "dataGridView1").DataSource).Rows.Cast<DataRow>().Select(r => r["XingMing"]).ToArray()));
+                    ui.Wait(() => ((DataTable)Ui.Find<DataGridView>(f, "dataGridView1").DataSource).Rows.Count == 2 ? "" : null, "2 rows read back");
+                    Assert.Equal(new object[] { "张三", "李四" }, ui.On(() => ((DataTable)Ui.Find<DataGridView>(f, "dataGridView1").DataSource).Rows.Cast<DataRow>().Select(r => r["XingMing"]).ToArray()));
                 }
             }
             finally
@@ -424,7 +413,7 @@ namespace gongkao2008.Tests
                     ReadWord f = ui.Open<ReadWord>("读取word文档");
                     Press(ui, f, "bOpenFile");
                     ui.ChooseFile(file);
-                    ui.Wait(() => C<DataGridView>(f, "dataGridView1").DataSource != null ? "" : null, "the list");
+                    ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").DataSource != null ? "" : null, "the list");
                     Assert.Equal(new[] { "张三", "李四" }, Names(ui, f, "XingMing"));
                     Assert.Equal(new[] { "123", "456" }, Names(ui, f, "KaoHao"));
                 }

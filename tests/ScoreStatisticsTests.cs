@@ -8,11 +8,6 @@ namespace gongkao2008.Tests
 {
     public class ScoreStatisticsTests
     {
-        static T C<T>(Ui ui, Control f, string name) where T : Control
-        {
-            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First());
-        }
-
         static void Candidate(Ui ui, string kaoHao, string allCode, int grade, string jiChu, string zhuanYe, string shiCao)
         {
             ui.Execute("insert into Information(BianHao,XingMing,KaoHao,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,ExamNoCode,JiChu,ZhuanYe,ShiCao,HeJi,HeGe) values(?,?,?,?,?,?,?,?,?,?,?,?,?)",
@@ -43,17 +38,17 @@ namespace gongkao2008.Tests
 
                 PrintResultPersonNum f = ui.Open<PrintResultPersonNum>("成绩统计");
                 GetInfoWorkplace w = ui.On(() => f.Controls.Find("GetWorkplacePanel", true)[0].Controls.OfType<GetInfoWorkplace>().First());
-                ComboBox unit = C<ComboBox>(ui, w, "comboBoxNo1"), grade = C<ComboBox>(ui, f, "cApplyGrade");
-                DataGridView grid = C<DataGridView>(ui, f, "dataGridView1");
-                Button stat = C<Button>(ui, f, "bStatistic");
-                RadioButton common = C<RadioButton>(ui, f, "radioButton1"), special = C<RadioButton>(ui, f, "radioButton2");
+                ComboBox unit = ui.Get<ComboBox>(w, "comboBoxNo1"), grade = ui.Get<ComboBox>(f, "cApplyGrade");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
+                Button stat = ui.Get<Button>(f, "bStatistic");
+                RadioButton common = ui.Get<RadioButton>(f, "radioButton1"), special = ui.Get<RadioButton>(f, "radioButton2");
                 ui.Do(() => { unit.SelectedIndex = unit.FindStringExact("单位01"); grade.Text = "三级"; common.Checked = true; });
                 ui.Do(() => stat.PerformClick());
                 ui.Do(() => special.Checked = true);
                 ui.Do(() => stat.PerformClick());
                 Assert.Equal(new[] { "职业道德 3 1 1 0 1 0 0", "职业能力 3 1 0 0 1 0 1", "车工 3 1 0 1 0 1 0" }, Rows(ui, grid));
 
-                ui.Click(C<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
                 ui.Wait(() => ui.Main.Visible && f.Visible ? "" : null, "the statistics and main windows back");
                 ui.Do(() => f.Close());

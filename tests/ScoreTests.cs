@@ -20,11 +20,6 @@ namespace gongkao2008.Tests
             return string.Concat(MD5.Create().ComputeHash(Encoding.Default.GetBytes(s)).Select(b => b.ToString("x2")));
         }
 
-        static T Get<T>(Ui ui, Form f, string name) where T : Control
-        {
-            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First()); // not inside ui.On
-        }
-
         // One grade-3 candidate of worktype 101 in room 001 of site 01, whose practical paper is 101.
         static void SeedCandidate(Ui ui, string kaoHao = KaoHao, string name = "张三", string zuoHao = "01")
         {
@@ -88,18 +83,18 @@ namespace gongkao2008.Tests
                     ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values('101','101',1)");
                     string ygk = MakeAnswerFile(GradePaper.EncryptDataSetToXml);
                     GradePaper f = ui.Open<GradePaper>("评卷");
-                    ui.Click(Get<Button>(ui, f, "bOpenAnswer"));
+                    ui.Click(ui.Get<Button>(f, "bOpenAnswer"));
                     ui.ChooseFile(ygk);
-                    TextBox file = Get<TextBox>(ui, f, "tAnswerFile");
+                    TextBox file = ui.Get<TextBox>(f, "tAnswerFile");
                     ui.Wait(() => file.Text == ygk ? "" : null, "the answer file");
-                    RadioButton first = Get<RadioButton>(ui, f, "radioButton1"), second = Get<RadioButton>(ui, f, "radioButton2");
-                    CheckBox one = Get<CheckBox>(ui, f, "cbIsOnePage");
+                    RadioButton first = ui.Get<RadioButton>(f, "radioButton1"), second = ui.Get<RadioButton>(f, "radioButton2");
+                    CheckBox one = ui.Get<CheckBox>(f, "cbIsOnePage");
                     ui.Do(() => { first.Checked = true; one.Checked = true; });
 
                     // first reading: all right but part 2 item 2 -> 1+1+1+0+2+2
                     string card1 = Card("101", "10", "AC", "FG");
                     PutCards(card1);
-                    ui.Click(Get<Button>(ui, f, "bRead"));
+                    ui.Click(ui.Get<Button>(f, "bRead"));
                     ui.Wait(() => Ui.Query(ui.Main.conn, "select * from ChengJiRiZhi").Rows.Count == 1 ? "" : null, "the log row");
                     DataRow i = ui.Query("select * from Information").Rows[0];
                     Assert.Equal("7.0", i["ShiCao"]);
@@ -111,11 +106,11 @@ namespace gongkao2008.Tests
                     // second reading, another answer in part 3: asks which to keep; the second is kept
                     ui.Do(() => second.Checked = true);
                     PutCards(Card("101", "10", "AC", "F."));
-                    ui.Click(Get<Button>(ui, f, "bRead"));
+                    ui.Click(ui.Get<Button>(f, "bRead"));
                     OneOrTwo ot = ui.Form<OneOrTwo>();
                     Assert.Equal(new[] { "7.0", "5.0" }, ui.On(() => new[] { ot.textBox1.Text, ot.textBox2.Text }));
                     Assert.Contains("第三大题，第2小题", ui.On(() => ot.richTextBox1.Text));
-                    ui.Click(Get<Button>(ui, ot, "buttonSecond"));
+                    ui.Click(ui.Get<Button>(ot, "buttonSecond"));
                     ui.Wait(() => Ui.Query(ui.Main.conn, "select * from ChengJiRiZhi").Rows.Count == 2 ? "" : null, "the second log row");
                     Assert.Equal("5.0", ui.Query("select ShiCao from Information").Rows[0][0]);
                     log = ui.Query("select * from ChengJiRiZhi where CaoZuo=2").Rows[0];
@@ -124,14 +119,14 @@ namespace gongkao2008.Tests
                     // first reading again over a score: asks for the reason
                     ui.Do(() => first.Checked = true);
                     PutCards(card1);
-                    ui.Click(Get<Button>(ui, f, "bRead"));
+                    ui.Click(ui.Get<Button>(f, "bRead"));
                     InputText it = ui.Form<InputText>();
                     ui.Do(() => it.textBox1.Text = "重读");
-                    ui.Click(Get<Button>(ui, it, "buttonConfirm"));
+                    ui.Click(ui.Get<Button>(it, "buttonConfirm"));
                     ui.Wait(() => Ui.Query(ui.Main.conn, "select * from ChengJiRiZhi").Rows.Count == 3 ? "" : null, "the third log row");
                     Assert.Equal(new object[] { "7.0", "第二次阅卡为准重读" }, ui.Query("select ShiCao,KaoChangJiLu from Information").Rows[0].ItemArray);
 
-                    ui.Click(Get<Button>(ui, f, "bPrint"));
+                    ui.Click(ui.Get<Button>(f, "bPrint"));
                     ui.Preview();
                 }
                 finally
@@ -151,9 +146,9 @@ namespace gongkao2008.Tests
                 ui.Execute("update Information set JiChu='80',ZhuanYe='70' where ZuoHao='01'");
                 ui.Execute("update Information set JiChu='85',ZhuanYe='75',ShiCao='有效' where ZuoHao='02'");
                 GradePaper g = ui.Open<GradePaper>("评卷");
-                ui.Click(Get<Button>(ui, g, "button1"));
+                ui.Click(ui.Get<Button>(g, "button1"));
                 InputResult f = ui.Form<InputResult>();
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Assert.Equal(2, ui.On(() => grid.Rows.Count));
                 ui.Do(() =>
                 {
@@ -163,13 +158,13 @@ namespace gongkao2008.Tests
                     grid.EndEdit();
                     grid.CurrentCell = grid.Rows[1].Cells["ZhuanYe"];
                 });
-                ui.Click(Get<Button>(ui, f, "bEdit"));
+                ui.Click(ui.Get<Button>(f, "bEdit"));
                 EditResult er = ui.Form<EditResult>();
                 Assert.Equal("75", ui.On(() => er.textBox1.Text));
                 ui.Do(() => er.textBox2.Text = "76");
-                ui.Click(Get<Button>(ui, er, "buttonConfirm"));
+                ui.Click(ui.Get<Button>(er, "buttonConfirm"));
                 ui.Wait(() => grid.Rows[1].Cells["ZhuanYe"].Value.ToString() == "76" ? "" : null, "the changed score");
-                ui.Click(Get<Button>(ui, f, "bSave"));
+                ui.Click(ui.Get<Button>(f, "bSave"));
                 Assert.Equal("保存成功", ui.Message());
                 Assert.Equal(new object[] { "80", "70", "60", 210.0, "85", "76", "有效", 0.0 },
                     ui.Query("select JiChu,ZhuanYe,ShiCao,HeJi from Information order by ZuoHao").Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
@@ -177,7 +172,7 @@ namespace gongkao2008.Tests
                 Assert.Equal(new object[] { KaoHao, 1, 3, "60", "2008001001001002", 2, 2, "76" },
                     log.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray.Take(4)).ToArray());
                 Assert.All(log.Rows.Cast<DataRow>(), r => Assert.Equal(Md5(r["KaoHao"] + (string)r["ChengJi"] + r["RiQi"]), r["JiaoYan"]));
-                ui.Click(Get<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
                 ui.Do(() => f.Close());
                 ui.Wait(() => g.Visible ? "" : null, "the grading screen back");
@@ -199,11 +194,11 @@ namespace gongkao2008.Tests
                         n == 3 ? "" : "60", n == 2 ? answer.Substring(0, 180) : answer, answer, "0" + n);
                 }
                 T f = ui.Open<T>(entry);
-                ui.Click(Get<Button>(ui, f, "bCheckThree"));
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Click(ui.Get<Button>(f, "bCheckThree"));
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 ui.Do(() => { });
                 string[] rows = ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["KaoHao"].Value + " " + r.Cells["s"].Value).ToArray());
-                ui.Click(Get<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
                 return rows;
             }
@@ -236,11 +231,11 @@ namespace gongkao2008.Tests
             {
                 ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values('999','旧',1,false)");
                 AcceptAnswer f = ui.Open<AcceptAnswer>("接收答案");
-                ui.Click(Get<Button>(ui, f, "bOpenFile"));
+                ui.Click(ui.Get<Button>(f, "bOpenFile"));
                 ui.ChooseFile(mdb);
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 ui.Wait(() => grid.Rows.Count == 2 ? "" : null, "the answers shown");
-                ui.Click(Get<Button>(ui, f, "bAccept"));
+                ui.Click(ui.Get<Button>(f, "bAccept"));
                 Assert.Equal("接收完毕", ui.Message());
                 Assert.Equal(new object[] { "444", "职业道德", (byte)1, true }, ui.Query("select PaperCode,PaperName,ExamNoCode,IsUnify from PaperUnify").Rows.Cast<DataRow>().Single().ItemArray);
                 Assert.Equal(new object[] { "101", "101", (byte)1 }, ui.Query("select WorktypeCode,PaperCode,ExamNoCode from PaperforWorktype").Rows.Cast<DataRow>().Single().ItemArray);
@@ -261,14 +256,14 @@ namespace gongkao2008.Tests
                 ui.Execute("update Information set ShiCao='7.0',ShiCaoAnswer=?", card + Md5(card).Substring(0, 25));
                 string ygk = MakeAnswerFile(PingDingFenShu.EncryptDataSetToXml);
                 PingDingFenShu f = ui.Open<PingDingFenShu>("评定分数");
-                ui.Click(Get<Button>(ui, f, "bOpenAnswer"));
+                ui.Click(ui.Get<Button>(f, "bOpenAnswer"));
                 ui.ChooseFile(ygk);
-                TextBox file = Get<TextBox>(ui, f, "tAnswerFile");
+                TextBox file = ui.Get<TextBox>(f, "tAnswerFile");
                 ui.Wait(() => file.Text == ygk ? "" : null, "the answer file");
-                RadioButton shiCao = Get<RadioButton>(ui, f, "radioButton3");
-                TextBox kaoHao = Get<TextBox>(ui, f, "tKaoHao");
+                RadioButton shiCao = ui.Get<RadioButton>(f, "radioButton3");
+                TextBox kaoHao = ui.Get<TextBox>(f, "tKaoHao");
                 ui.Do(() => { shiCao.Checked = true; kaoHao.Text = KaoHao; });
-                ui.Click(Get<Button>(ui, f, "button1"));
+                ui.Click(ui.Get<Button>(f, "button1"));
                 ui.Preview();
                 Assert.Equal("7.0", ui.On(() => typeof(PingDingFenShu).GetField("tScore", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)));
             }
@@ -296,15 +291,15 @@ namespace gongkao2008.Tests
             using (Ui ui = new Ui())
             {
                 ShenHeChengJi f = ui.Open<ShenHeChengJi>("审核成绩");
-                ui.Click(Get<Button>(ui, f, "bOpenDatabase"));
+                ui.Click(ui.Get<Button>(f, "bOpenDatabase"));
                 ui.ChooseFile(mdb);
-                TextBox file = Get<TextBox>(ui, f, "textBox1");
+                TextBox file = ui.Get<TextBox>(f, "textBox1");
                 ui.Wait(() => file.Text == mdb ? "" : null, "the score file");
-                ui.Click(Get<Button>(ui, f, "bShenHe"));
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Click(ui.Get<Button>(f, "bShenHe"));
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 ui.Do(() => { });
                 Assert.Equal(new[] { "考生1", "考生2" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["XingMing"].Value).ToArray()));
-                ui.Click(Get<Button>(ui, f, "button1"));
+                ui.Click(ui.Get<Button>(f, "button1"));
                 ui.Do(() => { });
                 ui.Do(() => f.Close());
                 ui.Gone(f);
@@ -321,18 +316,18 @@ namespace gongkao2008.Tests
             using (Ui ui = new Ui())
             {
                 CompareResult f = ui.Open<CompareResult>("比对成绩");
-                ui.Click(Get<Button>(ui, f, "bOpenDatabase1"));
+                ui.Click(ui.Get<Button>(f, "bOpenDatabase1"));
                 ui.ChooseFile(mdb1);
-                ui.Click(Get<Button>(ui, f, "bOpenDatabase2"));
+                ui.Click(ui.Get<Button>(f, "bOpenDatabase2"));
                 ui.ChooseFile(mdb2);
-                TextBox file2 = Get<TextBox>(ui, f, "textBox2");
+                TextBox file2 = ui.Get<TextBox>(f, "textBox2");
                 ui.Wait(() => file2.Text == mdb2 ? "" : null, "the second file");
-                ui.Click(Get<Button>(ui, f, "bCompare"));
+                ui.Click(ui.Get<Button>(f, "bCompare"));
                 Assert.Equal("错误记录 1 条", ui.Message());
-                DataGridView grid2 = Get<DataGridView>(ui, f, "dataGridView2");
+                DataGridView grid2 = ui.Get<DataGridView>(f, "dataGridView2");
                 Assert.Equal("考生2", ui.On(() => grid2.Rows.Cast<DataGridViewRow>().Single().Cells["XingMing"].Value));
                 ui.Do(() => grid2.Rows[0].Cells["ZhuanYe"].Value = "70.5");
-                ui.Click(Get<Button>(ui, f, "bSave"));
+                ui.Click(ui.Get<Button>(f, "bSave"));
                 Assert.Equal("保存成功", ui.Message());
             }
             foreach (var e in new[] { Tuple.Create(mdb1, "70", 210.0), Tuple.Create(mdb2, "70.5", 210.5) })
@@ -360,7 +355,7 @@ namespace gongkao2008.Tests
                 ui.Execute("update Information set HeGe='不合格',JiChu='50',ZhuanYe='70',ShiCao='70',HeJi=190,JiChuXian='60',ZhuanYeXian='60',ShiCaoXian='60',HeJiXian='180' where ZuoHao='01'");
                 ui.Execute("update Information set HeGe='合格' where ZuoHao='02'");
                 KuaiSuChengJiChaXun f = ui.Open<KuaiSuChengJiChaXun>("快速成绩查询");
-                ui.Click(Get<Button>(ui, f, "bChengJiChaXun"));
+                ui.Click(ui.Get<Button>(f, "bChengJiChaXun"));
                 ui.ChooseFile(xls);
                 Assert.Equal("查询完成", ui.Message());
             }
@@ -379,14 +374,14 @@ namespace gongkao2008.Tests
                 SeedCandidate(ui);
                 ui.Execute("update Information set JiChu='80',ZhuanYe='70',ShiCao='60',HeJi=210");
                 PrintResult f = ui.Open<PrintResult>("打印成绩表");
-                ui.Click(Get<Button>(ui, f, "bConfirmWorkplace"));
-                ComboBox grade = Get<ComboBox>(ui, f, "cApplyGrade"), worktype = Get<ComboBox>(ui, f, "cApplyWorktype");
+                ui.Click(ui.Get<Button>(f, "bConfirmWorkplace"));
+                ComboBox grade = ui.Get<ComboBox>(f, "cApplyGrade"), worktype = ui.Get<ComboBox>(f, "cApplyWorktype");
                 ui.Do(() => { grade.SelectedIndex = 0; worktype.SelectedIndex = worktype.Items.Count - 1; });
-                ui.Click(Get<Button>(ui, f, "bConfirm"));
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                ui.Click(ui.Get<Button>(f, "bConfirm"));
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 ui.Wait(() => grid.Rows.Count == 1 ? "" : null, "the candidate's row");
                 Assert.Equal(new object[] { "张三", "60", 210.0 }, ui.On(() => new[] { "XingMing", "ShiCao", "HeJi" }.Select(c => grid.Rows[0].Cells[c].Value).ToArray()));
-                ui.Click(Get<Button>(ui, f, "bPrint"));
+                ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }
         }

@@ -30,7 +30,7 @@ namespace gongkao2008.Tests
                 ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "001", "车工教材", 20.0, false);
                 ui.Execute("insert into BookForWorktype(WorktypeCode,BookCode) values(?,?)", "101", "001");
                 SetBookForWorktype f = ui.Open<SetBookForWorktype>("设置工种对应的教材");
-                ui.Click(ui.On(() => f.Controls.Find("buttonPrint", true).OfType<Button>().First()));
+                ui.Click(ui.Get<Button>(f, "buttonPrint"));
                 ui.Form<PrintPreview>();
                 Assert.False(ui.On(() => f.Visible || ui.Main.Visible));
                 ui.Preview();

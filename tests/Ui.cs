@@ -132,6 +132,30 @@ namespace gongkao2008.Tests
             return Wait(() => Forms().OfType<T>().LastOrDefault(), typeof(T).Name);
         }
 
+        /// <summary>A control of a window by its name, on the UI thread.</summary>
+        public static T Find<T>(Control f, string name) where T : Control
+        {
+            return f.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        /// <summary>A control of a window by its name, from the test's thread.</summary>
+        public T Get<T>(Control f, string name) where T : Control
+        {
+            return On(() => Find<T>(f, name));
+        }
+
+        /// <summary>One column of a table's rows as text.</summary>
+        public static string[] Col(DataTable t, int k = 0)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[k])).ToArray();
+        }
+
+        /// <summary>Each of a table's rows as its values joined by "|".</summary>
+        public static string[] Rows(DataTable t)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(Convert.ToString))).ToArray();
+        }
+
         /// <summary>Clicks a button of an open form without waiting, as the click may open a modal window.</summary>
         public void Click(Button b)
         {

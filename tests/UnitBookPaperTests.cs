@@ -10,35 +10,14 @@ namespace gongkao2008.Tests
     /// <summary>Units, books and papers: the 设置 and 教材试卷 screens.</summary>
     public class UnitBookPaperTests
     {
-        static T Get<T>(Ui ui, Form f, string name) where T : Control
-        {
-            return ui.On(() => f.Controls.Find(name, true).OfType<T>().First());
-        }
-
         static Button Btn(Ui ui, Form f, string name)
         {
-            return Get<Button>(ui, f, name);
-        }
-
-        /// <summary>For use on the UI thread (inside ui.Do).</summary>
-        static T Get<T>(Form f, string name) where T : Control
-        {
-            return f.Controls.Find(name, true).OfType<T>().First();
+            return ui.Get<Button>(f, name);
         }
 
         static Button Btn(Form f, string name)
         {
-            return Get<Button>(f, name);
-        }
-
-        static string[] Col(DataTable t, int c = 0)
-        {
-            return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[c])).ToArray();
-        }
-
-        static string[] Pairs(DataTable t)
-        {
-            return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(Convert.ToString))).ToArray();
+            return Ui.Find<Button>(f, name);
         }
 
         /// <summary>Clicks the button, answers the modal windows it opens, and waits till its handler is through.</summary>
@@ -69,7 +48,7 @@ namespace gongkao2008.Tests
             {
                 ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100000000", "41", "郑州市", "000", "", "000", "", "00", "");
                 SetWorkplace f = ui.Open<SetWorkplace>("单位设置");
-                TreeView tree = Get<TreeView>(ui, f, "treeView1");
+                TreeView tree = ui.Get<TreeView>(f, "treeView1");
                 Func<string, TreeNode> node = name => tree.Nodes.Find(name, true).First();
                 ui.Do(() => tree.SelectedNode = tree.Nodes["00"].Nodes["41"]);
                 NameAndCode(ui, Btn(ui, f, "buttonAdd"), "001", "教育局");
@@ -77,14 +56,14 @@ namespace gongkao2008.Tests
                 NameAndCode(ui, Btn(ui, f, "buttonAdd"), "002", "一中");
                 ui.Do(() => tree.SelectedNode = node("41001002"));
                 NameAndCode(ui, Btn(ui, f, "buttonAdd"), "03", "初三");
-                Assert.Equal(new[] { "4100000000", "4100100000", "4100100200", "4100100203" }, Col(ui.Query("select AllCode from BelongFor order by AllCode")));
+                Assert.Equal(new[] { "4100000000", "4100100000", "4100100200", "4100100203" }, Ui.Col(ui.Query("select AllCode from BelongFor order by AllCode")));
                 Assert.Equal("初三", ui.Query("select No4 from BelongFor where AllCode=?", "4100100203").Rows[0][0]);
                 Assert.Equal("教育局", ui.Query("select No2 from BelongFor where AllCode=?", "4100100203").Rows[0][0]);
 
                 // rename (and recode) the second-level unit: its whole branch follows
                 ui.Do(() => tree.SelectedNode = node("41001"));
                 NameAndCode(ui, Btn(ui, f, "buttonEdit"), "005", "教体局");
-                Assert.Equal(new[] { "4100000000|", "4100500000|教体局", "4100500200|教体局", "4100500203|教体局" }, Pairs(ui.Query("select AllCode,No2 from BelongFor order by AllCode")));
+                Assert.Equal(new[] { "4100000000|", "4100500000|教体局", "4100500200|教体局", "4100500203|教体局" }, Ui.Rows(ui.Query("select AllCode,No2 from BelongFor order by AllCode")));
                 ui.Execute("insert into Information(BianHao,AllCode,XingMing) values(?,?,?)", "4100500200x", "4100500200", "张三");
 
                 // print the branch
@@ -104,7 +83,7 @@ namespace gongkao2008.Tests
                 // delete the third-level unit: its rows and its candidates go
                 ui.Do(() => tree.SelectedNode = node("41005").Nodes[0]);
                 Run(ui, Btn(ui, f, "buttonDelete"), () => ui.Message("OK"));
-                Assert.Equal(new[] { "4100000000", "4100500000" }, Col(ui.Query("select AllCode from BelongFor order by AllCode")));
+                Assert.Equal(new[] { "4100000000", "4100500000" }, Ui.Col(ui.Query("select AllCode from BelongFor order by AllCode")));
                 Assert.Empty(ui.Query("select * from Information").Rows);
 
                 // import units from another database: new rows added, existing ones updated
@@ -117,7 +96,7 @@ namespace gongkao2008.Tests
                 ui.ChooseFile(other);
                 Assert.Equal("接收完毕", ui.Message());
                 Assert.Equal(new[] { "4100000000|郑州", "4100500000|郑州市", "4200100000|开封市" },
-                    Pairs(ui.Query("select AllCode,No1 from BelongFor order by AllCode")));
+                    Ui.Rows(ui.Query("select AllCode,No1 from BelongFor order by AllCode")));
             }
             File.Delete(doc);
             File.Delete(other);
@@ -150,13 +129,13 @@ namespace gongkao2008.Tests
                 ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "001", "车工教材", 20.0, true);
                 ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "002", "电工教材", 25.0, false);
                 SetBookForWorktype f = ui.Open<SetBookForWorktype>("设置工种对应的教材");
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "车工教材", "车工");
                 Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "车工教材", "电工");
-                Assert.Equal(new[] { "101|001", "102|001" }, Pairs(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by WorktypeCode")));
+                Assert.Equal(new[] { "101|001", "102|001" }, Ui.Rows(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by WorktypeCode")));
                 ui.Do(() => grid.CurrentCell = grid.Rows[1].Cells[0]);
                 Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "电工教材", "电工");
-                Assert.Equal(new[] { "101|001", "102|002" }, Pairs(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by WorktypeCode")));
+                Assert.Equal(new[] { "101|001", "102|002" }, Ui.Rows(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by WorktypeCode")));
                 Assert.Equal("电工教材", ui.On(() => grid.Rows[1].Cells[1].Value));
                 ui.Click(Btn(ui, f, "buttonPrint"));
                 ui.Preview();
@@ -173,14 +152,14 @@ namespace gongkao2008.Tests
                 ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "602", "电工等级卷", 1, false);
                 ui.Execute("insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)", "701", "车工技师卷", 2, false);
                 SetPaperForWorktype f = ui.Open<SetPaperForWorktype>("设置试卷对应工种");
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "五至三级", "车工等级卷", "车工");
                 Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "二级", "车工技师卷", "车工");
                 Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "五至三级", "车工等级卷", "电工");
-                Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|601" }, Pairs(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
+                Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|601" }, Ui.Rows(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
                 ui.Do(() => grid.CurrentCell = grid.Rows[2].Cells[0]);
                 Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "五至三级", "电工等级卷", "电工");
-                Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|602" }, Pairs(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
+                Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|602" }, Ui.Rows(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
                 Assert.Equal("电工等级卷", ui.On(() => grid.Rows[2].Cells[1].Value));
                 ui.Click(Btn(ui, f, "buttonPrint"));
                 ui.Preview();
@@ -211,11 +190,11 @@ namespace gongkao2008.Tests
                 Candidate(ui, "5", "4200100000", "101", true, true);
                 StatBook f = ui.Open<StatBook>("教材统计");
                 GetInfoWorkplace unit = ui.On(() => f.Controls.Find("GetWorkplacePanel", true)[0].Controls.OfType<GetInfoWorkplace>().First());
-                ComboBox no1 = Get<ComboBox>(ui, unit, "comboBoxNo1");
+                ComboBox no1 = ui.Get<ComboBox>(unit, "comboBoxNo1");
                 ui.Do(() => no1.SelectedIndex = 0);
                 Button confirm = Btn(ui, f, "bConfirmWorkplace");
                 ui.Do(() => confirm.PerformClick());
-                ComboBox worktype = Get<ComboBox>(ui, f, "cApplyWorktype");
+                ComboBox worktype = ui.Get<ComboBox>(f, "cApplyWorktype");
                 ui.Do(() => worktype.SelectedIndex = worktype.FindStringExact("车工"));
                 Run(ui, Btn(ui, f, "bStat"), () =>
                 {
@@ -223,7 +202,7 @@ namespace gongkao2008.Tests
                     Button ok = Btn(ui, style, "bConfirm");
                     ui.Do(() => { style.rFromInformation.Checked = true; ok.PerformClick(); });
                 });
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 ui.Do(() =>
                 {
                     DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["BookName"].Value.Equals("车工教材"));
@@ -234,7 +213,7 @@ namespace gongkao2008.Tests
                     .Select(r => string.Join("|", new[] { "BookName", "BookNumber", "ManualNumber", "TotalMoney" }.Select(c => Convert.ToString(r.Cells[c].Value)))).OrderBy(x => x, StringComparer.Ordinal).ToArray()));
                 ui.Click(Btn(ui, f, "bSave"));
                 Assert.Equal("保存成功", ui.Message());
-                Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|0" }, Pairs(ui.Query("select * from BookStat order by BookCode")));
+                Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|0" }, Ui.Rows(ui.Query("select * from BookStat order by BookCode")));
 
                 ui.Click(Btn(ui, f, "bPrint"));
                 ui.Preview();
@@ -243,7 +222,7 @@ namespace gongkao2008.Tests
                 Assert.Equal("导出数据完成", ui.Message());
                 ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
                 var c = Ui.Connect(xls);
-                Assert.Equal(new[] { "41|101|001|车工教材|2|3|20|100", "41|101|002|职业道德|2|0|10|20" }, Pairs(Ui.Query(c, "select * from BookStat order by BookCode")));
+                Assert.Equal(new[] { "41|101|001|车工教材|2|3|20|100", "41|101|002|职业道德|2|0|10|20" }, Ui.Rows(Ui.Query(c, "select * from BookStat order by BookCode")));
                 // the figures come back changed: they replace the unit's rows
                 Ui.Execute(c, "update BookStat set ManualNumber=? where BookCode=?", 7, "002");
                 c.Close();
@@ -253,12 +232,12 @@ namespace gongkao2008.Tests
                 AcceptBookNumber a = ui.Open<AcceptBookNumber>("接收教材信息");
                 ui.Click(Btn(ui, a, "bOpenFile"));
                 ui.ChooseFile(xls);
-                DataGridView rows = Get<DataGridView>(ui, a, "dataGridView1");
+                DataGridView rows = ui.Get<DataGridView>(a, "dataGridView1");
                 ui.Wait(() => rows.Rows.Count == 2 ? "" : null, "the workbook's rows");
                 ui.Click(Btn(ui, a, "bAccept"));
                 Assert.Equal("接收完毕", ui.Message());
                 Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|7", "41|102|001|5|5" },
-                    Pairs(ui.Query("select * from BookStat order by WorktypeCode,BookCode")));
+                    Ui.Rows(ui.Query("select * from BookStat order by WorktypeCode,BookCode")));
             }
             File.Delete(xls);
         }
@@ -297,20 +276,20 @@ namespace gongkao2008.Tests
             {
                 SeedPapers(ui);
                 StatPaper f = ui.Open<StatPaper>("试卷统计");
-                ComboBox grade = Get<ComboBox>(ui, f, "cGrade");
+                ComboBox grade = ui.Get<ComboBox>(f, "cGrade");
                 Pick(ui, grade, "二级");
                 Pick(ui, grade, "五至三级");
-                Pick(ui, Get<ComboBox>(ui, f, "cBiaoTi"), "第一批");
-                Pick(ui, Get<ComboBox>(ui, f, "cKaoDian"), "01");
+                Pick(ui, ui.Get<ComboBox>(f, "cBiaoTi"), "第一批");
+                Pick(ui, ui.Get<ComboBox>(f, "cKaoDian"), "01");
                 ui.Do(() => Btn(f, "bStat").PerformClick());
                 // PaperName, code, unified, people, 四级, 三级, 30-, 10-, 5-copy packets; per room: 1-5 → 5, 6-10 → 10, 11-15 → 10+5
                 Assert.Equal(new[] { "钳工||False|1|1|0|0|0|1", "职业道德|444|True|23|4|19|0|2|1", "工勤技能岗位职业能力测试|555|True|23|4|19|0|2|1",
                     "车工卷|601|True|19|0|19|0|2|1", "电工卷|602|False|3|3|0|0|0|1" },
-                    Pairs(ui.Query("select PaperName,PaperCode,Unify,PersonNum,ZhongjiNum,GaojiNum,Thirty,Ten,Five from PaperStat where Grade=? and BiaoTi=? and KaoDian=? order by PaperCode", "五至三级", "第一批", "01")));
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                    Ui.Rows(ui.Query("select PaperName,PaperCode,Unify,PersonNum,ZhongjiNum,GaojiNum,Thirty,Ten,Five from PaperStat where Grade=? and BiaoTi=? and KaoDian=? order by PaperCode", "五至三级", "第一批", "01")));
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Assert.Equal(3, ui.On(() => grid.Rows.Count));
 
-                ui.Do(() => Get<TextBox>(f, "tDiMing").Text = "郑州市");
+                ui.Do(() => Ui.Find<TextBox>(f, "tDiMing").Text = "郑州市");
                 ui.Click(Btn(ui, f, "bPrint"));
                 ui.Preview();
                 ui.Click(Btn(ui, f, "bPrint2"));
@@ -321,7 +300,7 @@ namespace gongkao2008.Tests
                 ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
                 var c = Ui.Connect(xls);
                 Assert.Equal(new[] { "五至三级|第一批|01|职业道德|444|23|0|2|1|0|0", "五至三级|第一批|01|工勤技能岗位职业能力测试|555|23|0|2|1|0|0", "五至三级|第一批|01|车工卷|601|19|0|2|1|0|0" },
-                    Pairs(Ui.Query(c, "select * from PaperStat order by PaperCode")));
+                    Ui.Rows(Ui.Query(c, "select * from PaperStat order by PaperCode")));
                 c.Close();
             }
             File.Delete(xls);
@@ -337,7 +316,7 @@ namespace gongkao2008.Tests
                 SeedPapers(ui);
                 StatPaperPerson f = ui.Open<StatPaperPerson>("StatPaperPerson");
                 ui.Do(() => Btn(f, "bStat").PerformClick());
-                DataGridView grid = Get<DataGridView>(ui, f, "dataGridView1");
+                DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Assert.Equal(new[] { "车工卷|三级|19" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(x => x.Value))).ToArray()));
                 ui.Click(Btn(ui, f, "bPrint"));
                 ui.Preview();
@@ -346,7 +325,7 @@ namespace gongkao2008.Tests
                 Assert.Equal("导出数据完成", ui.Message());
                 ui.Wait(() => File.Exists(xls) ? "" : null, "the workbook");
                 var c = Ui.Connect(xls);
-                Assert.Equal(new[] { "车工卷|三级|19" }, Pairs(Ui.Query(c, "select * from RenShu")));
+                Assert.Equal(new[] { "车工卷|三级|19" }, Ui.Rows(Ui.Query(c, "select * from RenShu")));
                 c.Close();
             }
             File.Delete(xls);
@@ -362,7 +341,7 @@ namespace gongkao2008.Tests
                 ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100100200", "41", "郑州市", "001", "教育局", "002", "一中", "00", "");
                 ui.Execute("insert into BelongFor values(?,?,?,?,?,?,?,?,?)", "4100100203", "41", "郑州市", "001", "教育局", "002", "一中", "03", "初三");
                 SetWorkplace f = ui.Open<SetWorkplace>("单位设置");
-                TreeView tree = Get<TreeView>(ui, f, "treeView1");
+                TreeView tree = ui.Get<TreeView>(f, "treeView1");
                 Button add = Btn(ui, f, "buttonAdd");
                 foreach (var c in new[] { Tuple.Create("41", "01", "本级代码应为3位"), Tuple.Create("41001", "0001", "本级代码应为3位"), Tuple.Create("41001002", "003", "本级代码应为2位"),
                     Tuple.Create("41001", "002", "") })
@@ -396,7 +375,7 @@ namespace gongkao2008.Tests
                 ui.Do(() => { foreach (int n in sizes) add.Invoke(f, new object[] { "卷" + n.ToString("D2"), "601", "", n, 0, 0, n, 0, 0, true }); });
                 // 30-, 10-, 5-copy packets
                 Assert.Equal(new[] { "1|0|0|1", "5|0|0|1", "6|0|1|0", "10|0|1|0", "11|0|1|1", "15|0|1|1", "16|0|2|0", "20|0|2|0", "21|1|0|0", "30|1|0|0" },
-                    Pairs(ui.Query("select PersonNum,Thirty,Ten,Five from PaperStatT order by PersonNum")));
+                    Ui.Rows(ui.Query("select PersonNum,Thirty,Ten,Five from PaperStatT order by PersonNum")));
             }
         }
     }
