@@ -28,7 +28,7 @@ namespace gongkao2008
             conn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + ";";
             conn.Open();
             if (create)
-                CreateDatabase(Path.Combine(dir, "gongkao2008.sql"));
+                CreateDatabase(conn);
             AddMenus();
         }
 
@@ -38,12 +38,12 @@ namespace gongkao2008
             return string.IsNullOrEmpty(s) ? value : s;
         }
 
-        //按架构文件建立新数据库
-        void CreateDatabase(string schemaFile)
+        //按程序旁的架构文件gongkao2008.sql建立新数据库
+        public static void CreateDatabase(OleDbConnection conn)
         {
             OleDbCommand cmd = new OleDbCommand();
             cmd.Connection = conn;
-            foreach (string sql in File.ReadAllText(schemaFile).Split(new string[] { ";\n", ";\r\n" }, StringSplitOptions.None))
+            foreach (string sql in File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "gongkao2008.sql")).Split(new string[] { ";\n", ";\r\n" }, StringSplitOptions.None))
             {
                 if (sql.Trim().Length == 0)
                     continue;

@@ -256,15 +256,7 @@ namespace gongkao2008.Tests
         {
             File.Delete(file);
             OleDbConnection c = Connect(file);
-            OleDbCommand cmd = new OleDbCommand();
-            cmd.Connection = c;
-            foreach (string sql in File.ReadAllText(Path.Combine(Dir, "gongkao2008.sql")).Split(new[] { ";\n" }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (sql.Trim().Length == 0)
-                    continue;
-                cmd.CommandText = sql;
-                cmd.ExecuteNonQuery();
-            }
+            MainForm.CreateDatabase(c);
             c.Close();
         }
 
