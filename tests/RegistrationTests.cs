@@ -262,7 +262,7 @@ namespace gongkao2008.Tests
         [Fact]
         public void OutputInformationExportsWorkbookAndPhotos()
         {
-            string xls = Path.Combine(Ui.Dir, "export.xls"), photos = Path.Combine(Ui.Dir, "photo");
+            string xls = Path.Combine(Ui.Dir, "export.xls"), photos = Path.Combine(Ui.Dir, "photo"), jg = null;
             File.Delete(xls);
             try
             {
@@ -294,11 +294,26 @@ namespace gongkao2008.Tests
                     Assert.Equal("导出完成", ui.Message());
                     Assert.Equal("photo", File.ReadAllText(Path.Combine(photos, (n + 1).ToString(), Unit + Id + ".jpg")));
                     Assert.Single(Directory.GetFiles(Path.Combine(photos, (n + 1).ToString())));
+                    // the privileged operator's encrypted export is the pass file of the certificate screen
+                    ui.Execute("update Information set HeGe='合格' where ShenFenZH=?", Id);
+                    ui.Do(() => { f.Close(); ui.Main.manager = "h"; });
+                    f = ui.Open<OutputInformation>("导出报名基本信息");
+                    AllOfUnit(ui, f);
+                    Press(ui, f, "bJiaMiDaoChu");
+                    jg = ui.Message();
+                    Assert.EndsWith(".jg", jg);
+                    PrintDengJiBiao p = ui.Open<PrintDengJiBiao>("打印晋升登记表和证书");
+                    Press(ui, p, "bOpenFile");
+                    ui.ChooseFile(jg);
+                    ui.Wait(() => Ui.Find<DataGridView>(p, "dataGridView1").Rows.Count == 1 ? "" : null, "the passed candidate listed");
+                    Assert.Equal("张三|省直", ui.On(() => Ui.Find<DataGridView>(p, "dataGridView1").Rows[0].Cells["XingMing"].Value + "|" + Ui.Find<ComboBox>(p, "comboBox1").Text));
                 }
             }
             finally
             {
                 File.Delete(xls);
+                if (jg != null)
+                    File.Delete(jg);
                 if (Directory.Exists(photos))
                     Directory.Delete(photos, true);
             }
