@@ -5,7 +5,7 @@
 --
 -- Declared types map to the .NET types Jet gave:
 --   VARCHAR(n)/TEXT -> String   TINYINT -> Byte   INTEGER -> Int32   DOUBLE -> Double
---   BOOLEAN -> Boolean (stored 1/0)
+--   BOOLEAN -> Boolean (stored 1/0; never NULL, No by default, as Jet's Yes/No)
 -- Dates and times are stored as text ('1975.12.15', 'yyyy-MM-dd HH:mm:ss').
 -- Column ORDER matters: "insert into T select ..." matches columns by position in SQLite
 -- (DeleteInformation, ExamPlace, PaperStat, PaperStatT).
@@ -28,7 +28,7 @@ CREATE TABLE GongZhong (
     Xgz         VARCHAR(3)  NOT NULL PRIMARY KEY,   -- DataTable PK in AcceptInfo.cs:49
     Gzmc        VARCHAR(50),                         -- name
     Type        VARCHAR(50),                         -- industry (所属行业)
-    JiShi       BOOLEAN                              -- level-2 (技师) exam open for trade
+    JiShi       BOOLEAN NOT NULL DEFAULT 0           -- level-2 (技师) exam open for trade
 );
 
 -- Exam kinds. 1 = levels 1..3 (五至三级), 2 = level 4 (二级), 3 = level 5 (一级).
@@ -64,7 +64,7 @@ CREATE TABLE BookUnify (
     BookCode    VARCHAR(3)  NOT NULL PRIMARY KEY,   -- PK
     BookName    VARCHAR(30),                         -- '职业道德','工勤技能岗位职业能力测试' special
     BookPrice   DOUBLE,
-    IsUnify     BOOLEAN
+    IsUnify     BOOLEAN NOT NULL DEFAULT 0
 );
 
 ------------------------------------------------------------------------------------------
@@ -105,12 +105,12 @@ CREATE TABLE Information (
     ShiJuan        VARCHAR(30),                      -- paper
     NianCi         VARCHAR(20),                      -- exam year/session, first 4 chars = year
     ExamNoCode     TINYINT,                          -- -> ExamNo.ExamNoCode
-    JiaoCaiJC      BOOLEAN,                          -- wants book 职业道德
-    JiaoCaiZY      BOOLEAN,                          -- wants book 工勤技能...
+    JiaoCaiJC      BOOLEAN NOT NULL DEFAULT 0,       -- wants book 职业道德
+    JiaoCaiZY      BOOLEAN NOT NULL DEFAULT 0,       -- wants book 工勤技能...
     HeGe           VARCHAR(10),                      -- '合格' / other
-    ZhaoPian       BOOLEAN,                          -- photo file exists
+    ZhaoPian       BOOLEAN NOT NULL DEFAULT 0,       -- photo file exists
     DanWeiJB       VARCHAR(20),
-    isSpecial      BOOLEAN,
+    isSpecial      BOOLEAN NOT NULL DEFAULT 0,
     CheckResult    TINYINT,
     WorkplaceType  VARCHAR(10),                      -- '行政'/'事业'
     Manager        VARCHAR(20),
@@ -125,7 +125,7 @@ CREATE TABLE Information (
     ZhuanYeXian    VARCHAR(10),
     ShiCaoXian     VARCHAR(10),
     HeJiXian       VARCHAR(10),
-    KaoChangJiLu   TEXT,                             -- room record, appended with KaoChangJiLu+?
+    KaoChangJiLu   TEXT DEFAULT '',                  -- room record, appended with KaoChangJiLu+?
     ShiCaoAnswer   TEXT,
     ShenHe         VARCHAR(255),                     -- review remarks
     ShiCaoKC       VARCHAR(3),                       -- practical room (AssignSCExamroom.cs:710) main-only
@@ -174,12 +174,12 @@ CREATE TABLE DeleteInformation (
     ShiJuan        VARCHAR(30),
     NianCi         VARCHAR(20),
     ExamNoCode     TINYINT,
-    JiaoCaiJC      BOOLEAN,
-    JiaoCaiZY      BOOLEAN,
+    JiaoCaiJC      BOOLEAN NOT NULL DEFAULT 0,
+    JiaoCaiZY      BOOLEAN NOT NULL DEFAULT 0,
     HeGe           VARCHAR(10),
-    ZhaoPian       BOOLEAN,
+    ZhaoPian       BOOLEAN NOT NULL DEFAULT 0,
     DanWeiJB       VARCHAR(20),
-    isSpecial      BOOLEAN,
+    isSpecial      BOOLEAN NOT NULL DEFAULT 0,
     CheckResult    TINYINT,
     WorkplaceType  VARCHAR(10),
     Manager        VARCHAR(20),
@@ -240,7 +240,7 @@ CREATE TABLE PaperUnify (
     PaperCode   VARCHAR(3)  NOT NULL,                -- e.g. '444','555','601'
     PaperName   VARCHAR(30),
     ExamNoCode  TINYINT,                             -- Byte vs Long (bound as Int32)
-    IsUnify     BOOLEAN,
+    IsUnify     BOOLEAN NOT NULL DEFAULT 0,
     PRIMARY KEY (PaperCode, ExamNoCode)              -- PaperCode alone is unique in practice
 );
 
@@ -316,7 +316,7 @@ CREATE TABLE TrainPersonNum (
     ApplyGrade  VARCHAR(10),                         -- grade name or '五至三级'/'所有级别'
     TrainPlace  VARCHAR(30),
     GongZhong   VARCHAR(50),                         -- Gzmc
-    TongKao     BOOLEAN,                             -- PaperUnify.IsUnify
+    TongKao     BOOLEAN NOT NULL DEFAULT 0,          -- PaperUnify.IsUnify
     WuJi        INTEGER,
     SiJi        INTEGER,
     SanJi       INTEGER,
@@ -375,7 +375,7 @@ CREATE TABLE PaperStat (
     KaoDian      VARCHAR(10),                        -- or '所有考点'
     PaperName    VARCHAR(30),
     PaperCode    VARCHAR(3),
-    Unify        BOOLEAN,
+    Unify        BOOLEAN NOT NULL DEFAULT 0,
     PersonNum    INTEGER,
     ChujiNum     INTEGER,
     ZhongjiNum   INTEGER,
@@ -396,7 +396,7 @@ CREATE TABLE PaperStatT (
     KaoDian      VARCHAR(10),
     PaperName    VARCHAR(30),
     PaperCode    VARCHAR(3),
-    Unify        BOOLEAN,
+    Unify        BOOLEAN NOT NULL DEFAULT 0,
     PersonNum    INTEGER,
     ChujiNum     INTEGER,
     ZhongjiNum   INTEGER,

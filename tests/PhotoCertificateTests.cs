@@ -12,7 +12,7 @@ namespace gongkao2008.Tests
 {
     public class PhotoCertificateTests
     {
-        const string Id1 = "110101197501010011", Id2 = "110101198002020022";
+        const string Id1 = "110101197501010011", Id2 = "110101198002020022", Id3 = "110101198503030033";
 
         // Two candidates of unit 一厂 applying for 车工 五级; ZhaoPian set as given.
         static void Seed(Ui ui, bool photo1 = false, bool photo2 = false)
@@ -153,13 +153,16 @@ namespace gongkao2008.Tests
             using (Ui ui = new Ui())
             {
                 Seed(ui, photo2: true);
+                // 王五 as the card reader stores him, without ZhaoPian, and without a photo
+                ui.Execute("insert into Information(BianHao,XingMing,XingBie,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,ZhengShuGZCode,ZhengShuJBCode) values(?,?,?,?,?,?,?,?,?)",
+                    "0100000000" + Id3, "王五", "男", Id3, "0100000000", "101", 1, "101", 0);
                 File.WriteAllBytes(Ui.Photos + Id1 + ".JPG", new byte[] { 1 });
                 StatPhoto f = ui.Open<StatPhoto>("统计照片信息");
                 Click(ui, f, "bAddPhoto");
                 Assert.Equal("添加完成", ui.Message());
-                Assert.Equal("张三:True 李四:False", Flags(ui));
+                Assert.Equal("张三:True 李四:False 王五:False", Flags(ui));
                 Press(ui, f, "bStatNoPhoto");
-                Assert.Equal(new[] { Id2 }, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ShenFenZH"].Value).ToArray()));
+                Assert.Equal(new[] { Id2, Id3 }, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ShenFenZH"].Value).ToArray()));
                 Click(ui, f, "bPrint");
                 ui.Preview();
             }

@@ -20,12 +20,13 @@ namespace gongkao2008.Tests
             return string.Concat(MD5.Create().ComputeHash(Encoding.Default.GetBytes(s)).Select(b => b.ToString("x2")));
         }
 
-        // One grade-3 candidate of worktype 101 in room 001 of site 01, whose practical paper is 101.
+        // One grade-3 candidate of worktype 101 in room 001 of site 01, whose practical paper is 101;
+        // KaoChangJiLu is not written, as by the card reader.
         static void SeedCandidate(Ui ui, string kaoHao = KaoHao, string name = "张三", string zuoHao = "01")
         {
             ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) select '101','车工','机械',false where not exists (select * from GongZhong)");
-            ui.Execute("insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,ExamNoCode,BiaoTi,KaoDian,KaoChang,ZuoHao,JiChu,ZhuanYe,ShiCao,HeJi,KaoChangJiLu) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
-                "0100000000" + kaoHao, name, "男", kaoHao, kaoHao, "0100000000", "101", 3, 1, "2008考试", "01", "001", zuoHao, "", "", "", 0.0, "");
+            ui.Execute("insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,BaoKaoGZCode,BaoKaoJBCode,ExamNoCode,BiaoTi,KaoDian,KaoChang,ZuoHao,JiChu,ZhuanYe,ShiCao,HeJi) values(?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
+                "0100000000" + kaoHao, name, "男", kaoHao, kaoHao, "0100000000", "101", 3, 1, "2008考试", "01", "001", zuoHao, "", "", "", 0.0);
         }
 
         // The answer file (.ygk) of papers 101 and 444 for 三级: two items in each part (1 point each in
