@@ -54,12 +54,14 @@ namespace gongkao2008.Tests
             return string.Join(" ", ui.Query("select XingMing,ZhaoPian from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
         }
 
+        // The camera's picture: red is x / 5 and green y / 3 of the pixel.
         static void Camera()
         {
             using (Bitmap b = new Bitmap(1056, 704))
             {
-                using (Graphics g = Graphics.FromImage(b))
-                    g.Clear(Color.Red);
+                for (int x = 0; x < b.Width; x++)
+                    for (int y = 0; y < b.Height; y++)
+                        b.SetPixel(x, y, Color.FromArgb(x / 5, y / 3, 0));
                 b.Save(Path.Combine(Ui.Dir, "camera.jpg"), ImageFormat.Jpeg);
             }
         }
@@ -124,7 +126,11 @@ namespace gongkao2008.Tests
                     Press(ui, f, "bLiveView");
                     ui.Wait(() => (bool)typeof(TakePhotoEDSDK).GetField("adjusted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f) ? "" : null, "a live frame");
                     Press(ui, f, "btnCapture");
-                    Assert.True(File.Exists(Ui.Photos + Id1 + ".JPG"));
+                    // the photo is the area framed on screen: its corners are the frame's in the picture
+                    float r = (float)typeof(TakePhotoEDSDK).GetField("trueRatio", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+                    using (Bitmap p = new Bitmap(Ui.Photos + Id1 + ".JPG"))
+                        foreach (var (c, x, y) in new[] { (p.GetPixel(0, 0), f.left, f.top), (p.GetPixel(p.Width - 1, p.Height - 1), f.left + f.width, f.top + f.height) })
+                            Assert.True(Math.Abs(c.R * 5 - x * r) < 12 && Math.Abs(c.G * 3 - y * r) < 12, c + " at " + x * r + "," + y * r);
                     Assert.NotNull(ui.On(() => Ui.Find<PictureBox>(f, "pictureBox2").Image));
                     // the ID card of 李四 selects her
                     File.WriteAllText(Path.Combine(Ui.Dir, "idcard.txt"), "李四\n" + Id2);

@@ -2,10 +2,10 @@
 // One camera, "File camera", whose live view sends the image file "camera.jpg" in the program's
 // folder as JPEG frames (read again at each start of live view; a plain grey 1056x704 frame when
 // the file is absent). A photo crops that image at the form's crop box (138x209 pixels of the
-// 640x480 live-view box at the given left/top, scaled by image size / drawn size) and saves it as
-// folder + name + ".JPG". Settings are kept as set, from the fixed Av/Tv/ISO tables below. Live
-// frames come from a WinForms timer and the other events from the call that causes them, so all
-// are raised on the UI thread.
+// live-view box LiveViewPicBox at the given left/top, scaled by image size / the box's size as laid
+// out) and saves it as folder + name + ".JPG". Settings are kept as set, from the fixed Av/Tv/ISO
+// tables below. Live frames come from a WinForms timer and the other events from the call that
+// causes them, so all are raised on the UI thread.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -123,8 +123,8 @@ namespace EDSDKLib
         public event ImageAcquiredEventHandler ImageAcquired;
         public event EventHandler CameraHasShutdown;
 
-        // The live-view box of TakePhotoEDSDK and the crop box drawn in it, in screen pixels.
-        const int BoxWidth = 138, BoxHeight = 209, ViewWidth = 640, ViewHeight = 480;
+        // The crop box drawn in the live-view box of TakePhotoEDSDK, in screen pixels.
+        const int BoxWidth = 138, BoxHeight = 209;
 
         public bool CameraSessionOpen { get; private set; }
         public Camera MainCamera { get; private set; }
@@ -245,9 +245,10 @@ namespace EDSDKLib
 
         public void TakePhoto(string folder, string name, int left, int top)
         {
-            // The frame is drawn in the box as large as it fits, so one screen pixel is this many
-            // image pixels.
-            float ratio = Math.Max(image.Width / (float)ViewWidth, image.Height / (float)ViewHeight);
+            // The frame is drawn in the box (the live view's form holds it) as large as it fits, so
+            // one screen pixel is this many image pixels.
+            Size view = ((Control)LiveViewUpdated.Target).Controls.Find("LiveViewPicBox", true)[0].Size;
+            float ratio = Math.Max(image.Width / (float)view.Width, image.Height / (float)view.Height);
             Rectangle crop = Rectangle.Intersect(new Rectangle(0, 0, image.Width, image.Height),
                 new Rectangle((int)(left * ratio), (int)(top * ratio), (int)(BoxWidth * ratio), (int)(BoxHeight * ratio)));
             using (Bitmap photo = image.Clone(crop, image.PixelFormat))
