@@ -134,6 +134,8 @@ namespace gongkao2008
 				da.Fill(acceptTable);
 			}
 			cmdAccept.Parameters.Clear();
+			// Mono's grid does not add the columns the fill adds to the shared table, so it is bound anew.
+			dataGridView1.DataSource = null;
 			dataGridView1.DataSource = acceptTable;
 			bCheck.Enabled = true;
 		}
@@ -150,6 +152,7 @@ namespace gongkao2008
 			acceptTable.Clear();
 			acceptTable.DefaultView.RowFilter = "";
 			da.Fill(acceptTable);
+			dataGridView1.DataSource = null;
 			dataGridView1.DataSource = acceptTable;
 			bCheck.Enabled = true;
 		}
@@ -173,6 +176,7 @@ namespace gongkao2008
 					myrow["f"] = true;
 				}
 			}
+			dataGridView1.DataSource = null;
 			dataGridView1.DataSource = acceptTable;
 			acceptTable.DefaultView.RowFilter = "f=true";
 			// Counts the grid after filtering, so it is the number of flagged rows.
@@ -228,6 +232,7 @@ namespace gongkao2008
 				{
 				}
 		}
+			dataGridView1.DataSource = null;
 			dataGridView1.DataSource = acceptTable;
 			acceptTable.DefaultView.RowFilter = "f=true";
 			// Ratio of rows below 30 to rows counted, e.g. 12/400=0.030; with nSum 0 it shows NaN.

@@ -246,10 +246,13 @@ namespace gongkao2008.Tests
                     foreach (var check in new[] { Tuple.Create("bCheck", 2, ""), Tuple.Create("button1", 1, ""), Tuple.Create("button2", 1, "1"),
                         Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("bCheck", 2, "1/2=0.500"), Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("button1", 1, "1/2=0.500") })
                     {
-                        ui.Do(() => { Ui.Find<DataGridView>(f, "dataGridView1").DataSource = null; Ui.Find<RadioButton>(f, "radioButton1").Checked = true; });
+                        ui.Do(() => Ui.Find<RadioButton>(f, "radioButton1").Checked = true);
                         Press(ui, f, check.Item1);
-                        ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").DataSource != null && Ui.Find<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
+                        ui.Wait(() => Ui.Find<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
                         Assert.Equal(check.Item2 + " " + check.Item3, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "textBox1").Text));
+                        // the grid shows the columns of the check just run (the shared table holds every check's)
+                        DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
+                        Assert.Equal(ui.On(() => ((DataTable)grid.DataSource).Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray()), ui.On(() => grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray()));
                     }
                 }
             }
