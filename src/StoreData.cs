@@ -198,7 +198,10 @@ namespace gongkao2008
             {                
                 byte[] bf = aesm.CreateDecryptor(aesm.Key, aesm.Key).TransformFinalBlock(buffer, 0, buffer.Length);
                 TextReader tr = new StringReader(System.Text.Encoding.Unicode.GetString(bf));                
+                // Mono's grid does not show all the rows read into its bound table, so it lets go of the table while they are read and is bound anew.
+                dataGridView1.DataSource = null;
                 dt.ReadXml(tr);
+                dataGridView1.DataSource = dt;
             }
             catch (Exception)
             {

@@ -393,9 +393,8 @@ namespace gongkao2008.Tests
                     // the screen's own import, with the password the export took, reads the candidates back
                     Press(ui, f, "bInput");
                     ui.ChooseFile(file);
-                    // (the table it fills; Mono's grid shows only the first of rows added to a table it showed cleared)
                     ui.Wait(() => ((DataTable)Ui.Find<DataGridView>(f, "dataGridView1").DataSource).Rows.Count == 2 ? "" : null, "2 rows read back");
-                    Assert.Equal(new object[] { "张三", "李四" }, ui.On(() => ((DataTable)Ui.Find<DataGridView>(f, "dataGridView1").DataSource).Rows.Cast<DataRow>().Select(r => r["XingMing"]).ToArray()));
+                    Assert.Equal(new[] { "张三", "李四" }, Names(ui, f, "XingMing"));
                 }
             }
             finally
