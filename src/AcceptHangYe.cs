@@ -229,6 +229,8 @@ namespace gongkao2008
             cmdAccept.CommandText = "select *" + condition + " order by BianHao";
             SetAcceptParameters(conditionValues);
             da.Fill(acceptTable);
+            // Mono's grid does not complete a binding when the bound table is refilled, so it is bound anew.
+            dataGridView1.DataSource = null;
             dataGridView1.DataSource = acceptTable;
             dataGridView1.Columns["BianHao"].HeaderText = "编号";
             dataGridView1.Columns["XingMing"].HeaderText = "姓名";

@@ -489,6 +489,8 @@ namespace gongkao2008
             cmdAccept.CommandText = "select *" + condition + " order by AllCode,XingMing";
             SetParameters(cmdAccept, conditionValues);
             da.Fill(acceptTable);
+            // Mono's grid does not complete a binding when the bound table is refilled, so it is bound anew.
+            dataGridView1.DataSource = null;
             dataGridView1.DataSource = acceptTable;
         }
 

@@ -125,6 +125,8 @@ namespace gongkao2008 {
 			cmd.CommandText += " order by i.AllCode,a.Gzmc,GradeCode,XingMing";
 			infoTable.Clear();
 			da.Fill(infoTable);
+			// Mono's grid does not complete a binding when the bound table is refilled, so the count is set here.
+			tPersonNum.Text = String.Format("共{0}人", dataGridView1.Rows.Count);
 		}
 
 

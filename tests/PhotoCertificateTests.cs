@@ -191,9 +191,13 @@ namespace gongkao2008.Tests
                     Click(ui, f, "bOpenFile");
                     ui.ChooseFile(mdb);
                     ui.Wait(() => Ui.Find<ComboBox>(f, "comboBox2").Items.Count == 3 ? "" : null, "the units of the file");
-                    ui.Do(() => { Ui.Find<ComboBox>(f, "comboBox2").Text = "01"; Ui.Find<ComboBox>(f, "comboBox1").Text = "2008"; });
-                    Press(ui, f, "bConfirm");
-                    Assert.Equal(2, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count));
+                    // all of the file, then unit 01 of 2008: the count follows the list
+                    foreach (var pick in new[] { ("所有单位", "所有年度", "4 共4人"), ("01", "2008", "2 共2人") })
+                    {
+                        ui.Do(() => { Ui.Find<ComboBox>(f, "comboBox2").Text = pick.Item1; Ui.Find<ComboBox>(f, "comboBox1").Text = pick.Item2; });
+                        Press(ui, f, "bConfirm");
+                        Assert.Equal(pick.Item3, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "tPersonNum").Text));
+                    }
                     Click(ui, f, "bAccept");
                     ui.Message();
                     Assert.Contains("数据库中有重复，是否覆盖", ui.Message("Yes"));
@@ -224,6 +228,7 @@ namespace gongkao2008.Tests
                 Press(ui, f, "bConfirm");
                 DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Assert.Equal(new object[] { "张三", "王五" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value).ToArray()));
+                Assert.Equal("共2人", ui.On(() => Ui.Find<TextBox>(f, "tPersonNum").Text));
                 Click(ui, f, "bPrint");
                 ui.Preview();
                 Assert.Equal(2, ui.On(() => typeof(PrintHeGe).GetField("allYe", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)));

@@ -338,9 +338,15 @@ namespace gongkao2008.Tests
                     ui.ChooseFile(file);
                     ui.Wait(() => Ui.Find<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
                     ui.Do(() => Ui.Find<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
-                    Press(ui, f, "bConfirmWorkplace");
-                    Choose(ui, f, "cApplyGrade", "机械");
-                    Press(ui, f, "bConfirm");
+                    // first both (by their empty training site), then the one industry: the count follows the list
+                    foreach (bool site in new[] { true, false })
+                    {
+                        ui.Do(() => Ui.Find<CheckBox>(f, "checkBox1").Checked = site);
+                        Press(ui, f, "bConfirmWorkplace");
+                        Choose(ui, f, "cApplyGrade", site ? "" : "机械");
+                        Press(ui, f, "bConfirm");
+                        Assert.Equal(site ? "2 共2人" : "1 共1人", ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "tPersonNum").Text));
+                    }
                     Press(ui, f, "bAccept");
                     Assert.Equal("接收完毕", ui.Message());
                     Assert.Equal("张三", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
