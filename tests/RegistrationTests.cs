@@ -246,10 +246,13 @@ namespace gongkao2008.Tests
                     foreach (var check in new[] { Tuple.Create("bCheck", 2, ""), Tuple.Create("button1", 1, ""), Tuple.Create("button2", 1, "1"),
                         Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("bCheck", 2, "1/2=0.500"), Tuple.Create("button3", 1, "1/2=0.500"), Tuple.Create("button1", 1, "1/2=0.500") })
                     {
-                        ui.Do(() => { Ui.Find<DataGridView>(f, "dataGridView1").DataSource = null; Ui.Find<RadioButton>(f, "radioButton1").Checked = true; });
+                        ui.Do(() => Ui.Find<RadioButton>(f, "radioButton1").Checked = true);
                         Press(ui, f, check.Item1);
-                        ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").DataSource != null && Ui.Find<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
+                        ui.Wait(() => Ui.Find<Button>(f, check.Item1).Enabled ? "" : null, check.Item1);
                         Assert.Equal(check.Item2 + " " + check.Item3, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "textBox1").Text));
+                        // the grid shows the columns of the check just run (the shared table holds every check's)
+                        DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
+                        Assert.Equal(ui.On(() => ((DataTable)grid.DataSource).Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray()), ui.On(() => grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray()));
                     }
                 }
             }
@@ -350,9 +353,15 @@ namespace gongkao2008.Tests
                     ui.ChooseFile(file);
                     ui.Wait(() => Ui.Find<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
                     ui.Do(() => Ui.Find<ComboBox>(f, "comboBoxNo1").SelectedIndex = 0);
-                    Press(ui, f, "bConfirmWorkplace");
-                    Choose(ui, f, "cApplyGrade", "机械");
-                    Press(ui, f, "bConfirm");
+                    // first both (by their empty training site), then the one industry: the count follows the list
+                    foreach (bool site in new[] { true, false })
+                    {
+                        ui.Do(() => Ui.Find<CheckBox>(f, "checkBox1").Checked = site);
+                        Press(ui, f, "bConfirmWorkplace");
+                        Choose(ui, f, "cApplyGrade", site ? "" : "机械");
+                        Press(ui, f, "bConfirm");
+                        Assert.Equal(site ? "2 共2人" : "1 共1人", ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "tPersonNum").Text));
+                    }
                     Press(ui, f, "bAccept");
                     Assert.Equal("接收完毕", ui.Message());
                     Assert.Equal("张三", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
@@ -405,9 +414,8 @@ namespace gongkao2008.Tests
                     // the screen's own import, with the password the export took, reads the candidates back
                     Press(ui, f, "bInput");
                     ui.ChooseFile(file);
-                    // (the table it fills; Mono's grid shows only the first of rows added to a table it showed cleared)
                     ui.Wait(() => ((DataTable)Ui.Find<DataGridView>(f, "dataGridView1").DataSource).Rows.Count == 2 ? "" : null, "2 rows read back");
-                    Assert.Equal(new object[] { "张三", "李四" }, ui.On(() => ((DataTable)Ui.Find<DataGridView>(f, "dataGridView1").DataSource).Rows.Cast<DataRow>().Select(r => r["XingMing"]).ToArray()));
+                    Assert.Equal(new[] { "张三", "李四" }, Names(ui, f, "XingMing"));
                 }
             }
             finally
