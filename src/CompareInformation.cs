@@ -774,23 +774,24 @@ namespace gongkao2008
             tran = conn1.BeginTransaction();
             cmd1.Transaction = tran;
 
-            // Merge walk keyed on KaoHao. It assumes both tables ascend in KaoHao in the same
-            // order String.Compare uses, because a smaller key is skipped rather than searched
-            // for.
-            while(loc1<dt1.Rows.Count)
+            // Merge walk keyed on KaoHao. Both tables are sorted by ShenFenZH for the compare, so
+            // the walk runs over their rows sorted by KaoHao; a smaller key is skipped rather
+            // than searched for.
+            DataRow[] rows1 = dt1.Select("", "KaoHao"), rows2 = dt2.Select("", "KaoHao");
+            while(loc1<rows1.Length)
             {
-                if (loc2 >= dt2.Rows.Count)
+                if (loc2 >= rows2.Length)
                     break;
                 // Only rows whose KaoHao appears in both tables are touched. Name and ID number
                 // are then overwritten with the database 2 values.
-                if (dt1.Rows[loc1]["KaoHao"].ToString()==dt2.Rows[loc2]["KaoHao"].ToString())
+                if (rows1[loc1]["KaoHao"].ToString()==rows2[loc2]["KaoHao"].ToString())
                 {
                     //若考号相同，以库2为准
                     cmd1.CommandText = "update Information set XingMing=?,ShenFenZH=? where KaoHao=?";
                     cmd1.Parameters.Clear();
-                    cmd1.Parameters.AddWithValue("@XingMing", dt2.Rows[loc2]["XingMing"].ToString());
-                    cmd1.Parameters.AddWithValue("@ShenFenZH", dt2.Rows[loc2]["ShenFenZH"].ToString());
-                    cmd1.Parameters.AddWithValue("@KaoHao", dt2.Rows[loc2]["KaoHao"].ToString());
+                    cmd1.Parameters.AddWithValue("@XingMing", rows2[loc2]["XingMing"].ToString());
+                    cmd1.Parameters.AddWithValue("@ShenFenZH", rows2[loc2]["ShenFenZH"].ToString());
+                    cmd1.Parameters.AddWithValue("@KaoHao", rows2[loc2]["KaoHao"].ToString());
                     // Both indices move before the update runs. On failure, the method returns
                     // after the rollback, so the index state does not matter.
                     loc1++;
@@ -807,7 +808,7 @@ namespace gongkao2008
                         return;
                     }
                 }
-                else if (String.Compare(dt1.Rows[loc1]["KaoHao"].ToString(), dt2.Rows[loc2]["KaoHao"].ToString()) < 0)
+                else if (String.Compare(rows1[loc1]["KaoHao"].ToString(), rows2[loc2]["KaoHao"].ToString()) < 0)
                 {
                     //若库1考号小，略过
                     loc1++;

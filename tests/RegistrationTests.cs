@@ -142,8 +142,9 @@ namespace gongkao2008.Tests
         [Fact]
         public void CompareInformationShowsDifferencesAndTakesNamesFromSecondFile()
         {
-            string a = Exchange("compare1.mdb", "张三", Id, "李四", "410102198001010022");
-            string b = Exchange("compare2.mdb", "张三", Id, "李思", "410102198001010022");
+            // the second file corrects 李四's name and 王五's ID, which then sorts first (same exam number)
+            string a = Exchange("compare1.mdb", "张三", Id, "李四", "410102198001010022", "王五", "410102198501010033", "赵六", "410102199001010044");
+            string b = Exchange("compare2.mdb", "张三", Id, "李思", "410102198001010022", "王五", "410102195001010033", "赵六", "410102199001010044");
             try
             {
                 using (Ui ui = new Ui())
@@ -156,17 +157,18 @@ namespace gongkao2008.Tests
                     ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase2").Text == b ? "" : null, "the files open");
                     ui.Do(() => { Ui.Find<ComboBox>(f, "comboBox1").Text = "01"; Ui.Find<ComboBox>(f, "cGrade").Text = "三级"; });
                     Press(ui, f, "bCompare");
-                    ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "1" && Ui.Find<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "1" ? "" : null, "1 difference in each");
-                    Assert.Equal(new object[] { "李四", "李思" }, ui.On(() => new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }.Select(g => g.Rows.Count == 1 ? g.Rows[0].Cells["XingMing"].Value : null).ToArray()));
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "2" && Ui.Find<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "2" ? "" : null, "2 differences in each");
+                    Assert.Equal(new object[] { "李四", "王五", "王五", "李思" }, ui.On(() => new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }.SelectMany(g => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value)).ToArray()));
                     Press(ui, f, "bPrint1");
                     ui.Preview();
                     Press(ui, f, "bAcceptXingMing");
-                    ui.Do(() => { });
+                    Press(ui, f, "bCompare");
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "0" && Ui.Find<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "0" ? "" : null, "no difference left");
                     ui.Do(() => f.Close());
                     ui.Gone(f);
                 }
                 OleDbConnection c = Ui.Connect(a);
-                Assert.Equal(new[] { "张三", "李思" }, Ui.Query(c, "select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                Assert.Equal(new[] { "王五|410102195001010033", "张三|" + Id, "李思|410102198001010022", "赵六|410102199001010044" }, Ui.Rows(Ui.Query(c, "select XingMing,ShenFenZH from Information order by ShenFenZH")));
                 c.Close();
             }
             finally
