@@ -422,11 +422,15 @@ namespace gongkao2008
                 row.Cells["WenHuaCD"].Value = frm.comboBoxGraduate.Text;
                 row.Cells["GongZuoSJ"].Value = s1;
                 // The codes come from the dialog's combo text and its grade fields, not from the
-                // in_ values passed in.
+                // in_ values passed in; the names shown and printed from the dialog's name combos.
                 row.Cells["ZhengShuGZCode"].Value = frm.comboBoxNowWorktypeCode.Text;
+                row.Cells["w1.Gzmc"].Value = frm.Controls["comboBoxNowWorktypeName"].Text;
                 row.Cells["ZhengShuJBCode"].Value = frm.nowGradeCode;
+                row.Cells["g1.GradeName"].Value = frm.Controls["comboBoxNowGrade"].Text;
                 row.Cells["BaoKaoGZCode"].Value = frm.comboBoxApplyWorktypeCode.Text;
+                row.Cells["w2.Gzmc"].Value = frm.Controls["comboBoxApplyWorktypeName"].Text;
                 row.Cells["BaoKaoJBCode"].Value = frm.applyGradeCode;
+                row.Cells["g2.GradeName"].Value = frm.Controls["comboBoxApplyGrade"].Text;
                 row.Cells["GongZuoNX"].Value = frm.textBoxWorkYear.Text;
                 row.Cells["GongZuoNowNX"].Value = frm.textBoxNowWorkYear.Text;
                 row.Cells["ZhengShuSJ"].Value = s2;
@@ -591,9 +595,9 @@ namespace gongkao2008
             ppc.Location = new Point(0, 40);
             ppc.StartPage = 0;
             PrintPreview pp;
-            // Page count by ceiling division. For example, 61 rows gives (60 / 30) + 1 = 3 pages,
-            // and 60 rows gives 2.
-            allYe = (infoTable.Rows.Count - 1) / 30 + 1;
+            // Page count by ceiling division of the grid rows the pages print (a deleted row
+            // stays in infoTable). For example, 61 rows gives (60 / 30) + 1 = 3 pages, and 60 gives 2.
+            allYe = (dataGridView1.Rows.Count - 1) / 30 + 1;
             ppc.Document.PrinterSettings.MinimumPage = 1;
             ppc.Document.PrinterSettings.MaximumPage = allYe;
             ppc.Document.PrinterSettings.FromPage = 1;

@@ -206,24 +206,40 @@ namespace gongkao2008.Tests
         {
             using (Ui ui = new Ui())
             {
-                ui.Do(() => { Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022"); });
+                ui.Do(() =>
+                {
+                    Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022");
+                    Ui.Execute(ui.Main.conn, "insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "102", "钳工", "机械", true);
+                    for (int n = 0; n < 29; n++)
+                        Person(ui.Main.conn, "考生" + n, "4101021990010100" + n.ToString("D2"));
+                });
                 EditInformation f = ui.Open<EditInformation>("查询修改信息");
                 AllOfUnit(ui, f);
-                ui.Wait(() => Ui.Find<TextBox>(f, "tCondition").Text == "2" ? "" : null, "2 candidates listed");
+                ui.Wait(() => Ui.Find<TextBox>(f, "tCondition").Text == "31" ? "" : null, "31 candidates listed");
                 SelectRow(ui, f, "张三");
                 Press(ui, f, "bEdit");
                 InputInformation d = ui.Form<InputInformation>();
-                ui.Do(() => Ui.Find<TextBox>(d, "textBoxName").Text = "张叁");
+                // name; current trade 钳工 and grade 三级; applied trade 钳工 and grade 二级
+                ui.Do(() =>
+                {
+                    Ui.Find<TextBox>(d, "textBoxName").Text = "张叁";
+                    Ui.Find<ComboBox>(d, "comboBoxNowWorktypeCode").SelectedIndex = Ui.Find<ComboBox>(d, "comboBoxApplyWorktypeCode").SelectedIndex = 1;
+                    Ui.Find<ComboBox>(d, "comboBoxNowGrade").SelectedIndex = Ui.Find<ComboBox>(d, "comboBoxApplyGrade").SelectedIndex = 3;
+                });
                 Press(ui, d, "buttonConfirm");
                 ui.Gone(d);
-                Assert.Equal("张叁", ui.Query("select XingMing from Information where ShenFenZH=?", Id).Rows[0][0]);
+                Assert.Equal("张叁|102|4", Ui.Rows(ui.Query("select XingMing,BaoKaoGZCode,BaoKaoJBCode from Information where ShenFenZH=?", Id)).Single());
+                Assert.Equal("钳工|三级|钳工|二级", ui.On(() => string.Join("|", new[] { "w1.Gzmc", "g1.GradeName", "w2.Gzmc", "g2.GradeName" }.Select(c => Ui.Find<DataGridView>(f, "dataGridView1").CurrentRow.Cells[c].Value))));
                 SelectRow(ui, f, "李四");
                 Press(ui, f, "bDelete");
                 ui.Message("OK");
                 ui.Do(() => { });
-                Assert.Equal("张叁", ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Single()[0]);
+                Assert.Equal(30, ui.Query("select XingMing from Information").Rows.Count);
                 Assert.Equal("李四", ui.Query("select XingMing from DeleteInformation").Rows.Cast<DataRow>().Single()[0]);
+                // the 30 rows left fill one page
                 Press(ui, f, "bPrint");
+                PrintPreview p = ui.Form<PrintPreview>();
+                Assert.Equal(1, ui.On(() => p.Controls.OfType<PrintPreviewControl>().Single().Document.PrinterSettings.ToPage));
                 ui.Preview();
             }
         }
