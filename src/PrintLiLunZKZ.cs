@@ -791,8 +791,8 @@ namespace gongkao2008
 			// then reloads the list from all of that title's records.
 			SetCommand("select distinct KaoDian from Information where BianHao='' order by KaoDian");
 			da.Fill(KaoDianTable);
-			cKaoDian.DataSource=KaoDianTable;
 			cKaoDian.DisplayMember="KaoDian";
+			cKaoDian.DataSource=KaoDianTable;
 
 			SetCommand("select distinct PeiXunDian from Information where PeiXunDian is not null and PeiXunDian<>'' order by PeiXunDian");
 			da.Fill(PeiXunDianTable);
@@ -840,8 +840,8 @@ namespace gongkao2008
 			KaoDianTable.Clear();
 			SetCommand("select distinct KaoDian from Information where BiaoTi=? order by KaoDian",cBiaoTi.Text);
 			da.Fill(KaoDianTable);
-			cKaoDian.DataSource=KaoDianTable;
 			cKaoDian.DisplayMember="KaoDian";		
+			cKaoDian.DataSource=KaoDianTable;
 		}
 
 		private void cKaoDian_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -306,6 +306,12 @@ namespace gongkao2008.Tests
                     ui.Click(ui.Get<Button>(f, b));
                     ui.Preview();
                 }
+                // one room's tickets can be chosen
+                Pick(ui, f, "cKaoChang", "001");
+                // the saved sessions are shown on opening again
+                ui.Do(() => f.Close());
+                f = ui.Open<PrintLiLunZKZ>("打印理论准考证");
+                Assert.Equal("第一中学|专业知识", ui.On(() => Ui.Find<TextBox>(f, "tKaoDian").Text + "|" + Ui.Find<TextBox>(f, "tLiLun2").Text));
             }
         }
 
