@@ -23,6 +23,8 @@ namespace gongkao2008
             Preview.Location = new Point(0, 40);
             Preview.Size = new Size(ClientSize.Width, ClientSize.Height - 40);
             Preview.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            //Mono的预览控件沿用同一文档上次预览留下的PrintController，页面都画到那里去，这次预览就没有页；先换回标准的
+            Preview.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
         }
 
         private void bPrint_Click(object sender, EventArgs e)

@@ -306,8 +306,10 @@ namespace gongkao2008.Tests
                     ui.Click(ui.Get<Button>(f, b));
                     ui.Preview();
                 }
-                // one room's tickets can be chosen
+                // one room's tickets, in a second preview of the same document
                 Pick(ui, f, "cKaoChang", "001");
+                ui.Click(ui.Get<Button>(f, "bPrintZKZ"));
+                Assert.Equal(2, ui.Preview());
                 // the saved sessions are shown on opening again
                 ui.Do(() => f.Close());
                 f = ui.Open<PrintLiLunZKZ>("打印理论准考证");

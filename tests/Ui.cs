@@ -199,9 +199,9 @@ namespace gongkao2008.Tests
 
         /// <summary>
         /// Waits for the print preview, has it draw its pages (the caller's print code runs), fails on the
-        /// message box that an error in that code brings, then closes the preview.
+        /// message box that an error in that code brings, then closes the preview; returns the pages it shows.
         /// </summary>
-        public void Preview()
+        public int Preview()
         {
             PrintPreview p = Form<PrintPreview>();
             PrintPreviewControl c = On(() => p.Controls.OfType<PrintPreviewControl>().Single());
@@ -216,8 +216,10 @@ namespace gongkao2008.Tests
                 Thread.Sleep(100);
             }
             CheckErrors();
+            int pages = On(() => ((Array)typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c)).Length);
             Do(() => p.Close());
             Gone(p);
+            return pages;
         }
 
         /// <summary>Waits until the form is gone (closed or hidden).</summary>
