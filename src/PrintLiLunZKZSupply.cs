@@ -80,9 +80,10 @@ namespace gongkao2008
         {
             if (dataGridView1.Rows.Count == 0)
                 return;
-            dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
-            // The removed grid row is deleted from the bound InfoTable. AcceptChanges then drops
-            // it, so Rows.Count and the print indexes no longer include it.
+            ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();
+            // The current row is deleted from the bound InfoTable itself (Mono's grid takes Rows.Remove
+            // from its last row and leaves the table's row). AcceptChanges then drops it, so Rows.Count
+            // and the print indexes no longer include it.
             InfoTable.AcceptChanges();
         }
 

@@ -297,7 +297,8 @@ namespace gongkao2008
                 buttonDelete.Enabled = true;
                 return;
             }
-            dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+            // Mono's grid takes Rows.Remove from its last row and leaves the table's row, so the bound row itself is deleted.
+            ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();
             ODT.Commit();
             buttonDelete.Enabled = true;
         }

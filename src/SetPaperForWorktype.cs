@@ -213,7 +213,8 @@ namespace gongkao2008
                 return;
             }
 
-            this.dataGridView1.Rows.Remove(this.dataGridView1.CurrentRow);
+            // Mono's grid takes Rows.Remove from its last row and leaves the table's row, so the bound row itself is deleted.
+            ((DataRowView)this.dataGridView1.CurrentRow.DataBoundItem).Delete();
             tran.Commit();
             this.buttonDelete.Enabled = true;
         }

@@ -330,7 +330,12 @@ namespace gongkao2008.Tests
                     ui.Do(() => t.Text = who);
                     Press(ui, f, "bQuery");
                 }
-                Assert.Equal(new[] { "考生1", "考生4", "考生3" }, Grid(ui, f, "dataGridView1").Select(r => r.Split('|').First(x => x.StartsWith("考生"))).ToArray());
+                Func<string[]> names = () => Grid(ui, f, "dataGridView1").Select(r => r.Split('|').First(x => x.StartsWith("考生"))).ToArray();
+                Assert.Equal(new[] { "考生1", "考生4", "考生3" }, names());
+                DataGridView g = ui.Get<DataGridView>(f, "dataGridView1");
+                ui.Do(() => g.CurrentCell = g.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible));
+                Press(ui, f, "bDelete");
+                Assert.Equal(new[] { "考生1", "考生3" }, names());
                 ui.Click(ui.Get<Button>(f, "bPrint"));
                 ui.Preview();
             }

@@ -121,7 +121,7 @@ namespace gongkao2008.Tests
         }
 
         [Fact]
-        public void WorktypeBooksAreAddedChangedAndPrinted()
+        public void WorktypeBooksAreAddedChangedDeletedAndPrinted()
         {
             using (Ui ui = new Ui())
             {
@@ -137,13 +137,16 @@ namespace gongkao2008.Tests
                 Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "电工教材", "电工");
                 Assert.Equal(new[] { "101|001", "102|002" }, Ui.Rows(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by WorktypeCode")));
                 Assert.Equal("电工教材", ui.On(() => grid.Rows[1].Cells[1].Value));
+                ui.Do(() => { grid.CurrentCell = grid.Rows[0].Cells[0]; Btn(f, "buttonDelete").PerformClick(); });
+                Assert.Equal(new[] { "102|002" }, Ui.Rows(ui.Query("select WorktypeCode,BookCode from BookForWorktype")));
+                Assert.Equal(new[] { "电工|电工教材" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value).ToArray()));
                 ui.Click(Btn(ui, f, "buttonPrint"));
                 ui.Preview();
             }
         }
 
         [Fact]
-        public void WorktypePapersAreAddedChangedAndPrinted()
+        public void WorktypePapersAreAddedChangedDeletedAndPrinted()
         {
             using (Ui ui = new Ui())
             {
@@ -161,6 +164,10 @@ namespace gongkao2008.Tests
                 Input<SetPaperForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "五至三级", "电工等级卷", "电工");
                 Assert.Equal(new[] { "101|1|601", "101|2|701", "102|1|602" }, Ui.Rows(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
                 Assert.Equal("电工等级卷", ui.On(() => grid.Rows[2].Cells[1].Value));
+                ui.Do(() => grid.CurrentCell = grid.Rows[0].Cells[0]);
+                Run(ui, Btn(ui, f, "buttonDelete"), () => ui.Message());
+                Assert.Equal(new[] { "101|2|701", "102|1|602" }, Ui.Rows(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
+                Assert.Equal(new[] { "车工技师卷", "电工等级卷" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToArray()));
                 ui.Click(Btn(ui, f, "buttonPrint"));
                 ui.Preview();
             }
