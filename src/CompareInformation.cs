@@ -829,9 +829,10 @@ namespace gongkao2008
         private void button1_Click(object sender, EventArgs e)
         {
             // This removes the selected row from each grid independently. The two rows need not
-            // belong to the same applicant.
-            dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
-            dataGridView2.Rows.Remove(dataGridView2.CurrentRow);
+            // belong to the same applicant. The bound rows themselves are deleted (Mono's grid takes
+            // Rows.Remove from its last row and leaves the table's row).
+            ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();
+            ((DataRowView)dataGridView2.CurrentRow.DataBoundItem).Delete();
         }
     }
 }

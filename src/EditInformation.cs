@@ -494,8 +494,9 @@ namespace gongkao2008
                 cmd.Parameters.Clear();
                 tra.Commit();
                 // The grid row is removed only after the commit, so a failed delete leaves the
-                // display unchanged.
-                dataGridView1.Rows.Remove(dataGridView1.CurrentRow);
+                // display unchanged. The bound row itself is deleted (Mono's grid takes Rows.Remove
+                // from its last row and leaves the table's row).
+                ((DataRowView)dataGridView1.CurrentRow.DataBoundItem).Delete();
             }
         }
 

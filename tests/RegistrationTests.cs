@@ -162,6 +162,10 @@ namespace gongkao2008.Tests
                     Press(ui, f, "bPrint1");
                     ui.Preview();
                     Press(ui, f, "bAcceptXingMing");
+                    // 删除行 drops the selected row of each list: 李四 and 李思
+                    ui.Do(() => { foreach (DataGridView g in new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }) g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => ((string)r.Cells["XingMing"].Value).StartsWith("李")).Cells["XingMing"]; });
+                    Press(ui, f, "button1");
+                    Assert.Equal(new object[] { "王五", "王五" }, ui.On(() => new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }.SelectMany(g => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value)).ToArray()));
                     Press(ui, f, "bCompare");
                     ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "0" && Ui.Find<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "0" ? "" : null, "no difference left");
                     ui.Do(() => f.Close());
@@ -235,6 +239,8 @@ namespace gongkao2008.Tests
                 ui.Message("OK");
                 ui.Do(() => { });
                 Assert.Equal(30, ui.Query("select XingMing from Information").Rows.Count);
+                // the list, which the printout prints, is the rows left
+                Assert.DoesNotContain("李四", ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value).ToArray()));
                 Assert.Equal("李四", ui.Query("select XingMing from DeleteInformation").Rows.Cast<DataRow>().Single()[0]);
                 // the 30 rows left fill one page
                 Press(ui, f, "bPrint");
