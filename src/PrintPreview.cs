@@ -33,7 +33,11 @@ namespace gongkao2008
             pd.Document = Preview.Document;
             pd.AllowSomePages = true;
             if (pd.ShowDialog(this) == DialogResult.OK)
+            {
+                //预览留下的PrintController只画到预览里，打印前换回标准的
+                Preview.Document.PrintController = new System.Drawing.Printing.StandardPrintController();
                 Preview.Document.Print();
+            }
         }
 
         private void bPrevious_Click(object sender, EventArgs e)

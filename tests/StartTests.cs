@@ -21,6 +21,15 @@ namespace gongkao2008.Tests
             }
         }
 
+        // The print server's jobs, done or not.
+        static int Jobs()
+        {
+            var lpstat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lpstat", "-W all -o") { UseShellExecute = false, RedirectStandardOutput = true });
+            string jobs = lpstat.StandardOutput.ReadToEnd();
+            lpstat.WaitForExit();
+            return jobs.Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Length;
+        }
+
         [Fact]
         public void PrintOpensPreviewAndClosingBringsWindowsBack()
         {
@@ -33,6 +42,14 @@ namespace gongkao2008.Tests
                 ui.Click(ui.Get<Button>(f, "buttonPrint"));
                 ui.Form<PrintPreview>();
                 Assert.False(ui.On(() => f.Visible || ui.Main.Visible));
+                // 打印 in the preview sends the pages to the printer
+                PrintPreview p = ui.Form<PrintPreview>();
+                ui.Do(() => p.Controls.OfType<PrintPreviewControl>().Single().Refresh());
+                int jobs = Jobs();
+                ui.Click(ui.Get<Button>(p, "bPrint"));
+                Form d = ui.Wait(() => Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible && o.Text == "Print"), "the print dialog");
+                ui.Click(ui.On(() => d.Controls.OfType<Button>().First(b => b.Text == "OK")));
+                ui.Wait(() => Jobs() > jobs ? "" : null, "a job at the printer");
                 ui.Preview();
                 Assert.True(ui.On(() => f.Visible && ui.Main.Visible));
             }
