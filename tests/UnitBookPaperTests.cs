@@ -207,6 +207,9 @@ namespace gongkao2008.Tests
                 {
                     StatStyle style = ui.Form<StatStyle>();
                     Button ok = Btn(ui, style, "bConfirm");
+                    // 确定 with no choice made leaves the dialog on screen
+                    ui.Do(() => { style.rFromInformation.Checked = style.rFromLowNumber.Checked = false; ok.PerformClick(); });
+                    Assert.True(ui.On(() => style.Visible && ok.CanFocus));
                     ui.Do(() => { style.rFromInformation.Checked = true; ok.PerformClick(); });
                 });
                 DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
