@@ -150,6 +150,8 @@ namespace gongkao2008.Tests
                 using (Ui ui = new Ui())
                 {
                     CompareInformation f = ui.Open<CompareInformation>("比较报名基本信息");
+                    DataGridView[] grids = ui.On(() => new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") });
+                    Func<object[]> names = () => ui.On(() => grids.SelectMany(g => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value)).ToArray());
                     Press(ui, f, "bOpenDatabase1");
                     ui.ChooseFile(a);
                     Press(ui, f, "bOpenDatabase2");
@@ -158,14 +160,14 @@ namespace gongkao2008.Tests
                     ui.Do(() => { Ui.Find<ComboBox>(f, "comboBox1").Text = "01"; Ui.Find<ComboBox>(f, "cGrade").Text = "三级"; });
                     Press(ui, f, "bCompare");
                     ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "2" && Ui.Find<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "2" ? "" : null, "2 differences in each");
-                    Assert.Equal(new object[] { "李四", "王五", "王五", "李思" }, ui.On(() => new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }.SelectMany(g => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value)).ToArray()));
+                    Assert.Equal(new object[] { "李四", "王五", "王五", "李思" }, names());
                     Press(ui, f, "bPrint1");
                     ui.Preview();
                     Press(ui, f, "bAcceptXingMing");
                     // 删除行 drops the selected row of each list: 李四 and 李思
-                    ui.Do(() => { foreach (DataGridView g in new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }) g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => ((string)r.Cells["XingMing"].Value).StartsWith("李")).Cells["XingMing"]; });
+                    ui.Do(() => { foreach (DataGridView g in grids) g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => ((string)r.Cells["XingMing"].Value).StartsWith("李")).Cells["XingMing"]; });
                     Press(ui, f, "button1");
-                    Assert.Equal(new object[] { "王五", "王五" }, ui.On(() => new[] { Ui.Find<DataGridView>(f, "dataGridView1"), Ui.Find<DataGridView>(f, "dataGridView2") }.SelectMany(g => g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["XingMing"].Value)).ToArray()));
+                    Assert.Equal(new object[] { "王五", "王五" }, names());
                     Press(ui, f, "bCompare");
                     ui.Wait(() => Ui.Find<TextBox>(f, "tDatabase1DifferentPersonNum").Text == "0" && Ui.Find<TextBox>(f, "tDatabase2DifferentPersonNum").Text == "0" ? "" : null, "no difference left");
                     ui.Do(() => f.Close());
