@@ -205,6 +205,10 @@ namespace gongkao2008
             OleDbDataAdapter da = new OleDbDataAdapter();
             da.SelectCommand = cmdXls;
             da.Fill(dt);
+            OleDbTransaction tx = conn.BeginTransaction();
+            cmd.Transaction = tx;
+            try
+            {
             foreach (System.Data.DataRow r in dt.Rows)
             {
                 cmd.CommandText = "delete * from BookStat where WorkplacePreCode=? and WorktypeCode=?";
@@ -221,8 +225,8 @@ namespace gongkao2008
             {
                 cmd.CommandText = "insert into BookStat(WorkplacePreCode,WorktypeCode,BookCode,BookNumber,ManualNumber) values(?,?,?,?,?)";
                 cmd.Parameters.Clear();
-                // An empty cell in the sheet gives a null Value here and throws, leaving the
-                // earlier deletes and inserts already applied.
+                // An empty cell in the sheet gives a null Value here and throws, and the
+                // earlier deletes and inserts are rolled back.
                 cmd.Parameters.AddWithValue("?", r.Cells["WorkplacePreCode"].Value.ToString().Trim());
                 cmd.Parameters.AddWithValue("?", r.Cells["WorktypeCode"].Value.ToString().Trim());
                 cmd.Parameters.AddWithValue("?", r.Cells["BookCode"].Value.ToString().Trim());
@@ -231,6 +235,18 @@ namespace gongkao2008
                 cmd.Parameters.AddWithValue("?", Convert.ToInt32(r.Cells["BookNumber"].Value));
                 cmd.Parameters.AddWithValue("?", Convert.ToInt32(r.Cells["ManualNumber"].Value));
                 cmd.ExecuteNonQuery();
+            }
+            tx.Commit();
+            }
+            catch (Exception ex)
+            {
+                tx.Rollback();
+                MessageBox.Show(ex.Message);
+                return;
+            }
+            finally
+            {
+                cmd.Transaction = null;
             }
             cmd.Parameters.Clear();
 
