@@ -226,6 +226,7 @@ namespace gongkao2008
                 }
             }
             acceptTable.Clear();
+            da.SelectCommand = cmdAccept;
             cmdAccept.CommandText = "select *" + condition + " order by BianHao";
             SetAcceptParameters(conditionValues);
             da.Fill(acceptTable);
