@@ -131,6 +131,9 @@ namespace gongkao2008
             OleDbTransaction tran = null;
             tran = conn.BeginTransaction();
             cmd.Transaction = tran;
+            int i = 0;
+            try
+            {
             //加入地区
             cmdAccept.CommandText = "select distinct No1,No1Code" + condition;
             SetParameters(cmdAccept, conditionValues);
@@ -266,7 +269,6 @@ namespace gongkao2008
                 }
             }
             //处理信息
-            int i = 0;
             bool firstRepeat = true;
             foreach (DataRow dr in acceptTable.Rows)
             {
@@ -342,6 +344,14 @@ namespace gongkao2008
                 // Update() repaints the form so the running count shows while the loop blocks the
                 // UI thread.
                 Update();
+            }
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                MessageBox.Show(ex.Message);
+                button1.Enabled = true;
+                return;
             }
             // Nothing becomes visible in the main database until this commit. Every earlier exit
             // rolls back and re-enables the button.
@@ -446,10 +456,10 @@ namespace gongkao2008
             nTable.Clear();
             da.Fill(nTable);
             DataRow drN = nTable.NewRow();
-            drN["nianci"] = "所有年次";
+            drN["nianci"] = "所有年度";
             nTable.Rows.Add(drN);
-            // This rebinds comboBox1 from NianCi years to certificate years. After that, the
-            // "所有年度" test in bConfirm_Click no longer matches its sentinel "所有年次".
+            // This rebinds comboBox1 from NianCi years to certificate years. Its sentinel stays
+            // "所有年度", so the test in bConfirm_Click still matches it.
             comboBox1.DataSource = nTable;
             comboBox1.DisplayMember = "nianci";
             bConfirmWorkplace.Enabled = true;
@@ -514,9 +524,10 @@ namespace gongkao2008
             OleDbTransaction tran = null;
             tran = conn.BeginTransaction();
             cmd.Transaction = tran;
-
-            //处理信息
             int i = 0;
+            try
+            {
+            //处理信息
             bool firstRepeat = true;
             // Each source row is copied whole into HuiZongXinXi. The columns are mapped one to
             // one, and the parameter order must match the column list.
@@ -564,6 +575,14 @@ namespace gongkao2008
                 i++;
                 tAcceptPersonNum.Text = i.ToString();
                 Update();
+            }
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                MessageBox.Show(ex.Message);
+                bAccept.Enabled = true;
+                return;
             }
             tran.Commit();
             MessageBox.Show(string.Format("接收完毕,共接收{0}人", i));
