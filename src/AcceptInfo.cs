@@ -324,6 +324,9 @@ namespace gongkao2008
             DateTime now = DateTime.Now;
             OleDbTransaction tran = null;
             tran = conn.BeginTransaction();
+            int num = 0;
+            try
+            {
             cmd.Transaction = tran;
             cmdAccept.CommandText = "select distinct No1,No1Code"+condition;
             DataTable No1Table = new DataTable();
@@ -466,7 +469,6 @@ namespace gongkao2008
                 }
             }
 
-            int num = 0;
             string allBiaoTi ="";
             bool overwriteConfirmed = false;
             foreach (DataRow dr in acceptTable.Rows)
@@ -548,6 +550,14 @@ namespace gongkao2008
                 num++;
                 tAcceptPersonNum.Text = num.ToString();
                 this.Update();
+            }
+            }
+            catch (Exception ex)
+            {
+                tran.Rollback();
+                MessageBox.Show(ex.Message);
+                bAccept.Enabled = true;
+                return;
             }
             tran.Commit();
             MessageBox.Show(string.Format("接收完毕,共接收{0}人",num));
@@ -853,7 +863,7 @@ namespace gongkao2008
             catch (Exception)
             {
                 MessageBox.Show(acceptTable.Rows[num]["XingMing"].ToString().Trim() + acceptTable.Rows[num]["ShenFenZH"].ToString().Trim());
-                return "";
+                return "未知错误";
             }
 
         }
