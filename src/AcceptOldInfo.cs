@@ -382,6 +382,9 @@ namespace gongkao2008
             OleDbTransaction tran = null;
             tran = conn.BeginTransaction(); //为强一致性事物
             cmd.Transaction = tran;
+            int fileCount = 0;
+            try
+            {
 
             cmdAccept.CommandText = "select distinct No1,No1Code" + condition; //1
             DataTable orgTable = new DataTable();
@@ -536,7 +539,6 @@ namespace gongkao2008
                 }
             }//至此，BelongFor表已经得到更新
 
-            int fileCount = 0;
             string randomTime = string.Empty;
 
             bool askCover = false;
@@ -632,6 +634,14 @@ namespace gongkao2008
                 fileCount++;
                 tAcceptPersonNum.Text = fileCount.ToString();
                 this.Update();
+            }
+            }
+            catch (Exception exc)
+            {
+                tran.Rollback();
+                MessageBox.Show(exc.Message);
+                bAccept.Enabled = true;
+                return;
             }
 
             tran.Commit();
