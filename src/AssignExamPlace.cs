@@ -179,10 +179,12 @@ namespace gongkao2008
 		private void cTitle_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			//更新考点表
+			if (m_Condition == null)
+			{	return;	}
 			SetParameters(m_Params.Concat(new object[] { cTitle.Text }).ToArray());
 			// The title parameter is appended after m_Params because "BiaoTi=?" follows
 			// m_Condition. If the filter has not been confirmed yet, m_Condition is still null and
-			// the text starts "where  and".
+			// no query is run.
 			cmd.CommandText = "select distinct KaoDian from Information where " + m_Condition + " and BiaoTi=? order by KaoDian";
 			KaoDianTable.Clear();
 			da.Fill(KaoDianTable);
@@ -200,6 +202,8 @@ namespace gongkao2008
 			{	return;    }
 			//开始更新数据库和刷新表格
 			//更新数据库
+			if (m_Condition == null)
+			{	return;	}
 			SetParameters(new object[] { cTitle.Text.Trim(), cExamplaceCode.Text.Trim() }.Concat(m_Params).ToArray());
 			// Only rows with no title yet are assigned, so rows already scheduled under another
 			// title keep their venue.
@@ -229,6 +233,8 @@ namespace gongkao2008
 			if (cTitle.Text.Trim() == "")
 			{	return;	}
 			if (cExamplaceCode.Text.Trim() == "")
+			{	return;	}
+			if (m_Condition == null)
 			{	return;	}
 			if (MessageBox.Show(this, string.Format("是否删除'{0}''{1}'的考点编排信息", cTitle.Text.Trim(), cExamplaceCode.Text.Trim()), "删除确认", MessageBoxButtons.OKCancel) != DialogResult.OK) 
 			{	return; }
