@@ -119,6 +119,11 @@ namespace gongkao2008
                 }
                 ++j;
             }
+            if(i==30)
+            {
+                allYe++;
+                pageindex[allYe].row=-1;
+            }
             pageindex[allYe].sum=sum;
             pageindex[allYe].BiaoTi=BiaoTi;
             pageindex[allYe].KaoDian=KaoDian;
