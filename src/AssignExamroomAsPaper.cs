@@ -168,8 +168,8 @@ namespace gongkao2008
             cGrade.DisplayMember = "ExamNoName";
 
             nowActivePage = 0;
-            // Each room gets 30 slots up front, matching the 30-per-room limit that EditRoom
-            // writes into.
+            // Each room gets 30 slots up front, matching the 30-per-room limit; EditRoom grows
+            // them when a group holds more.
             for(int i=0;i<1000;i++)
             {
                 eRoom[i].person=new string[30];
@@ -232,7 +232,7 @@ namespace gongkao2008
 
             da.Fill(kcTable);
             // Needs at least one row in infoTable; bNext2_Click returns early when it is empty.
-            // eRoom holds 1000 rooms of 30 seats each, the arrays created in the Load handler.
+            // eRoom holds 1000 rooms that start with 30 seats each, the arrays created in the Load handler.
             int i = 0;
             eRoom[i].title = infoTable.Rows[0]["BiaoTi"].ToString();
             eRoom[i].placecode = infoTable.Rows[0]["KaoDian"].ToString();
@@ -246,6 +246,8 @@ namespace gongkao2008
             {
                 if (dr["KaoChang"].ToString() == eRoom[i].room && dr["Gzmc"].ToString() == eRoom[i].worktype)
                 {
+                    if (eRoom[i].personnum == eRoom[i].person.Length)
+                        Array.Resize(ref eRoom[i].person, eRoom[i].person.Length * 2);
                     eRoom[i].person[eRoom[i].personnum] = dr["BianHao"].ToString();
                     eRoom[i].personnum++;
                 }
