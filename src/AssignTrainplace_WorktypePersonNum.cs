@@ -233,6 +233,11 @@ namespace gongkao2008
             }
             // This writes the subtotals of the last centre, which the loop never reaches because
             // no later centre change follows it.
+            if (jyerows == 30)
+            {
+                allYe++;
+                pageindex[allYe].row = -1;
+            }
             pageindex[allYe].WuJi = WuJis;
             pageindex[allYe].SiJi = SiJis;
             pageindex[allYe].SanJi = SanJis;
