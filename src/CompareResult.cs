@@ -271,6 +271,12 @@ namespace gongkao2008
                 return;
             }
             double v;
+            if (conn1.State != ConnectionState.Open || conn2.State != ConnectionState.Open)
+            {
+                MessageBox.Show("请先打开两个数据库");
+                bSave.Enabled = true;
+                return;
+            }
             // Each database gets its own transaction. Database 1 is committed before database 2
             // begins, so a failure while writing database 2 rolls back only database 2.
             OleDbTransaction myTran = null;
