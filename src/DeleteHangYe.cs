@@ -73,9 +73,16 @@ namespace gongkao2008
 
             // Removes every applicant whose registered trade code falls under the type last
             // confirmed.
-            cmd.CommandText = "delete from Information where BaoKaoGZCode in (select distinct Xgz from GongZhong where Type=?)";
             cmd.Parameters.Clear();
-            cmd.Parameters.AddWithValue("@Type", HangYe);
+            if (HangYe == "")
+            {
+                cmd.CommandText = "delete from Information where BaoKaoGZCode in (select distinct Xgz from GongZhong where Type='' or Type is null)";
+            }
+            else
+            {
+                cmd.CommandText = "delete from Information where BaoKaoGZCode in (select distinct Xgz from GongZhong where Type=?)";
+                cmd.Parameters.AddWithValue("@Type", HangYe);
+            }
             // OleDb requires the command to carry the pending transaction; on failure it rolls
             // back so nothing is committed.
             OleDbTransaction trans = mf.conn.BeginTransaction();
