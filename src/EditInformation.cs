@@ -326,31 +326,23 @@ namespace gongkao2008
             frm.textBoxIDCard.Text = row.Cells["ShenFenZH"].Value.ToString();
             frm.oldShenFenZH = frm.textBoxIDCard.Text;
             frm.ShenFenZH = frm.textBoxIDCard.Text;
-            // Dates are stored as dot-separated text, and the month and day are cut out by length.
-            // "1975.3" is 6 long, with the month at index 5. "1975.12" is 7 long. "1975.12.5" is 9
-            // long, with the day at index 8. "1975.12.15" is 10 long. Any value shorter than 4
-            // characters throws on Substring(0, 4).
+            // Dates are stored as dot-separated text: year, month and day ("1975.3", "1975.12.5").
+            // Any value shorter than 4 characters throws on Substring(0, 4).
             string temp = row.Cells["ChuShengSJ"].Value.ToString();
             frm.textBoxBirthYear.Text = temp.Substring(0, 4);
-            if (temp.Length == 6)
-                frm.textBoxBirthMonth.Text = temp.Substring(5, 1);
-            else if (temp.Length > 6)
-                frm.textBoxBirthMonth.Text = temp.Substring(5, 2);
-            if (temp.Length == 9)
-                frm.textBoxBirthDay.Text = temp.Substring(8, 1);
-            if (temp.Length == 10)
-                frm.textBoxBirthDay.Text = temp.Substring(8, 2);
+            string[] parts = temp.Split('.');
+            if (parts.Length > 1)
+                frm.textBoxBirthMonth.Text = parts[1];
+            if (parts.Length > 2)
+                frm.textBoxBirthDay.Text = parts[2];
             frm.comboBoxGraduate.Text = row.Cells["WenHuaCD"].Value.ToString();
             temp = row.Cells["GongZuoSJ"].Value.ToString();
             frm.textBoxJoinWorkYear.Text = temp.Substring(0, 4);
-            if (temp.Length == 6)
-                frm.textBoxJoinWorkMonth.Text = temp.Substring(5, 1);
-            else if (temp.Length > 6)
-                frm.textBoxJoinWorkMonth.Text = temp.Substring(5, 2);
-            if (temp.Length == 9)
-                frm.textBoxJoinWorkDay.Text = temp.Substring(8, 1);
-            if (temp.Length == 10)
-                frm.textBoxJoinWorkDay.Text = temp.Substring(8, 2);
+            parts = temp.Split('.');
+            if (parts.Length > 1)
+                frm.textBoxJoinWorkMonth.Text = parts[1];
+            if (parts.Length > 2)
+                frm.textBoxJoinWorkDay.Text = parts[2];
             frm.in_nowWorktypeCode = row.Cells["ZhengShuGZCode"].Value.ToString();
             frm.in_nowGradeCode = Convert.ToByte(row.Cells["ZhengShuJBCode"].Value);
             frm.in_applyWorktypeCode = row.Cells["BaoKaoGZCode"].Value.ToString();
@@ -363,14 +355,11 @@ namespace gongkao2008
             // The certificate date may be empty, so the year is only taken when text exists.
             if (temp.Length > 0)
                 frm.textBoxNowGradeYear.Text = temp.Substring(0, 4);
-            if (temp.Length == 6)
-                frm.textBoxNowGradeMonth.Text = temp.Substring(5, 1);
-            else if (temp.Length > 6)
-                frm.textBoxNowGradeMonth.Text = temp.Substring(5, 2);
-            if (temp.Length == 9)
-                frm.textBoxNowGradeDay.Text = temp.Substring(8, 1);
-            if (temp.Length == 10)
-                frm.textBoxNowGradeDay.Text = temp.Substring(8, 2);
+            parts = temp.Split('.');
+            if (parts.Length > 1)
+                frm.textBoxNowGradeMonth.Text = parts[1];
+            if (parts.Length > 2)
+                frm.textBoxNowGradeDay.Text = parts[2];
             frm.comboBoxWorkplaceGrade.Text = row.Cells["DanWeiJB"].Value.ToString();
             temp = row.Cells["WorkplaceType"].Value.ToString();
             // Any value other than "行政" is shown as 事业.
@@ -524,13 +513,14 @@ namespace gongkao2008
             ppc.Location = new Point(0, 40);
             ppc.StartPage = 0;
             PrintPreview pp;
-            string tt = infoTable.Rows[0]["InputTime"].ToString();
-            int number = Convert.ToInt32(infoTable.Rows[0]["InputNo"]);
+            DataRow[] rows = infoTable.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).ToArray();
+            string tt = rows[0]["InputTime"].ToString();
+            int number = Convert.ToInt32(rows[0]["InputNo"]);
             allYe = 0;
             rowNum = 0;
             // Page 1 always starts at row 0.
             page[allYe] = rowNum;
-            foreach (DataRow row in infoTable.Rows)
+            foreach (DataRow row in rows)
             {
                 if (row["InputTime"].ToString() == tt)
                 {
@@ -928,10 +918,8 @@ namespace gongkao2008
         }
 
         /// <summary>
-        /// Deletes every record matching the last search after copying them to DeleteInformation,
-        /// all in one transaction. The conditions are rebuilt from the m_ values saved by bConfirm.
-        /// The "all" checks read the combos' current text, so the combos should still show what
-        /// that search used.
+        /// Deletes every record shown in the grid after copying it to DeleteInformation, all in one
+        /// transaction.
         /// </summary>
         private void bDeleteAll_Click(object sender, EventArgs e)
         {
@@ -945,32 +933,19 @@ namespace gongkao2008
                 bDeleteAll.Enabled = false;
                 OleDbTransaction tra = conn.BeginTransaction();
                 cmd.Transaction = tra;
-                string subtemp;
-                cmd.Parameters.Clear();
-                subtemp = " from Information where AllCode like ?";
-                // Parameter order follows the '?' order in subtemp: AllCode first, then the trade
-                // code.
-                cmd.Parameters.AddWithValue("@AllCode", preCode + "%");
-                if (cApplyGrade.Text != "所有级别")
-                    subtemp += string.Format(" and BaoKaoJBCode={0}", m_gradeCode);
-                if (cApplyWorktype.Text != "所有工种")
-                {
-                    subtemp += " and BaoKaoGZCode=?";
-                    cmd.Parameters.AddWithValue("@BaoKaoGZCode", m_worktypeCode);
-                }
-                if (cbSetDateTime.Checked)
-                {
-                    subtemp += string.Format(" and InputTime>'{0}' and InputTime<'{1}'", m_startDate, m_endDate);
-                }
-
-                // The same WHERE text and parameters serve both statements. The copy must come
-                // first, or the rows are gone before they are saved.
-                cmd.CommandText = "insert into DeleteInformation select *" + subtemp;
                 try
                 {
-                    cmd.ExecuteNonQuery();
-                    cmd.CommandText = "delete" + subtemp;
-                    cmd.ExecuteNonQuery();
+                    foreach (DataRow r in infoTable.Rows)
+                    {
+                        if (r.RowState == DataRowState.Deleted)
+                            continue;
+                        cmd.Parameters.Clear();
+                        cmd.Parameters.AddWithValue("@BianHao", r["BianHao"].ToString());
+                        cmd.CommandText = "insert into DeleteInformation select * from Information where BianHao=?";
+                        cmd.ExecuteNonQuery();
+                        cmd.CommandText = "delete * from Information where BianHao=?";
+                        cmd.ExecuteNonQuery();
+                    }
                 }
                 catch (Exception e1)
                 {
