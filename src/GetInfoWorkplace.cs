@@ -162,6 +162,7 @@ namespace gongkao2008
             // OleDb binds "?" placeholders by position, not by name, so parameters must be added
             // in the order they appear in the SQL.
             cmd.Parameters.AddWithValue("@No1", dr[1].ToString().Trim());
+            PreCode = dr[0].ToString().Trim();
             da.Fill(No2Table);
             this.comboBoxNo2.DisplayMember = "No2";
             this.comboBoxNo2.SelectedIndex = -1;
@@ -195,8 +196,8 @@ namespace gongkao2008
                         comboBoxNo2.Text = dr[1].ToString().Trim();
                         // Keeps the first two characters of PreCode, the level-1 code, and appends
                         // this level's code. This assumes a level-1 code is exactly two
-                        // characters; if PreCode is shorter, for example after a failed match
-                        // cleared it, Substring throws.
+                        // characters; if PreCode is shorter, Substring throws (a failed match
+                        // keeps the upper-level codes).
                         PreCode = PreCode.Substring(0, 2) + dr[0].ToString().Trim();
                         Workplace = comboBoxNo2.Text;
                         return;
@@ -204,7 +205,7 @@ namespace gongkao2008
                     dx++;
                 }
                 comboBoxNo2.SelectedIndex = -1;
-                PreCode = "";
+                PreCode = PreCode.Substring(0, Math.Min(2, PreCode.Length));
                 Workplace = "";
             }
         }
@@ -223,6 +224,7 @@ namespace gongkao2008
             // the name in comboBoxNo1 already being trimmed to match its row.
             cmd.Parameters.AddWithValue("@No1", comboBoxNo1.Text.Trim());
             cmd.Parameters.AddWithValue("@No2", dr[1].ToString().Trim());
+            PreCode = PreCode.Substring(0,2) + dr[0].ToString().Trim();
             da.Fill(No3Table);
             this.comboBoxNo3.DisplayMember = "No3";
             this.comboBoxNo3.SelectedIndex = -1;
@@ -262,7 +264,7 @@ namespace gongkao2008
                     dx++;
                 }
                 comboBoxNo3.SelectedIndex = -1;
-                PreCode = "";
+                PreCode = PreCode.Substring(0, Math.Min(5, PreCode.Length));
                 Workplace = "";
             }
         }
@@ -279,6 +281,7 @@ namespace gongkao2008
             cmd.Parameters.AddWithValue("@No1", comboBoxNo1.Text.Trim());
             cmd.Parameters.AddWithValue("@No2", comboBoxNo2.Text.Trim());
             cmd.Parameters.AddWithValue("@No3", dr[1].ToString().Trim());
+            PreCode = PreCode.Substring(0, 5) + dr[0].ToString().Trim();
             da.Fill(No4Table);
             this.comboBoxNo4.DisplayMember = "No4";
             this.comboBoxNo4.SelectedIndex = -1;
@@ -318,7 +321,7 @@ namespace gongkao2008
                     dx++;
                 }
                 comboBoxNo4.SelectedIndex = -1;
-                PreCode = "";
+                PreCode = PreCode.Substring(0, Math.Min(8, PreCode.Length));
                 Workplace = "";
             }
         }
