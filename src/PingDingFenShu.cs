@@ -71,7 +71,7 @@ namespace gongkao2008
         public static void EncryptDataSetToXml(DataSet objDataSet, string outXmlFilePath)
         {
             System.Security.Cryptography.DESCryptoServiceProvider objDes = new System.Security.Cryptography.DESCryptoServiceProvider();
-            System.IO.FileStream fsWriteXml = new System.IO.FileStream(outXmlFilePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+            System.IO.FileStream fsWriteXml = new System.IO.FileStream(outXmlFilePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             System.Security.Cryptography.CryptoStream csWriteXml = new System.Security.Cryptography.CryptoStream(fsWriteXml, objDes.CreateEncryptor(DESKey, DESIV), System.Security.Cryptography.CryptoStreamMode.Write);
             System.IO.StreamWriter swEncryptedDsToXml = new System.IO.StreamWriter(csWriteXml);
             System.Xml.Serialization.XmlSerializer dsSerializer = new System.Xml.Serialization.XmlSerializer(typeof(DataSet));
