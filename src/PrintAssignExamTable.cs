@@ -122,6 +122,8 @@ namespace gongkao2008
 
         private void bPrint_Click(object sender, EventArgs e)
         {
+            if (dataGridView1.Rows.Count == 0)
+                return;
             Ye = 1;
             rowNum = 0;
             PrintPreviewControl prnPreview = new PrintPreviewControl();
@@ -131,7 +133,7 @@ namespace gongkao2008
             prnPreview.Location = new System.Drawing.Point(0, 40);
             prnPreview.StartPage = 0;
             // One page per 30 rows, rounded up: 61 rows give (61 - 1) / 30 + 1 = 3. An empty grid
-            // still gives 1 page, and PrintPage then reads row 0 of the grid.
+            // returns above, so PrintPage always has row 0 to read.
             allYe = (dataGridView1.Rows.Count - 1) / 30+1;
             prnPreview.Document.PrinterSettings.MinimumPage = 1;
             prnPreview.Document.PrinterSettings.MaximumPage = allYe;
