@@ -219,7 +219,7 @@ namespace gongkao2008
         private void bConfirm_Click(object sender, EventArgs e)
         {
             cmd.Parameters.Clear();
-            cmd.CommandText = "select XingMing,XingBie,ChuShengSJ,WenHuaCD,No1,No2,No3,No4,GongZuoSJ,n.Gzmc,GradeName,a.Gzmc,GongZuoNowNX,ZhengShuHao,ZhengShuSJ,ShenFenZH,NianCi,ExamNoCode,BianHao from BelongFor,Information i,Grade,GongZhong n,GongZhong a where BelongFor.AllCode=i.AllCode and BaoKaoJBCode=GradeCode and ZhengShuGZCode=n.Xgz and BaoKaoGZCode=a.Xgz and i.AllCode like ? and HeGe='合格'";
+            cmd.CommandText = "select XingMing,XingBie,ChuShengSJ,WenHuaCD,No1,No2,No3,No4,GongZuoSJ,n.Gzmc,GradeName,a.Gzmc as sbgz,GongZuoNowNX,ZhengShuHao,ZhengShuSJ,ShenFenZH,NianCi,ExamNoCode,BianHao from BelongFor,Information i,Grade,GongZhong n,GongZhong a where BelongFor.AllCode=i.AllCode and BaoKaoJBCode=GradeCode and ZhengShuGZCode=n.Xgz and BaoKaoGZCode=a.Xgz and i.AllCode like ? and HeGe='合格'";
             cmd.Parameters.AddWithValue("@AllCode", preCode + "%");
             if (cApplyGrade.Text == "所有级别")
             {
@@ -837,6 +837,7 @@ namespace gongkao2008
             ppc.Name = "PrintPreview3";
             ppc.Location = new Point(0, 40);
             ppc.StartPage = 0;
+            currentRowIndex = dataGridView1.CurrentRow.Index;
             allYe = (dataGridView1.Rows.Count - currentRowIndex) / 40 + 1;  // 总页数为 人数 (行总数-当前开始打印行数) / 40 + 1
 
             ppc.Document.PrinterSettings.MinimumPage = 1;
@@ -887,7 +888,7 @@ namespace gongkao2008
             g.PageUnit = GraphicsUnit.Millimeter;
 
             int a = 1;
-            int j = (Ye - 1) * 40;  
+            int j = (Ye - 1) * 40 + currentRowIndex;  
 
             while (a<41 && j<dataGridView1.Rows.Count)
             {
