@@ -19,7 +19,9 @@ namespace gongkao2008
             {
                 number = Convert.ToInt32(this.tStartNumber.Text);
                 // Items run 五级 to 一级, so 五级 gives 1 and 一级 gives 5; with nothing selected this
-                // gives 0 without throwing.
+                // would give 0, so that case is rejected here.
+                if (cApplyGrade.SelectedIndex < 0)
+                    throw new ArgumentException();
                 grade = cApplyGrade.SelectedIndex + 1;
             }
             catch (Exception)
