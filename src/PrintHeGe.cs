@@ -101,6 +101,7 @@ namespace gongkao2008 {
 		}
 
 		private void bConfirm_Click(object sender, EventArgs e) {
+			if (cApplyGrade.SelectedIndex < 0 || cApplyWorktype.SelectedIndex < 0) return;
 			// Parameters must be added in the same order as the "?" marks: AllCode first, then
 			// Xgz.
 			cmd.CommandText = "select No1,No2,No3,No4,XingMing,XingBie,ChuShengSJ,GongZuoSJ,GongZuoNX,GongZuoNowNX,n.Gzmc,a.Gzmc,GradeName,WenHuaCD,ShenFenZH,HeGe,ZhengShuHao,JiChu,ZhuanYe,ShiCao,HeJi from BelongFor,Information i,Grade,GongZhong n,GongZhong a where BelongFor.AllCode=i.AllCode and BaoKaoJBCode=GradeCode and ZhengShuGZCode=n.Xgz and BaoKaoGZCode=a.Xgz and i.AllCode like ?";
