@@ -567,6 +567,7 @@ namespace gongkao2008
                 cmd.CommandText += " order by i.AllCode,BaoKaoJBCode,wa.Gzmc,XingMing";
             }
 
+            infoTable.Clear();
             da.Fill(infoTable);
             dataGridView1.DataSource = infoTable;
 
