@@ -109,6 +109,10 @@ namespace gongkao2008
         /// </summary>
         private void bConfirm_Click(object sender, EventArgs e)
         {
+            if (cApplyGrade.SelectedIndex < 0 || cApplyWorktype.SelectedIndex < 0)
+            {
+                return;
+            }
             cmd.CommandText = "select Gzmc,GradeName,No1,No2,No3,No4,KaoHao,XingMing,XingBie,ShenFenZH,JiChu,ZhuanYe,ShiCao,HeJi,KaoChangJiLu,JiChuAnswer,ZhuanYeAnswer,ShiCaoAnswer from Information i,BelongFor b,GongZhong g,Grade j where i.AllCode=b.AllCode and i.AllCode like ? and BaoKaoGZCode=Xgz and BaoKaoJBCode=GradeCode";
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("@AllCode", preCode + "%");
