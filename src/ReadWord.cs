@@ -130,11 +130,13 @@ namespace gongkao2008
           // The first digit ends the name. The zero written here marks where the copy loops stop.
           if (nKaoHaoFlag == 0)
           {
-            chrXingMing[nXingMingTempIndex] = (char)(0);  //结束符
+            if (nXingMingTempIndex < 50)
+              chrXingMing[nXingMingTempIndex] = (char)(0);  //结束符
             nXingMingTempIndex = 0;
             nKaoHaoFlag = 1;
           }
-          chrKaoHao[nKaoHaoTempIndex] = thischar;
+          if (nKaoHaoTempIndex < 50)
+            chrKaoHao[nKaoHaoTempIndex] = thischar;
           nKaoHaoTempIndex ++;
         }
         else
@@ -143,7 +145,8 @@ namespace gongkao2008
           // name begins.
           if (nKaoHaoFlag == 1)
           {
-            chrKaoHao[nKaoHaoTempIndex] = (char)(0);    //结束符
+            if (nKaoHaoTempIndex < 50)
+              chrKaoHao[nKaoHaoTempIndex] = (char)(0);    //结束符
             nKaoHaoTempIndex = 0;
 
             tempXingMing = "";
@@ -173,7 +176,8 @@ namespace gongkao2008
             nKaoHaoFlag = 0;
           }
 
-          chrXingMing[nXingMingTempIndex] = thischar;
+          if (nXingMingTempIndex < 50)
+            chrXingMing[nXingMingTempIndex] = thischar;
           nXingMingTempIndex ++;
 
         }
@@ -190,6 +194,7 @@ namespace gongkao2008
       {
         if (nXingMingTempIndex < 50)
           chrXingMing[nXingMingTempIndex] = (char)(0);  //结束符
+        chrKaoHao[0] = (char)(0);
       }
 
       tempXingMing = "";
