@@ -156,7 +156,7 @@ namespace gongkao2008
             MainForm f = this.Owner as gongkao2008.MainForm;
             conn = f.conn;
             cmd.Connection = conn;
-            cmd.CommandText = "select GongZhong.Gzmc as 工种,BookUnify.BookName as 教材,GongZhong.Xgz as WorktypeName from GongZhong,BookUnify,BookForWorktype where GongZhong.Xgz=BookForWorktype.WorktypeCode and BookForWorktype.BookCode=BookUnify.BookCode";
+            cmd.CommandText = "select GongZhong.Gzmc as 工种,BookUnify.BookName as 教材,GongZhong.Xgz as WorktypeName,BookForWorktype.BookCode as BookCode from GongZhong,BookUnify,BookForWorktype where GongZhong.Xgz=BookForWorktype.WorktypeCode and BookForWorktype.BookCode=BookUnify.BookCode";
             da.SelectCommand = cmd;
             da.Fill(dt);
             bs.DataSource = dt;
@@ -164,6 +164,8 @@ namespace gongkao2008
             // Column 2 holds the worktype code under the alias WorktypeName. It is hidden but is
             // the key that edit and delete match on.
             dataGridView1.Columns[2].Visible = false;
+            // Column 3 holds the book code, which together with the worktype code identifies one row.
+            dataGridView1.Columns[3].Visible = false;
             // The single input dialog is wired once here and reused for add and edit. Its flag
             // tells MyConfirm and MyCancel which mode applies.
             dlg.AddMyConfirm(new SetBookForWorktype_Input.myConfirm(MyConfirm));
@@ -211,6 +213,7 @@ namespace gongkao2008
                     dr["工种"] = WorktypeName;
                     dr["教材"] = BookName;
                     dr["WorktypeName"] = WorktypeCode;
+                    dr["BookCode"] = BookCode;
                     dt.Rows.Add(dr);
                     ODT.Commit();
                     buttonAdd.Enabled = true;
@@ -218,13 +221,14 @@ namespace gongkao2008
                 case 2:
                     ODT = conn.BeginTransaction();
                     cmd.Transaction = ODT;
-                    // This changes every BookForWorktype row whose WorktypeCode equals the old
-                    // code.
-                    cmd.CommandText = "update BookForWorktype set WorktypeCode=?,BookCode=? where WorktypeCode=?";
+                    // This changes the BookForWorktype row matching the old worktype code and
+                    // the old book code.
+                    cmd.CommandText = "update BookForWorktype set WorktypeCode=?,BookCode=? where WorktypeCode=? and BookCode=?";
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddWithValue("?", WorktypeCode ?? string.Empty);
                     cmd.Parameters.AddWithValue("?", BookCode ?? string.Empty);
                     cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[2].Value.ToString().Trim());
+                    cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[3].Value);
                     try
                     {
                         cmd.ExecuteNonQuery();
@@ -239,6 +243,7 @@ namespace gongkao2008
                     dataGridView1.CurrentRow.Cells[0].Value = WorktypeName;
                     dataGridView1.CurrentRow.Cells[1].Value = BookName;
                     dataGridView1.CurrentRow.Cells[2].Value = WorktypeCode;
+                    dataGridView1.CurrentRow.Cells[3].Value = BookCode;
                     ODT.Commit();
                     buttonEdit.Enabled = true;
                     break;
@@ -282,10 +287,11 @@ namespace gongkao2008
             OleDbTransaction ODT = null;
             ODT = conn.BeginTransaction();
             cmd.Transaction = ODT;
-            // This removes every pairing with this worktype code, not just one book.
-            cmd.CommandText = "delete from BookForWorktype where WorktypeCode=?";
+            // This removes only the pairing of this worktype code with this book.
+            cmd.CommandText = "delete from BookForWorktype where WorktypeCode=? and BookCode=?";
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[2].Value.ToString().Trim());
+            cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[3].Value);
             try
             {
                 cmd.ExecuteNonQuery();

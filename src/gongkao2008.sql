@@ -351,7 +351,7 @@ CREATE TABLE WorktypePersonNum (
     gaojishi         INTEGER
 );
 
--- Books per trade (update/delete keyed on WorktypeCode).
+-- Books per trade (update/delete keyed on (WorktypeCode, BookCode)).
 CREATE TABLE BookForWorktype (
     WorktypeCode VARCHAR(3),
     BookCode     VARCHAR(3)
