@@ -19,6 +19,7 @@ namespace gongkao2008
         int Ye;
         int rowNum;
         int allYe;
+        DataGridViewRow editRow;
 
         public SetPaperForWorktype()
         {
@@ -100,10 +101,10 @@ namespace gongkao2008
                 case 2:
                     tran = conn.BeginTransaction();
                     cmd.Transaction = tran;
-                    string oldWorktypeCode = dataGridView1.CurrentRow.Cells[4].Value.ToString().Trim();
+                    string oldWorktypeCode = editRow.Cells[4].Value.ToString().Trim();
                     // This code must fit in -128..127, or Convert.ToSByte throws before the update
                     // runs.
-                    sbyte oldExamNoCode = Convert.ToSByte(dataGridView1.CurrentRow.Cells[3].Value);
+                    sbyte oldExamNoCode = Convert.ToSByte(editRow.Cells[3].Value);
                     // The old trade and level codes identify the row to change, so they are read
                     // from the grid before its cells are overwritten below.
                     cmd.CommandText = "update PaperForWorktype set WorktypeCode=?,PaperCode=?,ExamNoCode=? where WorktypeCode=? and ExamNoCode=?";
@@ -127,11 +128,11 @@ namespace gongkao2008
 
                     // The grid is updated after the statement succeeds and before commit, so a
                     // failed statement leaves the grid unchanged.
-                    this.dataGridView1.CurrentRow.Cells[0].Value = WorktypeName;
-                    this.dataGridView1.CurrentRow.Cells[1].Value = PaperName;
-                    this.dataGridView1.CurrentRow.Cells[2].Value = ExamNoName;
-                    this.dataGridView1.CurrentRow.Cells[3].Value = ExamNoCode;
-                    this.dataGridView1.CurrentRow.Cells[4].Value = WorktypeCode;
+                    this.editRow.Cells[0].Value = WorktypeName;
+                    this.editRow.Cells[1].Value = PaperName;
+                    this.editRow.Cells[2].Value = ExamNoName;
+                    this.editRow.Cells[3].Value = ExamNoCode;
+                    this.editRow.Cells[4].Value = WorktypeCode;
                     tran.Commit();
                     this.buttonEdit.Enabled = true;
                     break;
@@ -164,6 +165,10 @@ namespace gongkao2008
             // The button stays disabled until the dialog calls MyConfirm or MyCancel, which
             // prevents a second add from starting. The flag tells those callbacks which action is
             // pending.
+            if (!this.buttonEdit.Enabled)
+            {
+                return;
+            }
             this.buttonAdd.Enabled = false;
             dlg.flag = 1;
             
@@ -172,8 +177,13 @@ namespace gongkao2008
 
         private void buttonEdit_Click(object sender, EventArgs e)
         {
+            if (!this.buttonAdd.Enabled || dataGridView1.CurrentRow == null)
+            {
+                return;
+            }
             this.buttonEdit.Enabled = false;
             this.dlg.flag = 2;
+            this.editRow = dataGridView1.CurrentRow;
 
             this.dlg.Show(this);
             // The combo boxes are filled after Show, from the current row.
@@ -184,6 +194,10 @@ namespace gongkao2008
 
         private void buttonDelete_Click(object sender, EventArgs e)
         {
+            if (dataGridView1.CurrentRow == null)
+            {
+                return;
+            }
             this.buttonDelete.Enabled = false;
             string s = string.Format("是否真的要删除'{0}({1})'的试卷信息？", dataGridView1.CurrentRow.Cells[0].Value.ToString().Trim(), dataGridView1.CurrentRow.Cells[2].Value.ToString().Trim());
             if (MessageBox.Show(this, s, "是否删除", MessageBoxButtons.OKCancel) != DialogResult.OK)
