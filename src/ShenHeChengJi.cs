@@ -199,11 +199,11 @@ namespace gongkao2008
             {
                 if(dr["HeGe"].ToString()=="合格")
                 {
-                    // A 合格 row is flagged if any score sits below its threshold; the 0.001 margin
+                    // A 合格 row is flagged if any score is empty, marked, or sits below its threshold; the 0.001 margin
                     // keeps a score equal to its line from being flagged through floating
                     // rounding, e.g. 59.9995 vs 60 passes.
-                    if (Convert.ToDouble(dr["JiChu"])+0.001 < Convert.ToDouble(dr["JiChuXian"]) || Convert.ToDouble(dr["ZhuanYe"])+0.001 < Convert.ToDouble(dr["ZhuanYeXian"]) ||
-                                Convert.ToDouble(dr["ShiCao"])+0.001 < Convert.ToDouble(dr["ShiCaoXian"]) || Convert.ToDouble(dr["HeJi"])+0.001 < Convert.ToDouble(dr["HeJiXian"]))
+                    if (BelowLine(dr, "JiChu", "JiChuXian") || BelowLine(dr, "ZhuanYe", "ZhuanYeXian") ||
+                                BelowLine(dr, "ShiCao", "ShiCaoXian") || Convert.ToDouble(dr["HeJi"])+0.001 < Convert.ToDouble(dr["HeJiXian"]))
                     {
                         dr["s"] = true;
                     }
@@ -232,6 +232,12 @@ namespace gongkao2008
             // flagged rows while tb keeps all of them.
             tb.DefaultView.RowFilter = "s=true";
             bShenHe.Enabled = true;
+        }
+
+        private static bool BelowLine(DataRow dr, string col, string line)
+        {
+            double v;
+            return !double.TryParse(dr[col].ToString(), out v) || v + 0.001 < Convert.ToDouble(dr[line]);
         }
 
         private void button1_Click(object sender, EventArgs e)
