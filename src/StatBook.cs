@@ -347,9 +347,9 @@ namespace gongkao2008
                         if (dr.RowState != DataRowState.Unchanged)
                         {
                             cmd.CommandText = "update BookStat set ManualNumber=? where WorkplacePreCode=? and WorktypeCode=? and BookCode=?";
-                            SetParameters(Convert.ToInt32(dr["ManualNumber"]), PreCode, worktypeTable.Rows[cApplyWorktype.SelectedIndex]["Xgz"], dr["BookCode"]);
                             try
                             {
+                                SetParameters(Convert.ToInt32(dr["ManualNumber"]), PreCode, worktypeTable.Rows[cApplyWorktype.SelectedIndex]["Xgz"], dr["BookCode"]);
                                 cmd.ExecuteNonQuery();
                             }
                             catch (Exception ex)
@@ -360,7 +360,7 @@ namespace gongkao2008
                             }   
                         }
                     }
-                    saveStyle = 0;
+                    saveStyle = 1;
                     trans.Commit();
                     MessageBox.Show("保存成功");
                     break;
@@ -368,6 +368,8 @@ namespace gongkao2008
                     // The old rows for this unit and worktype are removed first, so the inserts
                     // below do not duplicate them. Every row of bookTable is then inserted,
                     // including those hidden by the current filter.
+                    trans = conn.BeginTransaction();
+                    cmd.Transaction = trans;
                     cmd.CommandText = "delete * from BookStat where WorkplacePreCode=? and WorktypeCode=?";
                     SetParameters(PreCode, worktypeTable.Rows[cApplyWorktype.SelectedIndex]["Xgz"]);
                     try
@@ -376,20 +378,19 @@ namespace gongkao2008
                     }
                     catch (Exception ex)
                     {
+                        trans.Rollback();
                         MessageBox.Show(ex.Message);
                         return;
                     }
 
-                    trans = conn.BeginTransaction();
-                    cmd.Transaction = trans;
                     foreach (DataRow dr in bookTable.Rows)
                     {        
                         // Only the two counts are stored. Name, price and IsUnify are joined back
                         // from BookUnify when the rows are loaded again.
                         cmd.CommandText = "insert into BookStat(WorkplacePreCode,WorktypeCode,BookCode,BookNumber,ManualNumber) values(?,?,?,?,?)";
-                        SetParameters(PreCode, worktypeTable.Rows[cApplyWorktype.SelectedIndex]["Xgz"], dr["BookCode"], Convert.ToInt32(dr["BookNumber"]), Convert.ToInt32(dr["ManualNumber"]));
                         try
                         {
+                            SetParameters(PreCode, worktypeTable.Rows[cApplyWorktype.SelectedIndex]["Xgz"], dr["BookCode"], Convert.ToInt32(dr["BookNumber"]), Convert.ToInt32(dr["ManualNumber"]));
                             cmd.ExecuteNonQuery();
                         }
                         catch (Exception ex)
@@ -399,7 +400,7 @@ namespace gongkao2008
                             return;
                         }
                     }
-                    saveStyle = 0;
+                    saveStyle = 1;
                     trans.Commit();
                     MessageBox.Show("保存成功");
                     break;
