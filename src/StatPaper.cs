@@ -109,6 +109,7 @@ namespace gongkao2008
             dataGridView1.DataSource = PaperTable;
             dataGridView1.Columns["Unify"].Visible = false;
             rUnify.Checked = true;
+            if (cGrade.SelectedIndex >= 0) cGrade_SelectedIndexChanged(cGrade, EventArgs.Empty);
         }
 
         /// <summary>
