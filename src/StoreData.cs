@@ -174,6 +174,12 @@ namespace gongkao2008
             byte[] buf = new byte[4];
             fs.Read(buf, 0, 4);
             int len = BitConverter.ToInt32(buf,0);
+            if (len < 0 || len > fs.Length - 4)
+            {
+                fs.Close();
+                MessageBox.Show("数据文件损坏或密码错误！");
+                return;
+            }
 
             byte[] buffer = new byte[len];
             fs.Read(buffer, 0, len);
