@@ -1526,7 +1526,9 @@ namespace gongkao2008
                 else
                 {
                     MessageBox.Show("错误代码" + ret);
-                    break;
+                    Card2.CloseCardReader();
+                    bReadCard.Enabled = true;
+                    return;
                 }
             }
 
