@@ -766,6 +766,11 @@ namespace gongkao2008
             int loc1, loc2;
             loc1 = 0;
             loc2 = 0;
+            if (conn1.State != ConnectionState.Open || conn2.State != ConnectionState.Open)
+            {
+                MessageBox.Show("请先打开两个数据库");
+                return;
+            }
 
             //开始事务处理
             OleDbTransaction tran = null;
