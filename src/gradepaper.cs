@@ -33,7 +33,7 @@ namespace gongkao2008
         public static void EncryptDataSetToXml(DataSet objDataSet, string outXmlFilePath)
         {
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-            FileStream fs = new FileStream(outXmlFilePath, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fs = new FileStream(outXmlFilePath, FileMode.Create, FileAccess.Write);
             CryptoStream cstream = new CryptoStream(fs, des.CreateEncryptor(DESKey, DESIV), CryptoStreamMode.Write);
             StreamWriter sw = new StreamWriter(cstream);
             XmlSerializer ser = new XmlSerializer(typeof(DataSet));
