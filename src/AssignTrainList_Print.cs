@@ -83,7 +83,7 @@ namespace gongkao2008
             da.Fill(gradeTable);
 
             // The synthetic rows are added only when at least one real grade exists. An empty unit
-            // therefore leaves the list empty, and bConfirm_Click would then index row -1.
+            // therefore leaves the list empty, and bConfirm_Click then does nothing.
             if (gradeTable.Rows.Count > 0)
             {
                 DataRow gradeRow = gradeTable.NewRow();
@@ -117,6 +117,8 @@ namespace gongkao2008
 
         private void bConfirm_Click(object sender, EventArgs e)
         {
+            if (cApplyGrade.SelectedIndex < 0 || cApplyWorktype.SelectedIndex < 0)
+                return;
             // SelectedIndex indexes the DataTable directly, which assumes the combo box shows the
             // rows in table order.
             t_applyGradeCode = Convert.ToByte(gradeTable.Rows[cApplyGrade.SelectedIndex]["GradeCode"]);

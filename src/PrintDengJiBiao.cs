@@ -218,6 +218,8 @@ namespace gongkao2008
         // 按条件查询
         private void bConfirm_Click(object sender, EventArgs e)
         {
+            if (cApplyGrade.SelectedIndex < 0 || cApplyWorktype.SelectedIndex < 0)
+                return;
             cmd.Parameters.Clear();
             cmd.CommandText = "select XingMing,XingBie,ChuShengSJ,WenHuaCD,No1,No2,No3,No4,GongZuoSJ,n.Gzmc,GradeName,a.Gzmc as sbgz,GongZuoNowNX,ZhengShuHao,ZhengShuSJ,ShenFenZH,NianCi,ExamNoCode,BianHao from BelongFor,Information i,Grade,GongZhong n,GongZhong a where BelongFor.AllCode=i.AllCode and BaoKaoJBCode=GradeCode and ZhengShuGZCode=n.Xgz and BaoKaoGZCode=a.Xgz and i.AllCode like ? and HeGe='合格'";
             cmd.Parameters.AddWithValue("@AllCode", preCode + "%");

@@ -71,8 +71,10 @@ namespace gongkao2008
             // MyMenu since the grade list was loaded.
             this.preCode = this.MyMenu.PreCode;
             // SelectedIndex maps straight to a gradeTable row because cApplyGrade is bound to
-            // gradeTable in bConfirmWorkplace_Click. That handler must run first, or the lookup
-            // fails on an empty table.
+            // gradeTable in bConfirmWorkplace_Click. Until that handler has run, the list is empty
+            // and nothing is looked up.
+            if (this.cApplyGrade.SelectedIndex < 0)
+                return;
             this.gradeCode = Convert.ToByte(this.gradeTable.Rows[this.cApplyGrade.SelectedIndex]["GradeCode"]);
             // Code 6 is the combined entry "五至三级" added in bConfirmWorkplace_Click. Its query
             // takes grades 1, 2 and 3 together.
@@ -265,6 +267,8 @@ namespace gongkao2008
             this.dataGridView1.Visible = false;
             // An empty prefix makes the LIKE pattern '%', which matches every unit.
             this.preCode = "";
+            if (this.cApplyGrade.SelectedIndex < 0)
+                return;
             this.gradeCode = Convert.ToByte(this.gradeTable.Rows[this.cApplyGrade.SelectedIndex]["GradeCode"]);
             if (this.gradeCode == 6)
             {
