@@ -26,6 +26,7 @@ namespace gongkao2008
         BindingSource bs = new BindingSource();
         DataTable dt = new DataTable();
         SetBookForWorktype_Input dlg = new SetBookForWorktype_Input();
+        DataGridViewRow editRow;
         public SetBookForWorktype()
         {
             InitializeComponent();
@@ -177,6 +178,8 @@ namespace gongkao2008
         {
             // The button stays disabled while the dialog is open. MyConfirm or MyCancel re-enables
             // it.
+            if (!buttonEdit.Enabled)
+                return;
             buttonAdd.Enabled = false;
             dlg.flag = 1;
             dlg.Show(this);
@@ -227,8 +230,8 @@ namespace gongkao2008
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddWithValue("?", WorktypeCode ?? string.Empty);
                     cmd.Parameters.AddWithValue("?", BookCode ?? string.Empty);
-                    cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[2].Value.ToString().Trim());
-                    cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[3].Value);
+                    cmd.Parameters.AddWithValue("?", editRow.Cells[2].Value.ToString().Trim());
+                    cmd.Parameters.AddWithValue("?", editRow.Cells[3].Value);
                     try
                     {
                         cmd.ExecuteNonQuery();
@@ -240,10 +243,10 @@ namespace gongkao2008
                         buttonEdit.Enabled = true;
                         break;
                     }
-                    dataGridView1.CurrentRow.Cells[0].Value = WorktypeName;
-                    dataGridView1.CurrentRow.Cells[1].Value = BookName;
-                    dataGridView1.CurrentRow.Cells[2].Value = WorktypeCode;
-                    dataGridView1.CurrentRow.Cells[3].Value = BookCode;
+                    editRow.Cells[0].Value = WorktypeName;
+                    editRow.Cells[1].Value = BookName;
+                    editRow.Cells[2].Value = WorktypeCode;
+                    editRow.Cells[3].Value = BookCode;
                     ODT.Commit();
                     buttonEdit.Enabled = true;
                     break;
@@ -270,10 +273,11 @@ namespace gongkao2008
 
         private void buttonEdit_Click(object sender, EventArgs e)
         {
-            if (dataGridView1.CurrentRow == null)
+            if (dataGridView1.CurrentRow == null || !buttonAdd.Enabled)
                 return;
             buttonEdit.Enabled = false;
             dlg.flag = 2;
+            editRow = dataGridView1.CurrentRow;
             dlg.Show(this);
             dlg.comboBoxWorktype.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString().Trim();
             dlg.comboBoxBook.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString().Trim();
