@@ -492,12 +492,12 @@ namespace gongkao2008
 				if (drow["HeGe"].ToString().Trim() ==  "合格")
 				{
 					// A passed candidate is counted only when HeJiXian is filled in and at least
-					// one score is more than 0.001 below its threshold. For example, 59.9 against
-					// 60 is counted, but 59.9995 against 60 is not.
+					// one score is not a number or more than 0.001 below its threshold. For
+					// example, 59.9 against 60 is counted, but 59.9995 against 60 is not.
 					if (drow["HeJiXian"].ToString().Trim() != "" &&
-						(System.Convert.ToDouble(drow["JiChu"]) < System.Convert.ToDouble(drow["JiChuXian"])- 0.001 ||
-						System.Convert.ToDouble(drow["ZhuanYe"]) < System.Convert.ToDouble(drow["ZhuanYeXian"])- 0.001 ||
-						System.Convert.ToDouble(drow["ShiCao"]) < System.Convert.ToDouble(drow["ShiCaoXian"])- 0.001 ||
+						(ShenHeChengJi.BelowLine(drow, "JiChu", "JiChuXian") ||
+						ShenHeChengJi.BelowLine(drow, "ZhuanYe", "ZhuanYeXian") ||
+						ShenHeChengJi.BelowLine(drow, "ShiCao", "ShiCaoXian") ||
 						System.Convert.ToDouble(drow["HeJi"]) < System.Convert.ToDouble(drow["HeJiXian"])- 0.001 
 						))
 					{

@@ -234,7 +234,7 @@ namespace gongkao2008
             bShenHe.Enabled = true;
         }
 
-        private static bool BelowLine(DataRow dr, string col, string line)
+        internal static bool BelowLine(DataRow dr, string col, string line)
         {
             double v;
             return !double.TryParse(dr[col].ToString(), out v) || v + 0.001 < Convert.ToDouble(dr[line]);
