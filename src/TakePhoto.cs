@@ -1560,7 +1560,7 @@ namespace gongkao2008
             }
             // A result of 10 means read again after 300 ms, and the partial data is shown
             // meanwhile. A result of 0 finishes the read. Any other value reports an error and
-            // leaves the loop.
+            // stops.
             while (true)
             {
                 if (r == 10)
@@ -1586,7 +1586,9 @@ namespace gongkao2008
                         break;
                     default:
                         MessageBox.Show("错误代码" + r.ToString());
-                        break;
+                        Card2.CloseCardReader();
+                        bReadCard2.Enabled = true;
+                        return;
                 }
                 break;
             }
