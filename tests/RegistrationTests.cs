@@ -131,6 +131,31 @@ namespace gongkao2008.Tests
         public void AcceptInfoInsertsNewUpdatesKnownAddsUnitsAndPrints()
         {
             AcceptInsertsNewUpdatesKnown<AcceptInfo>(0);
+            // a candidate whose check fails (no work date) is stored as 未知错误, not as passed (empty ShenHe)
+            string file = Exchange("exchange.mdb", "王五", "410102198501010033");
+            OleDbConnection c = Ui.Connect(file);
+            Ui.Execute(c, "update Information set GongZuoSJ=''");
+            c.Close();
+            try
+            {
+                using (Ui ui = new Ui())
+                {
+                    ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+                    AcceptInfo f = ui.Open<AcceptInfo>("接收报名基本信息");
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    AllOfUnit(ui, f);
+                    Press(ui, f, "bAccept");
+                    Assert.Contains("王五", ui.Message());
+                    Assert.Contains("接收完毕", ui.Message());
+                    Assert.Equal("王五|未知错误", Ui.Rows(ui.Query("select XingMing,ShenHe from Information")).Single());
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         [Fact]
@@ -215,6 +240,7 @@ namespace gongkao2008.Tests
                 ui.Do(() =>
                 {
                     Seed(ui.Main.conn); Person(ui.Main.conn, "张三", Id); Person(ui.Main.conn, "李四", "410102198001010022");
+                    Ui.Execute(ui.Main.conn, "update Information set ChuShengSJ='1975.3.5' where ShenFenZH=?", Id);
                     Ui.Execute(ui.Main.conn, "insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "102", "钳工", "机械", true);
                     for (int n = 0; n < 29; n++)
                         Person(ui.Main.conn, "考生" + n, "4101021990010100" + n.ToString("D2"));
@@ -225,6 +251,8 @@ namespace gongkao2008.Tests
                 SelectRow(ui, f, "张三");
                 Press(ui, f, "bEdit");
                 InputInformation d = ui.Form<InputInformation>();
+                // a birth date stored without leading zeros opens as year, month and day
+                Assert.Equal("1975|3|5", ui.On(() => string.Join("|", new[] { "textBoxBirthYear", "textBoxBirthMonth", "textBoxBirthDay" }.Select(n => Ui.Find<TextBox>(d, n).Text))));
                 // name; current trade 钳工 and grade 三级; applied trade 钳工 and grade 二级
                 ui.Do(() =>
                 {
@@ -249,6 +277,15 @@ namespace gongkao2008.Tests
                 PrintPreview p = ui.Form<PrintPreview>();
                 Assert.Equal(1, ui.On(() => p.Controls.OfType<PrintPreviewControl>().Single().Document.PrinterSettings.ToPage));
                 ui.Preview();
+                // 删除全部 after a name lookup deletes the one candidate shown, not the whole filter
+                ui.Do(() => Ui.Find<TextBox>(f, "tCondition").Text = "考生0");
+                Press(ui, f, "bLookfor");
+                Press(ui, f, "bDeleteAll");
+                ui.Message("OK");
+                string[] left = Ui.Col(ui.Query("select XingMing from Information"));
+                Assert.Equal(29, left.Length);
+                Assert.DoesNotContain("考生0", left);
+                Assert.Equal(new[] { "李四", "考生0" }, Ui.Col(ui.Query("select XingMing from DeleteInformation order by ShenFenZH")));
             }
         }
     
@@ -405,8 +442,20 @@ namespace gongkao2008.Tests
         {
             using (Ui ui = new Ui())
             {
-                ui.Do(() => TwoIndustries(ui.Main.conn));
+                ui.Do(() =>
+                {
+                    TwoIndustries(ui.Main.conn);
+                    Ui.Execute(ui.Main.conn, "insert into GongZhong(Xgz,Gzmc,JiShi) values(?,?,?)", "301", "电工", true);
+                    Person(ui.Main.conn, "王五", "410102198501010033", "", "301");
+                });
                 DeleteHangYe f = ui.Open<DeleteHangYe>("删除行业工种人员");
+                // the blank industry takes in worktypes with no type at all
+                Choose(ui, f, "cHangYe", "");
+                Press(ui, f, "bConfirm");
+                ui.Wait(() => Ui.Find<TextBox>(f, "tRenShu").Text == "1" ? "" : null, "1 candidate listed");
+                Press(ui, f, "bDelete");
+                ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count == 0 ? "" : null, "the list emptied");
+                Assert.Equal(new[] { "张三", "李四" }, Ui.Col(ui.Query("select XingMing from Information order by ShenFenZH")));
                 Choose(ui, f, "cHangYe", "机械");
                 Press(ui, f, "bConfirm");
                 ui.Wait(() => Ui.Find<TextBox>(f, "tRenShu").Text == "1" ? "" : null, "1 candidate listed");
@@ -454,7 +503,7 @@ namespace gongkao2008.Tests
         public void ReadWordListsNamesAndExamNumbers()
         {
             string file = Path.Combine(Ui.Dir, "names.doc");
-            File.WriteAllText(file, "张三123 李四456");
+            File.WriteAllText(file, "张三123 李四456 王五");
             try
             {
                 using (Ui ui = new Ui())
@@ -463,8 +512,9 @@ namespace gongkao2008.Tests
                     Press(ui, f, "bOpenFile");
                     ui.ChooseFile(file);
                     ui.Wait(() => Ui.Find<DataGridView>(f, "dataGridView1").DataSource != null ? "" : null, "the list");
-                    Assert.Equal(new[] { "张三", "李四" }, Names(ui, f, "XingMing"));
-                    Assert.Equal(new[] { "123", "456" }, Names(ui, f, "KaoHao"));
+                    // the last name has no number of its own
+                    Assert.Equal(new[] { "张三", "李四", "王五" }, Names(ui, f, "XingMing"));
+                    Assert.Equal(new[] { "123", "456", "" }, Names(ui, f, "KaoHao"));
                 }
             }
             finally
