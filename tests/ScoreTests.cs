@@ -289,6 +289,10 @@ namespace gongkao2008.Tests
         public void ShenHeChengJiListsResultsAgainstPassLinesAndTidiesLog()
         {
             string mdb = MakeScoreFile("scores.mdb");
+            // 4 passed with a marked subject-1 score: listed, as a score below the line is
+            OleDbConnection c = Ui.Connect(mdb);
+            Ui.Execute(c, "insert into Information(BianHao,XingMing,KaoHao,HeGe,JiChu,ZhuanYe,ShiCao,HeJi,JiChuXian,ZhuanYeXian,ShiCaoXian,HeJiXian) values('4','考生4',?,'合格','/缺考','70','70',200,'60','60','60','180')", KaoHao.Substring(0, 15) + "4");
+            c.Close();
             using (Ui ui = new Ui())
             {
                 ShenHeChengJi f = ui.Open<ShenHeChengJi>("审核成绩");
@@ -299,13 +303,13 @@ namespace gongkao2008.Tests
                 ui.Click(ui.Get<Button>(f, "bShenHe"));
                 DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 ui.Do(() => { });
-                Assert.Equal(new[] { "考生1", "考生2" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["XingMing"].Value).ToArray()));
+                Assert.Equal(new[] { "考生1", "考生2", "考生4" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["XingMing"].Value).ToArray()));
                 ui.Click(ui.Get<Button>(f, "button1"));
                 ui.Do(() => { });
                 ui.Do(() => f.Close());
                 ui.Gone(f);
             }
-            OleDbConnection c = Ui.Connect(mdb);
+            c = Ui.Connect(mdb);
             Assert.Equal(1, Ui.Query(c, "select * from ChengJiRiZhi").Rows.Count);
             c.Close();
         }
@@ -317,6 +321,8 @@ namespace gongkao2008.Tests
             using (Ui ui = new Ui())
             {
                 CompareResult f = ui.Open<CompareResult>("比对成绩");
+                ui.Click(ui.Get<Button>(f, "bSave"));
+                Assert.Equal("请先打开两个数据库", ui.Message());
                 ui.Click(ui.Get<Button>(f, "bOpenDatabase1"));
                 ui.ChooseFile(mdb1);
                 ui.Click(ui.Get<Button>(f, "bOpenDatabase2"));
