@@ -82,6 +82,18 @@ namespace gongkao2008.Tests
                 ui.Preview();
                 ui.Do(() => v.Close());
                 ui.Gone(v);
+                // 28 more worktypes make the site's group exactly 30 rows, a full page: its 合计 goes on a second page.
+                for (int n = 6; n <= 33; n++)
+                {
+                    ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", (200 + n).ToString(), "工种" + n, "机械", true);
+                    Person(ui, n, "4100100000", (200 + n).ToString(), 3, "培训一", "BiaoTi", "2008年第一次", "KaoDian", "01");
+                }
+                ui.Click(ui.Get<Button>(f, "bViewExamplace"));
+                v = ui.Form<AssignExamPlace_ViewExamplace>();
+                ui.Click(ui.Get<Button>(v, "bPrint"));
+                Assert.Equal(2, ui.Preview());
+                ui.Do(() => v.Close());
+                ui.Gone(v);
                 ui.Click(ui.Get<Button>(f, "bDelete"));
                 ui.Message("OK");
                 ui.Wait(() => Ui.Query(ui.Main.conn, "select * from Information where BiaoTi<>''").Rows.Count == 0 ? "" : null, "titles cleared");
@@ -144,6 +156,14 @@ namespace gongkao2008.Tests
                 bool theory = entry == "编排考场";
                 string kc = theory ? "KaoChang" : "ShiCaoKC", zh = theory ? "ZuoHao" : "ShiCaoZH";
                 string group = style == 1 ? "(select PaperName from PaperforWorktype w,PaperUnify p where w.PaperCode=p.PaperCode and w.WorktypeCode=i.BaoKaoGZCode)" : style == 2 ? "BaoKaoJBCode" : "Gzmc||BaoKaoJBCode";
+                if (theory)
+                {
+                    // 修改 before any room is given: the 32 车工 三级 without a room stay one room row of 32.
+                    Form e = OpenRooms(ui, entry + style, theory, "rEdit");
+                    Press(ui, e, "bConfirm", "bNext2");
+                    Assert.Equal(new[] { "32", "3", "2" }, Grid(ui, e, "dataGridView2").Select(r => r.Split('|')[6]));
+                    ui.Do(() => e.Close());
+                }
                 Form f = OpenRooms(ui, entry + style, theory, "rNew");
                 Press(ui, f, "bConfirm", "bNext2", "bCombineKc", "bMakeZkzh", "bSave");
                 Assert.Equal(rooms.Split('|'), Rooms(ui, kc, zh, group));
