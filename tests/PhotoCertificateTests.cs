@@ -270,6 +270,16 @@ namespace gongkao2008.Tests
                         + "where BelongFor.AllCode=i.AllCode and BaoKaoJBCode=GradeCode and ZhengShuGZCode=n.Xgz and BaoKaoGZCode=a.Xgz order by i.AllCode,XingMing"));
                     PrintDengJiBiao.EncryptDataSetToXml(ds, jg);
                     PrintDengJiBiao f = ui.Open<PrintDengJiBiao>("打印晋升登记表和证书");
+                    // 查询 of all units (its panel is kept hidden, so its handlers are called) fills the applied worktype
+                    ui.Do(() =>
+                    {
+                        Action<string> handler = h => typeof(PrintDengJiBiao).GetMethod(h, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                        handler("bConfirmWorkplace_Click");
+                        Ui.Find<ComboBox>(f, "cApplyGrade").Text = "所有级别";
+                        Ui.Find<ComboBox>(f, "cApplyWorktype").Text = "所有工种";
+                        handler("bConfirm_Click");
+                    });
+                    Assert.Equal(new object[] { "车工", "车工", "车工" }, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["sbgz"].Value).ToArray()));
                     Click(ui, f, "bOpenFile");
                     ui.ChooseFile(jg);
                     DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
@@ -290,6 +300,20 @@ namespace gongkao2008.Tests
                     Click(ui, f, "bOutputPhoto");
                     Assert.Equal("导出完成", ui.Message());
                     Assert.Equal(new[] { Id1 + ".jpg" }, Directory.GetFiles(Path.Combine(photo, "1")).Select(Path.GetFileName).ToArray());
+                    // 打印照片 from the selected second row: 李四's (red) photo comes first, not 张三's (black)
+                    using (Bitmap b = new Bitmap(100, 140))
+                    {
+                        using (Graphics g = Graphics.FromImage(b))
+                            g.Clear(Color.Red);
+                        b.Save(Ui.Photos + Id2 + ".JPG", ImageFormat.Jpeg);
+                    }
+                    ui.Do(() => grid.CurrentCell = grid.Rows[1].Cells["XingMing"]);
+                    Click(ui, f, "bPrintPhoto");
+                    PrintPreview pv = ui.Form<PrintPreview>();
+                    PrintPreviewControl ppc = ui.On(() => pv.Controls.OfType<PrintPreviewControl>().Single());
+                    Assert.Equal(1, ui.Preview());
+                    Color first = ui.On(() => ((Bitmap)((System.Drawing.Printing.PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ppc))[0].Image).GetPixel(35, 45));
+                    Assert.True(first.R > 200 && first.G < 60, "the first photo is " + first);
                 }
             }
             finally
