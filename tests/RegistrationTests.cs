@@ -137,6 +137,40 @@ namespace gongkao2008.Tests
         public void AcceptOldInfoInsertsNewUpdatesKnownAddsUnitsAndPrints()
         {
             AcceptInsertsNewUpdatesKnown<AcceptOldInfo>(1);
+            // 李四 without a work start date fails the check: a message, nothing taken, and a later accept works
+            string file = Exchange("exchange.mdb", "张三", Id, "李四", "410102198001010022");
+            try
+            {
+                OleDbConnection c = Ui.Connect(file);
+                Ui.Execute(c, "update Information set GongZuoSJ='' where XingMing=?", "李四");
+                c.Close();
+                using (Ui ui = new Ui())
+                {
+                    ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "101", "车工", "机械", true);
+                    ui.Do(() => Person(ui.Main.conn, "张山", Id));
+                    AcceptOldInfo f = ui.Open<AcceptOldInfo>("接收报名基本信息", 1);
+                    Press(ui, f, "bOpenFile");
+                    ui.ChooseFile(file);
+                    ui.Wait(() => Ui.Find<TextBox>(f, "tOpenFile").Text == file ? "" : null, "the file open");
+                    AllOfUnit(ui, f);
+                    Press(ui, f, "bAccept");
+                    ui.Message();
+                    ui.Message("Yes");
+                    Assert.DoesNotContain("接收完毕", ui.Message());
+                    Assert.Equal(new[] { "张山" }, ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                    Assert.Empty(ui.Query("select AllCode from BelongFor").Rows);
+                    Assert.True(ui.On(() => Ui.Find<Button>(f, "bAccept").Enabled));
+                    c = Ui.Connect(file);
+                    Ui.Execute(c, "update Information set GongZuoSJ=? where XingMing=?", "1995.07.01", "李四");
+                    c.Close();
+                    Accept(ui, f, file);
+                    Assert.Equal(new[] { "张三", "李四" }, ui.Query("select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     
         [Fact]
