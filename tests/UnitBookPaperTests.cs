@@ -128,6 +128,7 @@ namespace gongkao2008.Tests
                 SeedWorktypes(ui);
                 ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "001", "车工教材", 20.0, true);
                 ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "002", "电工教材", 25.0, false);
+                ui.Execute("insert into BookUnify(BookCode,BookName,BookPrice,IsUnify) values(?,?,?,?)", "003", "安全教材", 15.0, false);
                 SetBookForWorktype f = ui.Open<SetBookForWorktype>("设置工种对应的教材");
                 DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                 Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "车工教材", "车工");
@@ -140,6 +141,13 @@ namespace gongkao2008.Tests
                 ui.Do(() => { grid.CurrentCell = grid.Rows[0].Cells[0]; Btn(f, "buttonDelete").PerformClick(); });
                 Assert.Equal(new[] { "102|002" }, Ui.Rows(ui.Query("select WorktypeCode,BookCode from BookForWorktype")));
                 Assert.Equal(new[] { "电工|电工教材" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value).ToArray()));
+                // 电工 with two books: 修改 and 删除 touch only the row's own pairing
+                Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonAdd"), "车工教材", "电工");
+                ui.Do(() => grid.CurrentCell = grid.Rows[1].Cells[0]);
+                Input<SetBookForWorktype_Input>(ui, Btn(ui, f, "buttonEdit"), "安全教材", "电工");
+                Assert.Equal(new[] { "102|002", "102|003" }, Ui.Rows(ui.Query("select WorktypeCode,BookCode from BookForWorktype order by BookCode")));
+                ui.Do(() => { grid.CurrentCell = grid.Rows[1].Cells[0]; Btn(f, "buttonDelete").PerformClick(); });
+                Assert.Equal(new[] { "102|002" }, Ui.Rows(ui.Query("select WorktypeCode,BookCode from BookForWorktype")));
                 ui.Click(Btn(ui, f, "buttonPrint"));
                 ui.Preview();
             }
@@ -168,6 +176,14 @@ namespace gongkao2008.Tests
                 Run(ui, Btn(ui, f, "buttonDelete"), () => ui.Message());
                 Assert.Equal(new[] { "101|2|701", "102|1|602" }, Ui.Rows(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
                 Assert.Equal(new[] { "车工技师卷", "电工等级卷" }, ui.On(() => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[1].Value)).ToArray()));
+                // the edit dialog is modeless: a row clicked before 确定 is left alone, the row it was opened on changes
+                ui.Do(() => grid.CurrentCell = grid.Rows[1].Cells[0]);
+                ui.Click(Btn(ui, f, "buttonEdit"));
+                SetPaperForWorktype_Input d = ui.Form<SetPaperForWorktype_Input>();
+                ui.Do(() => { grid.CurrentCell = grid.Rows[0].Cells[0]; d.comboBoxPaperName.Text = "车工等级卷"; });
+                ui.Click(Btn(ui, d, "buttonConfirm"));
+                ui.Gone(d);
+                Assert.Equal(new[] { "101|2|701", "102|1|601" }, Ui.Rows(ui.Query("select WorktypeCode,ExamNoCode,PaperCode from PaperForWorktype order by WorktypeCode,ExamNoCode")));
                 ui.Click(Btn(ui, f, "buttonPrint"));
                 ui.Preview();
             }
@@ -236,6 +252,16 @@ namespace gongkao2008.Tests
                 // the figures come back changed: they replace the unit's rows
                 Ui.Execute(c, "update BookStat set ManualNumber=? where BookCode=?", 7, "002");
                 c.Close();
+                // a figure changed after 保存 is stored by the next 保存
+                ui.Do(() =>
+                {
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["BookName"].Value.Equals("车工教材"));
+                    row.Cells["ManualNumber"].Value = 4;
+                    ((DataRowView)row.DataBoundItem).EndEdit();
+                });
+                ui.Click(Btn(ui, f, "bSave"));
+                Assert.Equal("保存成功", ui.Message());
+                Assert.Equal(new[] { "41|101|001|2|4", "41|101|002|2|0" }, Ui.Rows(ui.Query("select * from BookStat order by BookCode")));
                 ui.Execute("insert into BookStat values(?,?,?,?,?)", "41", "101", "009", 1, 1);
                 ui.Execute("insert into BookStat values(?,?,?,?,?)", "41", "102", "001", 5, 5);
                 ui.Do(() => f.Close());
@@ -246,6 +272,20 @@ namespace gongkao2008.Tests
                 ui.Wait(() => rows.Rows.Count == 2 ? "" : null, "the workbook's rows");
                 ui.Click(Btn(ui, a, "bAccept"));
                 Assert.Equal("接收完毕", ui.Message());
+                Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|7", "41|102|001|5|5" },
+                    Ui.Rows(ui.Query("select * from BookStat order by WorktypeCode,BookCode")));
+                // a workbook whose second row has an empty count changes nothing and says why
+                ui.Do(() => a.Close());
+                c = Ui.Connect(xls);
+                Ui.Execute(c, "update BookStat set ManualNumber=null where BookCode=?", "002");
+                c.Close();
+                a = ui.Open<AcceptBookNumber>("接收教材信息");
+                ui.Click(Btn(ui, a, "bOpenFile"));
+                ui.ChooseFile(xls);
+                rows = ui.Get<DataGridView>(a, "dataGridView1");
+                ui.Wait(() => rows.Rows.Count == 2 ? "" : null, "the workbook's rows");
+                ui.Click(Btn(ui, a, "bAccept"));
+                Assert.NotEqual("接收完毕", ui.Message());
                 Assert.Equal(new[] { "41|101|001|2|3", "41|101|002|2|7", "41|102|001|5|5" },
                     Ui.Rows(ui.Query("select * from BookStat order by WorktypeCode,BookCode")));
             }
