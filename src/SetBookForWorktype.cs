@@ -26,6 +26,7 @@ namespace gongkao2008
         BindingSource bs = new BindingSource();
         DataTable dt = new DataTable();
         SetBookForWorktype_Input dlg = new SetBookForWorktype_Input();
+        DataGridViewRow editRow;
         public SetBookForWorktype()
         {
             InitializeComponent();
@@ -156,7 +157,7 @@ namespace gongkao2008
             MainForm f = this.Owner as gongkao2008.MainForm;
             conn = f.conn;
             cmd.Connection = conn;
-            cmd.CommandText = "select GongZhong.Gzmc as 工种,BookUnify.BookName as 教材,GongZhong.Xgz as WorktypeName from GongZhong,BookUnify,BookForWorktype where GongZhong.Xgz=BookForWorktype.WorktypeCode and BookForWorktype.BookCode=BookUnify.BookCode";
+            cmd.CommandText = "select GongZhong.Gzmc as 工种,BookUnify.BookName as 教材,GongZhong.Xgz as WorktypeName,BookForWorktype.BookCode as BookCode from GongZhong,BookUnify,BookForWorktype where GongZhong.Xgz=BookForWorktype.WorktypeCode and BookForWorktype.BookCode=BookUnify.BookCode";
             da.SelectCommand = cmd;
             da.Fill(dt);
             bs.DataSource = dt;
@@ -164,6 +165,8 @@ namespace gongkao2008
             // Column 2 holds the worktype code under the alias WorktypeName. It is hidden but is
             // the key that edit and delete match on.
             dataGridView1.Columns[2].Visible = false;
+            // Column 3 holds the book code, which together with the worktype code identifies one row.
+            dataGridView1.Columns[3].Visible = false;
             // The single input dialog is wired once here and reused for add and edit. Its flag
             // tells MyConfirm and MyCancel which mode applies.
             dlg.AddMyConfirm(new SetBookForWorktype_Input.myConfirm(MyConfirm));
@@ -175,6 +178,8 @@ namespace gongkao2008
         {
             // The button stays disabled while the dialog is open. MyConfirm or MyCancel re-enables
             // it.
+            if (!buttonEdit.Enabled)
+                return;
             buttonAdd.Enabled = false;
             dlg.flag = 1;
             dlg.Show(this);
@@ -211,6 +216,7 @@ namespace gongkao2008
                     dr["工种"] = WorktypeName;
                     dr["教材"] = BookName;
                     dr["WorktypeName"] = WorktypeCode;
+                    dr["BookCode"] = BookCode;
                     dt.Rows.Add(dr);
                     ODT.Commit();
                     buttonAdd.Enabled = true;
@@ -218,13 +224,14 @@ namespace gongkao2008
                 case 2:
                     ODT = conn.BeginTransaction();
                     cmd.Transaction = ODT;
-                    // This changes every BookForWorktype row whose WorktypeCode equals the old
-                    // code.
-                    cmd.CommandText = "update BookForWorktype set WorktypeCode=?,BookCode=? where WorktypeCode=?";
+                    // This changes the BookForWorktype row matching the old worktype code and
+                    // the old book code.
+                    cmd.CommandText = "update BookForWorktype set WorktypeCode=?,BookCode=? where WorktypeCode=? and BookCode=?";
                     cmd.Parameters.Clear();
                     cmd.Parameters.AddWithValue("?", WorktypeCode ?? string.Empty);
                     cmd.Parameters.AddWithValue("?", BookCode ?? string.Empty);
-                    cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[2].Value.ToString().Trim());
+                    cmd.Parameters.AddWithValue("?", editRow.Cells[2].Value.ToString().Trim());
+                    cmd.Parameters.AddWithValue("?", editRow.Cells[3].Value);
                     try
                     {
                         cmd.ExecuteNonQuery();
@@ -236,9 +243,10 @@ namespace gongkao2008
                         buttonEdit.Enabled = true;
                         break;
                     }
-                    dataGridView1.CurrentRow.Cells[0].Value = WorktypeName;
-                    dataGridView1.CurrentRow.Cells[1].Value = BookName;
-                    dataGridView1.CurrentRow.Cells[2].Value = WorktypeCode;
+                    editRow.Cells[0].Value = WorktypeName;
+                    editRow.Cells[1].Value = BookName;
+                    editRow.Cells[2].Value = WorktypeCode;
+                    editRow.Cells[3].Value = BookCode;
                     ODT.Commit();
                     buttonEdit.Enabled = true;
                     break;
@@ -265,10 +273,11 @@ namespace gongkao2008
 
         private void buttonEdit_Click(object sender, EventArgs e)
         {
-            if (dataGridView1.CurrentRow == null)
+            if (dataGridView1.CurrentRow == null || !buttonAdd.Enabled)
                 return;
             buttonEdit.Enabled = false;
             dlg.flag = 2;
+            editRow = dataGridView1.CurrentRow;
             dlg.Show(this);
             dlg.comboBoxWorktype.Text = dataGridView1.CurrentRow.Cells[0].Value.ToString().Trim();
             dlg.comboBoxBook.Text = dataGridView1.CurrentRow.Cells[1].Value.ToString().Trim();
@@ -282,10 +291,11 @@ namespace gongkao2008
             OleDbTransaction ODT = null;
             ODT = conn.BeginTransaction();
             cmd.Transaction = ODT;
-            // This removes every pairing with this worktype code, not just one book.
-            cmd.CommandText = "delete from BookForWorktype where WorktypeCode=?";
+            // This removes only the pairing of this worktype code with this book.
+            cmd.CommandText = "delete from BookForWorktype where WorktypeCode=? and BookCode=?";
             cmd.Parameters.Clear();
             cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[2].Value.ToString().Trim());
+            cmd.Parameters.AddWithValue("?", dataGridView1.CurrentRow.Cells[3].Value);
             try
             {
                 cmd.ExecuteNonQuery();
