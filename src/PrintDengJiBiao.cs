@@ -39,12 +39,12 @@ namespace gongkao2008
 
 
         // 打印预览加强版配套变量
-        private struct sswPage
+        private struct PageStart
         {
-            public int p;
-            public int r;
+            public int page;
+            public int row;
         }
-        sswPage[] p = new sswPage[100000];
+        PageStart[] pageStarts = new PageStart[100000];
         int allYe;  // 总页数
 
 
@@ -284,8 +284,8 @@ namespace gongkao2008
                         case "三级":
                         case "二级":
                             allYe++;
-                            this.p[allYe].p = allYe;
-                            this.p[allYe].r = i;
+                            pageStarts[allYe].page = allYe;
+                            pageStarts[allYe].row = i;
                             break;
                     }
                 }
@@ -340,7 +340,7 @@ namespace gongkao2008
                 return;
             }
 
-            int a = p[Ye].r;
+            int a = pageStarts[Ye].row;
 
             Graphics g = e.Graphics;
             FontFamily fm = new FontFamily("宋体");
