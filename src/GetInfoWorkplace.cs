@@ -106,10 +106,10 @@ namespace gongkao2008
             if (e.KeyCode == Keys.Enter)
             {
                 int dx = 0;
-                bool isEqual;
+                bool matches;
                 foreach (DataRow dr in No1Table.Rows)
                 {
-                    isEqual = true;
+                    matches = true;
                     foreach (char c in comboBoxNo1.Text.Trim())
                     {
                         // Each typed character only has to appear somewhere in the name; order and
@@ -117,10 +117,10 @@ namespace gongkao2008
                         // matches the first row.
                         if (!dr[1].ToString().Trim().Contains(c))
                         {
-                            isEqual = false;
+                            matches = false;
                         }
                     }
-                    if (isEqual)
+                    if (matches)
                     {
                         // Row position dx equals the combo index, because the combo is bound to
                         // this same table through its BindingSource. Setting the index raises
@@ -179,18 +179,18 @@ namespace gongkao2008
             if (e.KeyCode == Keys.Enter)
             {
                 int dx = 0;
-                bool isEqual;
+                bool matches;
                 foreach (DataRow dr in No2Table.Rows)
                 {
-                    isEqual = true;
+                    matches = true;
                     foreach (char c in comboBoxNo2.Text.Trim())
                     {
                         if (!dr[1].ToString().Trim().Contains(c))
                         {
-                            isEqual = false;
+                            matches = false;
                         }
                     }
-                    if (isEqual)
+                    if (matches)
                     {
                         comboBoxNo2.SelectedIndex = dx;
                         comboBoxNo2.Text = dr[1].ToString().Trim();
@@ -239,18 +239,18 @@ namespace gongkao2008
             if (e.KeyCode == Keys.Enter)
             {
                 int dx = 0;
-                bool isEqual;
+                bool matches;
                 foreach (DataRow dr in No3Table.Rows)
                 {
-                    isEqual = true;
+                    matches = true;
                     foreach (char c in comboBoxNo3.Text.Trim())
                     {
                         if (!dr[1].ToString().Trim().Contains(c))
                         {
-                            isEqual = false;
+                            matches = false;
                         }
                     }
-                    if (isEqual)
+                    if (matches)
                     {
                         comboBoxNo3.SelectedIndex = dx;
                         comboBoxNo3.Text = dr[1].ToString().Trim();
@@ -296,18 +296,18 @@ namespace gongkao2008
             if (e.KeyCode == Keys.Enter)
             {
                 int dx = 0;
-                bool isEqual;
+                bool matches;
                 foreach (DataRow dr in No4Table.Rows)
                 {
-                    isEqual = true;
+                    matches = true;
                     foreach (char c in comboBoxNo4.Text.Trim())
                     {
                         if (!dr[1].ToString().Trim().Contains(c))
                         {
-                            isEqual = false;
+                            matches = false;
                         }
                     }
-                    if (isEqual)
+                    if (matches)
                     {
                         comboBoxNo4.SelectedIndex = dx;
                         comboBoxNo4.Text = dr[1].ToString().Trim();
