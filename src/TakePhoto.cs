@@ -1552,7 +1552,7 @@ namespace gongkao2008
             string cardName = "";
             // If Card2 cannot open the reader, the termb.dll path in ShenDun is used instead.
             r = Card2.OpenCardReader(1001, 0);
-            if (r != 0)
+            if (r != (int)ERR_CODE.CR_OK)
             {
                 ShenDun();
                 bReadCard2.Enabled = true;
@@ -1563,7 +1563,7 @@ namespace gongkao2008
             // stops.
             while (true)
             {
-                if (r == 10)
+                if (r == (int)ERR_CODE.CR_NOFPRINT)
                 {
                     Thread.Sleep(300);
                 }
@@ -1572,14 +1572,14 @@ namespace gongkao2008
                 r = Card2.GetPersonMsgW(ref perInfo, binPath);
                 switch (r)
                 {
-                    case 0:
-                    case 10:
+                    case (int)ERR_CODE.CR_OK:
+                    case (int)ERR_CODE.CR_NOFPRINT:
                         cardName = perInfo.name;
                         cardID = perInfo.cardId;
                         // Name and ID are joined into the search box for display only. The lookup
                         // below uses cardID alone.
                         tCondition.Text = perInfo.name + perInfo.cardId;
-                        if (r == 10)
+                        if (r == (int)ERR_CODE.CR_NOFPRINT)
                         {
                             continue;
                         }
@@ -1594,7 +1594,7 @@ namespace gongkao2008
             }
             // The reader is closed before the database lookup. A close failure skips the lookup.
             r = Card2.CloseCardReader();
-            if (r != 0)
+            if (r != (int)ERR_CODE.CR_OK)
             {
                 MessageBox.Show("错误代码" + r.ToString());
                 bReadCard2.Enabled = true;
