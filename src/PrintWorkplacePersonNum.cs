@@ -522,7 +522,7 @@ namespace gongkao2008
             py = e.MarginBounds.Top / 10;
             g.PageUnit = GraphicsUnit.Millimeter;
 
-            Pen pp2 = new Pen(Color.Black, (float)0.1);
+            Pen pp2 = new Pen(Color.Black, 0.1f);
             int px1 = px + 6;
             int py1 = py;  
             // The table is 170 wide: 20 for the number, 50 for the unit, 20 for the total and 5 ×

@@ -432,7 +432,7 @@ namespace gongkao2008
             Graphics g = e.Graphics;
             FontFamily f = new FontFamily("Arial");
             FontFamily f1 = new FontFamily("黑体");
-            Font newFont = new Font(f, (float)5, FontStyle.Bold, GraphicsUnit.Millimeter); Font newFont1 = new Font(f1, (float)3.5, FontStyle.Bold, GraphicsUnit.Millimeter); Font newFont2 = new Font(f, (float)3.5, FontStyle.Regular, GraphicsUnit.Millimeter);
+            Font newFont = new Font(f, 5, FontStyle.Bold, GraphicsUnit.Millimeter); Font newFont1 = new Font(f1, 3.5f, FontStyle.Bold, GraphicsUnit.Millimeter); Font newFont2 = new Font(f, 3.5f, FontStyle.Regular, GraphicsUnit.Millimeter);
             int x, y, x1, y1;
             Rectangle border = e.MarginBounds;
             // MarginBounds is divided by 10 before the page unit is switched to millimetres, and
@@ -440,7 +440,7 @@ namespace gongkao2008
             x = border.Left / 10;
             y = e.MarginBounds.Top / 10;
             g.PageUnit = GraphicsUnit.Millimeter;
-            Pen p = new Pen(Color.Black, (float)0.1);
+            Pen p = new Pen(Color.Black, 0.1f);
 
             x1 = x + 6;
             y1 = y;
