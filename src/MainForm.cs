@@ -96,15 +96,15 @@ namespace gongkao2008
 
         void ShowChild(Form f)
         {
-            if (f is ReadInfomation)
+            if (f is ReadInfomation reader)
             {
-                ((ReadInfomation)f).OmrS = SelectDukaqi.OmrS;
-                ((ReadInfomation)f).OmrG = SelectDukaqi.OmrG;
+                reader.OmrS = SelectDukaqi.OmrS;
+                reader.OmrG = SelectDukaqi.OmrG;
             }
-            if (f is GradePaper)
+            if (f is GradePaper grader)
             {
-                ((GradePaper)f).OmrS = SelectDukaqi.OmrS;
-                ((GradePaper)f).OmrG = SelectDukaqi.OmrG;
+                grader.OmrS = SelectDukaqi.OmrS;
+                grader.OmrG = SelectDukaqi.OmrG;
             }
             try
             {
