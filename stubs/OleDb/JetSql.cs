@@ -11,19 +11,19 @@ namespace System.Data.OleDb
 {
     static class JetSql
     {
-        const RegexOptions I = RegexOptions.IgnoreCase | RegexOptions.Singleline;
+        const RegexOptions IgnoreCaseSingleline = RegexOptions.IgnoreCase | RegexOptions.Singleline;
         static readonly Regex tokens = new Regex(@"--[^\n]*|/\*.*?\*/|'(?:[^']|'')*'|\[[^\]]*\]|""[^""]*""|\w+|\S", RegexOptions.Singleline);
-        static readonly Regex twoTableUpdate = new Regex(@"^\s*update\s+(\w+)\s+(\w+)\s*,\s*(\w+)\s+(\w+)\s+set\s+(.*?)\s+where\s+(.*)$", I);
+        static readonly Regex twoTableUpdate = new Regex(@"^\s*update\s+(\w+)\s+(\w+)\s*,\s*(\w+)\s+(\w+)\s+set\s+(.*?)\s+where\s+(.*)$", IgnoreCaseSingleline);
         static bool registered;
 
         public static string Rewrite(string sql, bool excel)
         {
-            sql = Regex.Replace(sql, @"\bdelete\s+\*\s*from\b", "delete from", I);
-            sql = Regex.Replace(sql, @"\b(left|right)\s*\(", "jet_$1(", I);
-            sql = Regex.Replace(sql, @"\blen\s*\(", "length(", I);
+            sql = Regex.Replace(sql, @"\bdelete\s+\*\s*from\b", "delete from", IgnoreCaseSingleline);
+            sql = Regex.Replace(sql, @"\b(left|right)\s*\(", "jet_$1(", IgnoreCaseSingleline);
+            sql = Regex.Replace(sql, @"\blen\s*\(", "length(", IgnoreCaseSingleline);
             // + joining text: KaoChangJiLu=KaoChangJiLu+? and AllCode=?+No2Code+No3Code+No4Code (or No1Code+?+...)
-            sql = Regex.Replace(sql, @"\bKaoChangJiLu\s*\+\s*\?", "KaoChangJiLu||?", I);
-            sql = Regex.Replace(sql, @"\s*\+\s*(?=No[234]Code\b)|(?<=\bNo[123]Code)\s*\+\s*(?=\?)", "||", I);
+            sql = Regex.Replace(sql, @"\bKaoChangJiLu\s*\+\s*\?", "KaoChangJiLu||?", IgnoreCaseSingleline);
+            sql = Regex.Replace(sql, @"\s*\+\s*(?=No[234]Code\b)|(?<=\bNo[123]Code)\s*\+\s*(?=\?)", "||", IgnoreCaseSingleline);
             Match m = twoTableUpdate.Match(sql);
             if (m.Success)
                 sql = string.Format("update {0} as {1} set {4} from {2} as {3} where {5}",
