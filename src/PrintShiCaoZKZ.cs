@@ -33,7 +33,7 @@ namespace gongkao2008
         /// Indexed by register page number starting at 1, so slot 0 stays unused. Each slot holds
         /// the infoTable row where that page starts. With 1000 slots, allYe must stay below 1000.
         /// </summary>
-        private int[] pageFirstRowIndex = new int[0x3e8];
+        private int[] pageFirstRowIndex = new int[1000];
         private IContainer components;
         private ComboBox cShiCaoKD;
         private Button bBack;
@@ -354,34 +354,34 @@ namespace gongkao2008
             base.SuspendLayout();
             this.cShiCaoKD.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.cShiCaoKD.FormattingEnabled = true;
-            this.cShiCaoKD.Location = new Point(0x126, 10);
-            this.cShiCaoKD.MaxDropDownItems = 0x10;
+            this.cShiCaoKD.Location = new Point(294, 10);
+            this.cShiCaoKD.MaxDropDownItems = 16;
             this.cShiCaoKD.Name = "cShiCaoKD";
-            this.cShiCaoKD.Size = new Size(0xcc, 0x18);
-            this.cShiCaoKD.TabIndex = 0x3a;
+            this.cShiCaoKD.Size = new Size(204, 24);
+            this.cShiCaoKD.TabIndex = 58;
             this.bBack.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.bBack.Location = new Point(0x2c7, 6);
+            this.bBack.Location = new Point(711, 6);
             this.bBack.Name = "bBack";
-            this.bBack.Size = new Size(0x4e, 30);
-            this.bBack.TabIndex = 0x39;
+            this.bBack.Size = new Size(78, 30);
+            this.bBack.TabIndex = 57;
             this.bBack.Text = "返回";
             this.bBack.UseVisualStyleBackColor = true;
             this.bBack.Click += new EventHandler(this.bBack_Click);
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(0xb8, 0x10);
+            this.label2.Location = new Point(184, 16);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x68, 0x10);
-            this.label2.TabIndex = 0x36;
+            this.label2.Size = new Size(104, 16);
+            this.label2.TabIndex = 54;
             this.label2.Text = "实操考核地点";
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.AllowUserToDeleteRows = false;
             this.dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView1.Location = new Point(0, 0x76);
+            this.dataGridView1.Location = new Point(0, 118);
             this.dataGridView1.Name = "dataGridView1";
-            this.dataGridView1.RowTemplate.Height = 0x17;
-            this.dataGridView1.Size = new Size(0x323, 0x1b9);
-            this.dataGridView1.TabIndex = 0x35;
+            this.dataGridView1.RowTemplate.Height = 23;
+            this.dataGridView1.Size = new Size(803, 441);
+            this.dataGridView1.TabIndex = 53;
             this.dataGridView1.ColumnHeaderMouseDoubleClick += new DataGridViewCellMouseEventHandler(this.dataGridView1_ColumnHeaderMouseDoubleClick);
             this.dataGridView1.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(this.dataGridView1_ColumnHeaderMouseClick);
             this.panel2.BackColor = Color.LemonChiffon;
@@ -390,42 +390,42 @@ namespace gongkao2008
             this.panel2.Controls.Add(this.label2);
             this.panel2.Controls.Add(this.cApplyGrade);
             this.panel2.Controls.Add(this.cShiCaoKD);
-            this.panel2.Location = new Point(0x7b, 0x1f);
+            this.panel2.Location = new Point(123, 31);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new Size(0x2a8, 0x2d);
-            this.panel2.TabIndex = 0x34;
+            this.panel2.Size = new Size(680, 45);
+            this.panel2.TabIndex = 52;
             this.bConfirm.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.bConfirm.Location = new Point(0x24c, 9);
+            this.bConfirm.Location = new Point(588, 9);
             this.bConfirm.Name = "bConfirm";
-            this.bConfirm.Size = new Size(0x4e, 30);
+            this.bConfirm.Size = new Size(78, 30);
             this.bConfirm.TabIndex = 6;
             this.bConfirm.Text = "确定";
             this.bConfirm.UseVisualStyleBackColor = true;
             this.bConfirm.Click += new EventHandler(this.bConfirm_Click);
             this.label3.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.label3.AutoSize = true;
-            this.label3.Location = new Point(12, 0x10);
+            this.label3.Location = new Point(12, 16);
             this.label3.Name = "label3";
-            this.label3.Size = new Size(0x48, 0x10);
+            this.label3.Size = new Size(72, 16);
             this.label3.TabIndex = 10;
             this.label3.Text = "申报级别";
             this.cApplyGrade.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.cApplyGrade.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cApplyGrade.FormattingEnabled = true;
-            this.cApplyGrade.Location = new Point(0x55, 10);
-            this.cApplyGrade.MaxDropDownItems = 0x10;
+            this.cApplyGrade.Location = new Point(85, 10);
+            this.cApplyGrade.MaxDropDownItems = 16;
             this.cApplyGrade.Name = "cApplyGrade";
-            this.cApplyGrade.Size = new Size(0x5d, 0x18);
+            this.cApplyGrade.Size = new Size(93, 24);
             this.cApplyGrade.TabIndex = 11;
             this.GetWorkplacePanel.BackColor = SystemColors.ButtonHighlight;
             this.GetWorkplacePanel.Location = new Point(0, 0);
             this.GetWorkplacePanel.Name = "GetWorkplacePanel";
-            this.GetWorkplacePanel.Size = new Size(0x323, 0x1f);
-            this.GetWorkplacePanel.TabIndex = 0x33;
+            this.GetWorkplacePanel.Size = new Size(803, 31);
+            this.GetWorkplacePanel.TabIndex = 51;
             this.bPrintZKZ.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.bPrintZKZ.Location = new Point(0x209, 6);
+            this.bPrintZKZ.Location = new Point(521, 6);
             this.bPrintZKZ.Name = "bPrintZKZ";
-            this.bPrintZKZ.Size = new Size(0xb8, 30);
+            this.bPrintZKZ.Size = new Size(184, 30);
             this.bPrintZKZ.TabIndex = 60;
             this.bPrintZKZ.Text = "打印实操准考证";
             this.bPrintZKZ.UseVisualStyleBackColor = true;
@@ -434,8 +434,8 @@ namespace gongkao2008
             this.bPrintDFC.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.bPrintDFC.Location = new Point(12, 6);
             this.bPrintDFC.Name = "bPrintDFC";
-            this.bPrintDFC.Size = new Size(0x8f, 30);
-            this.bPrintDFC.TabIndex = 0x3d;
+            this.bPrintDFC.Size = new Size(143, 30);
+            this.bPrintDFC.TabIndex = 61;
             this.bPrintDFC.Text = "打印实操登分册";
             this.bPrintDFC.UseVisualStyleBackColor = true;
             this.bPrintDFC.Click += new EventHandler(this.bPrintDFC_Click);
@@ -447,36 +447,36 @@ namespace gongkao2008
             this.panel3.Controls.Add(this.bPrintZKZ);
             this.panel3.Controls.Add(this.bBack);
             this.panel3.Controls.Add(this.bPrintDFC);
-            this.panel3.Location = new Point(0, 0x4c);
+            this.panel3.Location = new Point(0, 76);
             this.panel3.Name = "panel3";
-            this.panel3.Size = new Size(0x323, 0x2a);
-            this.panel3.TabIndex = 0x41;
+            this.panel3.Size = new Size(803, 42);
+            this.panel3.TabIndex = 65;
             this.panel1.BackColor = Color.White;
             this.panel1.Controls.Add(this.bConfirmWorkplace);
-            this.panel1.Location = new Point(0, 0x1f);
+            this.panel1.Location = new Point(0, 31);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0x7b, 0x2d);
-            this.panel1.TabIndex = 0x42;
+            this.panel1.Size = new Size(123, 45);
+            this.panel1.TabIndex = 66;
             this.bConfirmWorkplace.Location = new Point(12, 6);
             this.bConfirmWorkplace.Name = "bConfirmWorkplace";
-            this.bConfirmWorkplace.Size = new Size(0x5d, 30);
+            this.bConfirmWorkplace.Size = new Size(93, 30);
             this.bConfirmWorkplace.TabIndex = 7;
             this.bConfirmWorkplace.Text = "选定单位";
             this.bConfirmWorkplace.UseVisualStyleBackColor = true;
             this.bConfirmWorkplace.Click += new EventHandler(this.bConfirmWorkplace_Click);
             this.button1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.button1.Location = new Point(0xa1, 6);
+            this.button1.Location = new Point(161, 6);
             this.button1.Name = "button1";
-            this.button1.Size = new Size(0xc1, 30);
-            this.button1.TabIndex = 0x3e;
+            this.button1.Size = new Size(193, 30);
+            this.button1.TabIndex = 62;
             this.button1.Text = "实操考点工种人数统计";
             this.button1.UseVisualStyleBackColor = true;
             this.button1.Click += new EventHandler(this.button1_Click);
             this.button2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.button2.Location = new Point(0x16a, 6);
+            this.button2.Location = new Point(362, 6);
             this.button2.Name = "button2";
-            this.button2.Size = new Size(0x4e, 30);
-            this.button2.TabIndex = 0x3f;
+            this.button2.Size = new Size(78, 30);
+            this.button2.TabIndex = 63;
             this.button2.Text = "打印";
             this.button2.UseVisualStyleBackColor = true;
             this.button2.Visible = false;
@@ -484,21 +484,21 @@ namespace gongkao2008
             this.dataGridView2.AllowUserToDeleteRows = false;
             this.dataGridView2.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
             this.dataGridView2.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.dataGridView2.Location = new Point(0, 0x76);
+            this.dataGridView2.Location = new Point(0, 118);
             this.dataGridView2.Name = "dataGridView2";
-            this.dataGridView2.RowTemplate.Height = 0x17;
-            this.dataGridView2.Size = new Size(0x323, 0x1b9);
-            this.dataGridView2.TabIndex = 0x43;
+            this.dataGridView2.RowTemplate.Height = 23;
+            this.dataGridView2.Size = new Size(803, 441);
+            this.dataGridView2.TabIndex = 67;
             base.AutoScaleDimensions = new SizeF(8f, 16f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x321, 0x22e);
+            base.ClientSize = new Size(801, 558);
             base.Controls.Add(this.dataGridView2);
             base.Controls.Add(this.panel1);
             base.Controls.Add(this.panel3);
             base.Controls.Add(this.dataGridView1);
             base.Controls.Add(this.panel2);
             base.Controls.Add(this.GetWorkplacePanel);
-            base.Font = new Font("宋体", 12f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            base.Font = new Font("宋体", 12f, FontStyle.Regular, GraphicsUnit.Point, 134);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.ImeMode = ImeMode.On;
             base.Margin = new Padding(4);
@@ -530,9 +530,9 @@ namespace gongkao2008
                 System.Drawing.Image image = System.Drawing.Image.FromFile(filename);
                 // The three points are the image's top-left, top-right and bottom-left corners,
                 // which scale the photo to 25 x 31 units.
-                Point point = new Point(myRect.X + 0x2f, myRect.Y + 4);
-                Point point2 = new Point((myRect.X + 0x2f) + 0x19, myRect.Y + 4);
-                Point point3 = new Point(myRect.X + 0x2f, (myRect.Y + 4) + 0x1f);
+                Point point = new Point(myRect.X + 47, myRect.Y + 4);
+                Point point2 = new Point((myRect.X + 47) + 25, myRect.Y + 4);
+                Point point3 = new Point(myRect.X + 47, (myRect.Y + 4) + 31);
                 Point[] destPoints = new Point[] { point, point2, point3 };
                 myGraphics.DrawImage(image, destPoints);
                 image.Dispose();
@@ -541,7 +541,7 @@ namespace gongkao2008
             {
             }
             myRect.Offset(0, -6);
-            myRect.Width = 0x46;
+            myRect.Width = 70;
             myRect.Height = 8;
             string str = "";
             // The unit shown is the most specific non-empty level, checked from No4 down to No1.
@@ -563,14 +563,14 @@ namespace gongkao2008
                 str = row["No1"].ToString().Trim();
             }
             myGraphics.DrawString(str, itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
-            myRect.Offset(0x18, 0x2c);
-            myRect.Width = 0x32;
+            myRect.Offset(24, 44);
+            myRect.Width = 50;
             myRect.Height = 6;
             myGraphics.DrawString(row["KaoHao"].ToString().Trim(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
             myRect.Offset(0, 7);
             myGraphics.DrawString(row["ShenFenZH"].ToString().Trim(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
             myRect.Offset(-10, 8);
-            myRect.Width = 0x11;
+            myRect.Width = 17;
             myGraphics.DrawString(row["XingMing"].ToString().Trim(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
             myRect.Offset(28, 0);
             myRect.Width = 12;
@@ -580,22 +580,22 @@ namespace gongkao2008
             // throws.
             string str2 = row["ChuShengSJ"].ToString().Trim().Substring(0, 4);
             int num = Convert.ToInt32(this.mf.year) - Convert.ToInt32(str2);
-            myRect.Offset(0x17, 0);
+            myRect.Offset(23, 0);
             myRect.Width = 10;
             myGraphics.DrawString(num.ToString(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
             myRect.Offset(-51, 7);
-            myRect.Width = 0x3d;
+            myRect.Width = 61;
             myGraphics.DrawString(row["Gzmc"].ToString().Trim(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
             myRect.Offset(8, 7);
             myRect.Width = 20;
             myGraphics.DrawString(row["GradeName"].ToString().Trim(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
             myRect.Offset(0, 6);
-            myRect.Width = 0x34;
+            myRect.Width = 52;
             myGraphics.DrawString(row["ShiCaoKD"].ToString().Trim(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
-            myRect.Offset(-16, 0x15);
-            myRect.Width = 0x2b;
+            myRect.Offset(-16, 21);
+            myRect.Width = 43;
             myGraphics.DrawString(row["ShiCaoSJ"].ToString().Trim(), itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
-            myRect.Offset(0x2a, 0);
+            myRect.Offset(42, 0);
             myRect.Width = 40;
             myGraphics.DrawString("岗位操作技能考核", itemFont, new SolidBrush(Color.Black), myRect, myStringFormat);
         }
@@ -658,7 +658,7 @@ namespace gongkao2008
                 this.rowNum = this.Ye - 1;
                 if (this.rowNum < this.infoTable.Rows.Count)
                 {
-                    Rectangle layoutRectangle = new Rectangle(num3 + 0x15, num4 + 10, 140, 10);
+                    Rectangle layoutRectangle = new Rectangle(num3 + 21, num4 + 10, 140, 10);
                     graphics.DrawString("河南省机关事业单位工勤技能岗位考试准考证", font, new SolidBrush(Color.Black), layoutRectangle, format);
                     try
                     {
@@ -668,9 +668,9 @@ namespace gongkao2008
                         System.Drawing.Image image = System.Drawing.Image.FromFile(filename);
                         // The corner points scale the photo into a 35 x 52 mm box to the right of
                         // the text block.
-                        Point point = new Point(layoutRectangle.X + 0x69, layoutRectangle.Y + 20);
-                        Point point2 = new Point((layoutRectangle.X + 0x69) + 0x23, layoutRectangle.Y + 20);
-                        Point point3 = new Point(layoutRectangle.X + 0x69, (layoutRectangle.Y + 20) + 0x34);
+                        Point point = new Point(layoutRectangle.X + 105, layoutRectangle.Y + 20);
+                        Point point2 = new Point((layoutRectangle.X + 105) + 35, layoutRectangle.Y + 20);
+                        Point point3 = new Point(layoutRectangle.X + 105, (layoutRectangle.Y + 20) + 52);
                         Point[] destPoints = new Point[] { point, point2, point3 };
                         graphics.DrawImage(image, destPoints);
                         image.Dispose();
@@ -685,11 +685,11 @@ namespace gongkao2008
                     string str = "姓名：" + this.infoTable.Rows[this.rowNum]["XingMing"].ToString().Trim();
                     graphics.DrawString(str, font3, new SolidBrush(Color.Black), layoutRectangle, format);
                     layoutRectangle.Offset(50, 0);
-                    layoutRectangle.Width = 0x19;
+                    layoutRectangle.Width = 25;
                     str = "性别：" + this.infoTable.Rows[this.rowNum]["XingBie"].ToString().Trim();
                     graphics.DrawString(str, font3, new SolidBrush(Color.Black), layoutRectangle, format);
-                    layoutRectangle.Offset(0x19, 0);
-                    layoutRectangle.Width = 0x19;
+                    layoutRectangle.Offset(25, 0);
+                    layoutRectangle.Width = 25;
                     string str2 = this.infoTable.Rows[this.rowNum]["ChuShengSJ"].ToString().Trim().Substring(0, 4);
                     int num5 = Convert.ToInt32(this.mf.year) - Convert.ToInt32(str2);
                     str = "年龄：" + num5.ToString();
@@ -759,11 +759,11 @@ namespace gongkao2008
                     str = "申报级别：" + str4;
                     graphics.DrawString(str, font3, new SolidBrush(Color.Black), layoutRectangle, format);
                     layoutRectangle.Offset(50, 0);
-                    layoutRectangle.Width = 0x19;
+                    layoutRectangle.Width = 25;
                     str = "考场：" + this.infoTable.Rows[this.rowNum]["KaoChang"].ToString().Trim();
                     graphics.DrawString(str, font3, new SolidBrush(Color.Black), layoutRectangle, format);
-                    layoutRectangle.Offset(0x19, 0);
-                    layoutRectangle.Width = 0x19;
+                    layoutRectangle.Offset(25, 0);
+                    layoutRectangle.Width = 25;
                     str = "座号：" + this.infoTable.Rows[this.rowNum]["ZuoHao"].ToString().Trim();
                     graphics.DrawString(str, font3, new SolidBrush(Color.Black), layoutRectangle, format);
                     layoutRectangle.Offset(-75, num6);
@@ -925,9 +925,9 @@ namespace gongkao2008
                     graphics.DrawString("序号", font2, new SolidBrush(Color.Black), layoutRectangle, format);
                 }
                 layoutRectangle.Offset(10, 0);
-                layoutRectangle.Width = 0x23;
+                layoutRectangle.Width = 35;
                 graphics.DrawString("准考证号", font2, new SolidBrush(Color.Black), layoutRectangle, format);
-                layoutRectangle.Offset(0x23, 0);
+                layoutRectangle.Offset(35, 0);
                 layoutRectangle.Width = 15;
                 graphics.DrawString("姓名", font2, new SolidBrush(Color.Black), layoutRectangle, format);
                 layoutRectangle.Offset(15, 0);
@@ -955,7 +955,7 @@ namespace gongkao2008
                 layoutRectangle.Height = num7;
                 // Rows are printed until 30 are done, the table ends, or trade, KaoDian or room
                 // changes from the page's first row.
-                while (((num6 < 0x1f) && (this.rowNum < this.infoTable.Rows.Count)) && (((this.infoTable.Rows[this.rowNum]["Gzmc"].ToString().Trim() == str) && (this.infoTable.Rows[this.rowNum]["KaoDian"].ToString().Trim() == str2)) && (this.infoTable.Rows[this.rowNum]["KaoChang"].ToString().Trim() == str3)))
+                while (((num6 < 31) && (this.rowNum < this.infoTable.Rows.Count)) && (((this.infoTable.Rows[this.rowNum]["Gzmc"].ToString().Trim() == str) && (this.infoTable.Rows[this.rowNum]["KaoDian"].ToString().Trim() == str2)) && (this.infoTable.Rows[this.rowNum]["KaoChang"].ToString().Trim() == str3)))
                 {
                     layoutRectangle.Width = 10;
                     format.Alignment = StringAlignment.Center;
@@ -964,9 +964,9 @@ namespace gongkao2008
                         graphics.DrawString(num6.ToString(), font3, new SolidBrush(Color.Black), layoutRectangle, format);
                     }
                     layoutRectangle.Offset(10, 0);
-                    layoutRectangle.Width = 0x23;
+                    layoutRectangle.Width = 35;
                     graphics.DrawString(this.infoTable.Rows[this.rowNum]["KaoHao"].ToString().Trim(), font3, new SolidBrush(Color.Black), layoutRectangle, format);
-                    layoutRectangle.Offset(0x23, 0);
+                    layoutRectangle.Offset(35, 0);
                     layoutRectangle.Width = 15;
                     graphics.DrawString(this.infoTable.Rows[this.rowNum]["XingMing"].ToString().Trim(), font3, new SolidBrush(Color.Black), layoutRectangle, format);
                     layoutRectangle.Offset(15, 0);
@@ -1010,13 +1010,13 @@ namespace gongkao2008
                 // are running sums of the header cell widths, and both must change together.
                 graphics.DrawLine(pen, num, num4, num, num4 + 12 + (num6 * num7));
                 graphics.DrawLine(pen, num + 10, num4, num + 10, num4 + 12 + (num6 * num7));
-                graphics.DrawLine(pen, num + 0x2d, num4, num + 0x2d, num4 + 12 + (num6 * num7));
+                graphics.DrawLine(pen, num + 45, num4, num + 45, num4 + 12 + (num6 * num7));
                 graphics.DrawLine(pen, num + 60, num4, num + 60, num4 + 12 + (num6 * num7));
-                graphics.DrawLine(pen, num + 0x41, num4, num + 0x41, num4 + 12 + (num6 * num7));
-                graphics.DrawLine(pen, num + 0x5f, num4, num + 0x5f, num4 + 12 + (num6 * num7));
+                graphics.DrawLine(pen, num + 65, num4, num + 65, num4 + 12 + (num6 * num7));
+                graphics.DrawLine(pen, num + 95, num4, num + 95, num4 + 12 + (num6 * num7));
                 graphics.DrawLine(pen, num + 110, num4, num + 110, num4 + 12 + (num6 * num7));
                 graphics.DrawLine(pen, num + 140, num4, num + 140, num4 + 12 + (num6 * num7));
-                graphics.DrawLine(pen, num + 0x9b, num4, num + 0x9b, num4 + 12 + (num6 * num7));
+                graphics.DrawLine(pen, num + 155, num4, num + 155, num4 + 12 + (num6 * num7));
                 graphics.DrawLine(pen, num + 170, num4, num + 170, num4 + 12 + (num6 * num7));
                 format.Alignment = StringAlignment.Near;
                 layoutRectangle.Width = 170;
