@@ -283,7 +283,7 @@ namespace gongkao2008.Tests
                     Click(ui, f, "bOpenFile");
                     ui.ChooseFile(jg);
                     DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
-                    ui.Wait(() => grid.Rows.Count == 3 ? "" : null, "the pass file's rows");
+                    ui.Wait(() => Ui.Find<ComboBox>(f, "comboBox1").Items.Count > 0 && grid.Rows.Count == 3 ? "" : null, "the pass file's rows");
                     // unit 一厂 chosen in the first filter box
                     ui.Do(() =>
                     {
