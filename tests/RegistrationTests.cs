@@ -184,7 +184,7 @@ namespace gongkao2008.Tests
                     Assert.DoesNotContain("接收完毕", ui.Message());
                     Assert.Equal(new[] { "张山" }, ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Select(r => (string)r[0]));
                     Assert.Empty(ui.Query("select AllCode from BelongFor").Rows);
-                    Assert.True(ui.On(() => Ui.Find<Button>(f, "bAccept").Enabled));
+                    ui.Wait(() => Ui.Find<Button>(f, "bAccept").Enabled ? "" : null, "全部接收 enabled again");
                     c = Ui.Connect(file);
                     Ui.Execute(c, "update Information set GongZuoSJ=? where XingMing=?", "1995.07.01", "李四");
                     c.Close();
