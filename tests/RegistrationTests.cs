@@ -297,7 +297,7 @@ namespace gongkao2008.Tests
                 Press(ui, d, "buttonConfirm");
                 ui.Gone(d);
                 Assert.Equal("张叁|102|4", Ui.Rows(ui.Query("select XingMing,BaoKaoGZCode,BaoKaoJBCode from Information where ShenFenZH=?", Id)).Single());
-                Assert.Equal("钳工|三级|钳工|二级", ui.On(() => string.Join("|", new[] { "w1.Gzmc", "g1.GradeName", "w2.Gzmc", "g2.GradeName" }.Select(c => Ui.Find<DataGridView>(f, "dataGridView1").CurrentRow.Cells[c].Value))));
+                ui.Wait(() => string.Join("|", new[] { "w1.Gzmc", "g1.GradeName", "w2.Gzmc", "g2.GradeName" }.Select(c => Ui.Find<DataGridView>(f, "dataGridView1").CurrentRow.Cells[c].Value)) == "钳工|三级|钳工|二级" ? "" : null, "the edited row showing 钳工|三级|钳工|二级");
                 SelectRow(ui, f, "李四");
                 Press(ui, f, "bDelete");
                 ui.Message("OK");
