@@ -170,8 +170,8 @@ namespace gongkao2008
 			foreach (DataRow myrow in acceptTable.Rows)
 			{
 				// Lists candidates not marked 合格 whose total reaches the pass line; the 0.001 lets
-				// a total equal to the line count as reaching it.
-				if (Convert.ToDouble(myrow["HeJi"])+0.001 > Convert.ToDouble(myrow["HeJiXian"]))
+				// a total equal to the line count as reaching it. One without a total or a line is not listed.
+				if (myrow["HeJi"] != DBNull.Value && myrow["HeJiXian"].ToString() != "" && Convert.ToDouble(myrow["HeJi"])+0.001 > Convert.ToDouble(myrow["HeJiXian"]))
 				{
 					myrow["f"] = true;
 				}

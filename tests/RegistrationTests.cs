@@ -351,6 +351,13 @@ namespace gongkao2008.Tests
                         DataGridView grid = ui.Get<DataGridView>(f, "dataGridView1");
                         Assert.Equal(ui.On(() => ((DataTable)grid.DataSource).Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray()), ui.On(() => grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName).ToArray()));
                     }
+                    // a failed candidate with no total yet is not listed by the score check, which still ends
+                    c = Ui.Connect(file);
+                    Ui.Execute(c, "update Information set HeGe='不合格',HeJi=null where XingMing=?", "李四");
+                    c.Close();
+                    Press(ui, f, "button2");
+                    ui.Wait(() => Ui.Find<Button>(f, "button2").Enabled ? "" : null, "button2");
+                    Assert.Equal("1 1", ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "textBox1").Text));
                 }
             }
             finally
