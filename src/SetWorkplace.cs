@@ -257,8 +257,9 @@ namespace gongkao2008
         }
 
         /// <summary>
-        /// Changing a code rewrites AllCode for the unit and for every row below it. All those rows
-        /// share the node's Name as a prefix, and the changed level's part is replaced in place.
+        /// Changing a code rewrites AllCode for the unit and for every row below it, and for their
+        /// candidates in Information. All those rows share the node's Name as a prefix, and the
+        /// changed level's part is replaced in place.
         /// </summary>
         private void buttonEdit_Click(object sender, EventArgs e)
         {
@@ -267,6 +268,7 @@ namespace gongkao2008
                 MessageBox.Show(string.Format("‘{0}’不能修改",treeView1.SelectedNode.Text));
                 return;
             }
+            string oldName = treeView1.SelectedNode.Name;
             SetWorkplace_NameAndCode snc = new SetWorkplace_NameAndCode();
             snc.textBoxParent.Text = treeView1.SelectedNode.Parent.FullPath;
             string strCode, strName;
@@ -389,6 +391,8 @@ namespace gongkao2008
                     return;
                     
             }
+            SetCommand("update Information set AllCode=?+mid(AllCode,?) where AllCode like ?", treeView1.SelectedNode.Name, oldName.Length + 1, oldName + "%%");
+            cmd.ExecuteNonQuery();
             RenameChildren(treeView1.SelectedNode);
         }
 

@@ -61,9 +61,11 @@ namespace gongkao2008.Tests
                 Assert.Equal("教育局", ui.Query("select No2 from BelongFor where AllCode=?", "4100100203").Rows[0][0]);
 
                 // rename (and recode) the second-level unit: its whole branch follows
+                ui.Execute("insert into Information(BianHao,AllCode,XingMing) values(?,?,?)", "4100100203y", "4100100203", "李四");
                 ui.Do(() => tree.SelectedNode = node("41001"));
                 NameAndCode(ui, Btn(ui, f, "buttonEdit"), "005", "教体局");
                 Assert.Equal(new[] { "4100000000|", "4100500000|教体局", "4100500200|教体局", "4100500203|教体局" }, Ui.Rows(ui.Query("select AllCode,No2 from BelongFor order by AllCode")));
+                Assert.Equal(new[] { "4100500203" }, Ui.Col(ui.Query("select AllCode from Information")));
                 ui.Execute("insert into Information(BianHao,AllCode,XingMing) values(?,?,?)", "4100500200x", "4100500200", "张三");
 
                 // print the branch

@@ -1,5 +1,5 @@
 // Stands in for the Jet OLE DB provider (Microsoft.Jet.OLEDB.4.0): the Jet SQL dialect the program
-// uses, mapped onto SQLite. Rewrite changes the Jet-only forms (delete * from, left/right/len,
+// uses, mapped onto SQLite. Rewrite changes the Jet-only forms (delete * from, left/right/len/mid,
 // + joining text, the two-table update, [Sheet$] names); Describe names and types a query's
 // columns as Jet did, from the SQL text and the tables' declared column types.
 using System.Collections.Generic;
@@ -24,6 +24,8 @@ namespace System.Data.OleDb
             // + joining text: KaoChangJiLu=KaoChangJiLu+? and AllCode=?+No2Code+No3Code+No4Code (or No1Code+?+...)
             sql = Regex.Replace(sql, @"\bKaoChangJiLu\s*\+\s*\?", "KaoChangJiLu||?", IgnoreCaseSingleline);
             sql = Regex.Replace(sql, @"\s*\+\s*(?=No[234]Code\b)|(?<=\bNo[123]Code)\s*\+\s*(?=\?)", "||", IgnoreCaseSingleline);
+            // and AllCode=?+mid(AllCode,?), a new prefix before the rest of the code
+            sql = Regex.Replace(sql, @"\?\s*\+\s*mid\s*\(", "?||substr(", IgnoreCaseSingleline);
             Match m = twoTableUpdate.Match(sql);
             if (m.Success)
                 sql = string.Format("update {0} as {1} set {4} from {2} as {3} where {5}",
