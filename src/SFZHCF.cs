@@ -96,6 +96,11 @@ namespace gongkao2008
 			string oZuoHao = "";
 			foreach (DataRow myrow in acceptTable.Rows)
 			{
+				// A candidate without a seat sits in no room, so it is no break.
+				if (myrow["ZuoHao"].ToString() == "")
+				{
+					continue;
+				}
 				// Within one group, each seat must be the previous seat plus one, e.g. 5 after 4;
 				// 4 then 6 records the room.
 				if (oBiaoTi == myrow["BiaoTi"].ToString() && oKaoDian == myrow["KaoDian"].ToString() && oKaoChang == myrow["KaoChang"].ToString()

@@ -358,6 +358,13 @@ namespace gongkao2008.Tests
                     Press(ui, f, "button2");
                     ui.Wait(() => Ui.Find<Button>(f, "button2").Enabled ? "" : null, "button2");
                     Assert.Equal("1 1", ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count + " " + Ui.Find<TextBox>(f, "textBox1").Text));
+                    // candidates without a seat are no break for the seat check, which still ends
+                    c = Ui.Connect(file);
+                    Ui.Execute(c, "update Information set ZuoHao=null");
+                    c.Close();
+                    Press(ui, f, "bCheck");
+                    ui.Wait(() => Ui.Find<Button>(f, "bCheck").Enabled ? "" : null, "bCheck");
+                    Assert.Equal(0, ui.On(() => Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count));
                 }
             }
             finally
