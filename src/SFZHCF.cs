@@ -96,6 +96,11 @@ namespace gongkao2008
 			string oZuoHao = "";
 			foreach (DataRow myrow in acceptTable.Rows)
 			{
+				// A candidate without a seat sits in no room, so it is no break.
+				if (myrow["ZuoHao"].ToString() == "")
+				{
+					continue;
+				}
 				// Within one group, each seat must be the previous seat plus one, e.g. 5 after 4;
 				// 4 then 6 records the room.
 				if (oBiaoTi == myrow["BiaoTi"].ToString() && oKaoDian == myrow["KaoDian"].ToString() && oKaoChang == myrow["KaoChang"].ToString()
@@ -170,8 +175,8 @@ namespace gongkao2008
 			foreach (DataRow myrow in acceptTable.Rows)
 			{
 				// Lists candidates not marked 合格 whose total reaches the pass line; the 0.001 lets
-				// a total equal to the line count as reaching it.
-				if (Convert.ToDouble(myrow["HeJi"])+0.001 > Convert.ToDouble(myrow["HeJiXian"]))
+				// a total equal to the line count as reaching it. One without a total or a line is not listed.
+				if (myrow["HeJi"] != DBNull.Value && myrow["HeJiXian"].ToString() != "" && Convert.ToDouble(myrow["HeJi"])+0.001 > Convert.ToDouble(myrow["HeJiXian"]))
 				{
 					myrow["f"] = true;
 				}
