@@ -276,18 +276,18 @@ namespace gongkao2008
                 string zhengShuJBCode = "";
                 string zhengShuGZCode = "";
                 // A passing candidate gets a certificate for the grade and trade applied for. The
-                // date is the year typed in tCondition plus ".12.31" when the grade code is 4, and
-                // ".09.30" otherwise. For example, "2008" gives "2008.12.31" or "2008.09.30". Any
-                // other candidate keeps the certificate fields already on record.
+                // date is the exam year (the first four characters of NianCi) plus ".12.31" when the
+                // grade code is 4, and ".09.30" otherwise. For example, "2008" gives "2008.12.31" or
+                // "2008.09.30". Any other candidate keeps the certificate fields already on record.
                 if (dr["HeGe"].ToString().Trim() == "合格")
                 {
                     if (Convert.ToByte(dr["BaoKaoJBCode"]) == 4)
                     {
-                        zhengShuSJ = tCondition.Text.Trim() + ".12.31";
+                        zhengShuSJ = dr["NianCi"].ToString().Trim().Substring(0, 4) + ".12.31";
                     }
                     else
                     {
-                        zhengShuSJ = tCondition.Text.Trim() + ".09.30";
+                        zhengShuSJ = dr["NianCi"].ToString().Trim().Substring(0, 4) + ".09.30";
                     }
                     zhengShuGZCode = dr["BaoKaoGZCode"].ToString();
                     zhengShuJBCode = dr["BaoKaoJBCode"].ToString();
