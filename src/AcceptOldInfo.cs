@@ -545,17 +545,17 @@ namespace gongkao2008
             foreach (DataRow dr in acceptTable.Rows)
             {
                 
-                CheckApplyCondition(fileCount);
+                string checkResult = CheckApplyCondition(fileCount);
 
                 cmd.CommandText = "insert into Information(BianHao,XingMing,XingBie,KaoHao,ShenFenZH,AllCode,ChuShengSJ,"+
                 "WenHuaCD,GongZuoSJ,GongZuoNX,GongZuoNowNX,ZhengShuJBCode,ZhengShuSJ,ZhengShuGZCode,ShiCaoSJ,ShiCaoKD,BaoKaoGZCode,"+
                 "BaoKaoJBCode,PeiXunDian,JiChu,ZhuanYe,ShiCao,HeJi,KaoDian,KaoDianMC,KaoChang,ZuoHao,BiaoTi,ShiJuan,NianCi,ExamNoCode,"+
                 "JiaoCaiJC,JiaoCaiZY,HeGe,ZhaoPian,DanWeiJB,isSpecial,CheckResult,WorkplaceType,Manager,InputTime,InputNo,EditTime,"+
-                "RandomNum,ZhengShuHao) values" +
+                "RandomNum,ZhengShuHao,ShenHe) values" +
                 "(?,?,?,?,?,?,?,?,?,?,?," +
                 "?,?,?,?,?,?,?,?,?,?,?," +
                 "?,?,?,?,?,?,?,?,?,?,?,?," +
-                "?,?,?,?,?,?,?,?,?,?,?)";
+                "?,?,?,?,?,?,?,?,?,?,?,?)";
                 SetParameters(cmd,
                 Convert.ToString(dr["BianHao"]), Convert.ToString(dr["XingMing"]), Convert.ToString(dr["XingBie"]), Convert.ToString(dr["KaoHao"]),
                 Convert.ToString(dr["ShenFenZH"]), Convert.ToString(dr["i.AllCode"]), Convert.ToString(dr["ChuShengSJ"]),
@@ -569,7 +569,7 @@ namespace gongkao2008
                 dr["JiaoCaiJC"], dr["JiaoCaiZY"], Convert.ToString(dr["HeGe"]), dr["ZhaoPian"], Convert.ToString(dr["DanWeiJB"]), dr["isSpecial"],
                 dr["CheckResult"].Equals(DBNull.Value) ? 0 : dr["CheckResult"], Convert.ToString(dr["WorkplaceType"]),//如果CheckResult为null,判为0
                 Convert.ToString(dr["Manager"]), GetTimeString(Now), dr["InputNo"], Convert.ToString(dr["EditTime"]), dr["RandomNum"],
-                Convert.ToString(dr["ZhengShuHao"])
+                Convert.ToString(dr["ZhengShuHao"]), checkResult
                 );
 
                 try
@@ -599,7 +599,7 @@ namespace gongkao2008
                         + "ShiCao=?,HeJi=?,KaoDian=?,KaoDianMC=?,KaoChang=?,ZuoHao=?,BiaoTi=?,ShiJuan=?,"
                         + "NianCi=?,ExamNoCode=?,JiaoCaiJC=?,JiaoCaiZY=?,HeGe=?,ZhaoPian=?,DanWeiJB=?,isSpecial=?,"
                         + "CheckResult=?,WorkplaceType=?,Manager=?,"
-                        +"InputTime=?,InputNo=?,EditTime=?,RandomNum=?,ZhengShuHao=? where BianHao=?";
+                        +"InputTime=?,InputNo=?,EditTime=?,RandomNum=?,ZhengShuHao=?,ShenHe=? where BianHao=?";
                     SetParameters(cmd,
                          Convert.ToString(dr["XingMing"]), Convert.ToString(dr["XingBie"]), Convert.ToString(dr["KaoHao"]),
                          Convert.ToString(dr["ShenFenZH"]), Convert.ToString(dr["i.AllCode"]), Convert.ToString(dr["ChuShengSJ"]),
@@ -613,7 +613,7 @@ namespace gongkao2008
                          dr["JiaoCaiJC"], dr["JiaoCaiZY"], Convert.ToString(dr["HeGe"]), dr["ZhaoPian"], Convert.ToString(dr["DanWeiJB"]), dr["isSpecial"],
                          dr["CheckResult"], Convert.ToString(dr["WorkplaceType"]),
                          Convert.ToString(dr["Manager"]), GetTimeString(Now), dr["InputNo"], Convert.ToString(dr["EditTime"]), dr["RandomNum"],
-                         Convert.ToString(dr["ZhengShuHao"]), Convert.ToString(dr["BianHao"])
+                         Convert.ToString(dr["ZhengShuHao"]), checkResult, Convert.ToString(dr["BianHao"])
                         );
                     try
                     {
@@ -631,6 +631,7 @@ namespace gongkao2008
                     }
                 }
 
+                dr["ShenHe"] = checkResult;
                 fileCount++;
                 tAcceptPersonNum.Text = fileCount.ToString();
                 this.Update();

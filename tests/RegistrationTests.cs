@@ -185,11 +185,12 @@ namespace gongkao2008.Tests
                     Assert.Equal(new[] { "张山" }, ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Select(r => (string)r[0]));
                     Assert.Empty(ui.Query("select AllCode from BelongFor").Rows);
                     ui.Wait(() => Ui.Find<Button>(f, "bAccept").Enabled ? "" : null, "全部接收 enabled again");
+                    // 李四's grade 2 of 2005 is too recent for grade 3 in 2008: the check's result is stored
                     c = Ui.Connect(file);
-                    Ui.Execute(c, "update Information set GongZuoSJ=? where XingMing=?", "1995.07.01", "李四");
+                    Ui.Execute(c, "update Information set GongZuoSJ=?,ZhengShuSJ=? where XingMing=?", "1995.07.01", "2005.06.01", "李四");
                     c.Close();
                     Accept(ui, f, file);
-                    Assert.Equal(new[] { "张三", "李四" }, ui.Query("select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                    Assert.Equal(new[] { "张三|", "李四|证书时间;" }, Ui.Rows(ui.Query("select XingMing,ShenHe from Information order by ShenFenZH")));
                 }
             }
             finally
