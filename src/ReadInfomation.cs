@@ -193,6 +193,13 @@ namespace gongkao2008
                             ReadInformation_InputName inputNameWindow = new ReadInformation_InputName();
                             inputNameWindow.ShowDialog(this);
                             textBoxName.Text = inputNameWindow.TName.Text.Trim();
+
+                            //补录的姓名也要检查能否报考
+                            if (!CanApply())
+                            {
+                                MessageBox.Show("该人员不能报考");
+                                break;
+                            }
                         }
 
                         //考生类型

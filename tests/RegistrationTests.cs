@@ -82,6 +82,15 @@ namespace gongkao2008.Tests
                     Assert.Equal("司马相如", t.Rows[2][0]);
                     Press(ui, f, "buttonPrint");
                     ui.Preview();
+                    // a blocked candidate whose name overflowed the card is refused once the name is typed in
+                    ui.Execute("insert into InfoCanntApply(XingMing,ShenFenZH) values(?,?)", "欧阳修文", "410102197512150051");
+                    File.WriteAllLines(cards, new[] { Card(Unit, "欧阳", "410102197512150051", overflow: "1") });
+                    Press(ui, f, "buttonRead");
+                    name = ui.Form<ReadInformation_InputName>();
+                    ui.Do(() => name.TName.Text = "欧阳修文");
+                    ui.Click(ui.Get<Button>(name, "buttonConfirm"));
+                    Assert.Equal("该人员不能报考", ui.Message());
+                    Assert.Equal(3, ui.Query("select * from Information").Rows.Count);
                 }
             }
             finally
