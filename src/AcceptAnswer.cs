@@ -120,14 +120,15 @@ namespace gongkao2008
 			}
 			// Papers are inserted before their trade assignments and answers, following the order
 			// the tables are cleared in reverse.
+			try
+			{
 			foreach (DataRow myrow in PaperUnifyTable.Rows)
 			{
 				cmd.CommandText = "insert into PaperUnify(PaperCode,PaperName,ExamNoCode,IsUnify) values(?,?,?,?)";
 				cmd.Parameters.Clear();
 				cmd.Parameters.AddWithValue("@PaperCode", myrow["PaperCode"].ToString());
 				cmd.Parameters.AddWithValue("@PaperName", myrow["PaperName"].ToString());
-				// A null or non-numeric ExamNoCode throws here, outside the try, so the
-				// transaction is neither committed nor rolled back.
+				// A null or non-numeric ExamNoCode throws here; the outer catch rolls back.
 				cmd.Parameters.AddWithValue("@ExamNoCode", Convert.ToInt32(myrow["ExamNoCode"]));
 				cmd.Parameters.AddWithValue("@IsUnify", Convert.ToBoolean(myrow["IsUnify"]));
 				try
@@ -184,6 +185,13 @@ namespace gongkao2008
 					MessageBox.Show(ex.Message);
 					return;
 				}
+			}
+			}
+			catch (Exception ex)
+			{
+				mytrans.Rollback();
+				MessageBox.Show(ex.Message);
+				return;
 			}
 
 			// Reached only if every delete and insert succeeded.

@@ -242,6 +242,16 @@ namespace gongkao2008.Tests
                 Assert.Equal(new object[] { "101", "101", (byte)1 }, ui.Query("select WorktypeCode,PaperCode,ExamNoCode from PaperforWorktype").Rows.Cast<DataRow>().Single().ItemArray);
                 Assert.Equal(new object[] { "三级", 1, 1, "1", 1.5, "三级", 3, 1, "F", 2.0 },
                     ui.Query("select Grade,DaTi,XiaoTi,Answer,Score from Answer order by DaTi").Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
+                // an answer without a score: a message, and the answers stay as they were
+                c = Ui.Connect(mdb);
+                Ui.Execute(c, "insert into Answer(PaperCode,PaperName,PaperType,Grade,DaTi,XiaoTi,Answer) values('444','职业道德','A','三级',2,1,'A')");
+                c.Close();
+                ui.Click(ui.Get<Button>(f, "bOpenFile"));
+                ui.ChooseFile(mdb);
+                ui.Wait(() => grid.Rows.Count == 3 ? "" : null, "the answers shown");
+                ui.Click(ui.Get<Button>(f, "bAccept"));
+                ui.Message();
+                Assert.Equal(2, ui.Query("select * from Answer").Rows.Count);
             }
         }
 
