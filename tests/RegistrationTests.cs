@@ -82,6 +82,15 @@ namespace gongkao2008.Tests
                     Assert.Equal("司马相如", t.Rows[2][0]);
                     Press(ui, f, "buttonPrint");
                     ui.Preview();
+                    // a blocked candidate whose name overflowed the card is refused once the name is typed in
+                    ui.Execute("insert into InfoCanntApply(XingMing,ShenFenZH) values(?,?)", "欧阳修文", "410102197512150051");
+                    File.WriteAllLines(cards, new[] { Card(Unit, "欧阳", "410102197512150051", overflow: "1") });
+                    Press(ui, f, "buttonRead");
+                    name = ui.Form<ReadInformation_InputName>();
+                    ui.Do(() => name.TName.Text = "欧阳修文");
+                    ui.Click(ui.Get<Button>(name, "buttonConfirm"));
+                    Assert.Equal("该人员不能报考", ui.Message());
+                    Assert.Equal(3, ui.Query("select * from Information").Rows.Count);
                 }
             }
             finally
@@ -185,11 +194,12 @@ namespace gongkao2008.Tests
                     Assert.Equal(new[] { "张山" }, ui.Query("select XingMing from Information").Rows.Cast<DataRow>().Select(r => (string)r[0]));
                     Assert.Empty(ui.Query("select AllCode from BelongFor").Rows);
                     ui.Wait(() => Ui.Find<Button>(f, "bAccept").Enabled ? "" : null, "全部接收 enabled again");
+                    // 李四's grade 2 of 2005 is too recent for grade 3 in 2008: the check's result is stored
                     c = Ui.Connect(file);
-                    Ui.Execute(c, "update Information set GongZuoSJ=? where XingMing=?", "1995.07.01", "李四");
+                    Ui.Execute(c, "update Information set GongZuoSJ=?,ZhengShuSJ=? where XingMing=?", "1995.07.01", "2005.06.01", "李四");
                     c.Close();
                     Accept(ui, f, file);
-                    Assert.Equal(new[] { "张三", "李四" }, ui.Query("select XingMing from Information order by ShenFenZH").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                    Assert.Equal(new[] { "张三|", "李四|证书时间;" }, Ui.Rows(ui.Query("select XingMing,ShenHe from Information order by ShenFenZH")));
                 }
             }
             finally
