@@ -74,7 +74,7 @@ namespace gongkao2008
             // runs of equal keys, so each style must sort by the columns it groups on.
             switch (assignStyle)
             {
-                case 1: cmd.CommandText += " order by t.Gzmc,g.GradeCode,i.RandomNum"; break;
+                case 1: cmd.CommandText += " order by p.PaperName,t.Gzmc,g.GradeCode,i.RandomNum"; break;
                 case 2: cmd.CommandText += " order by g.GradeCode,i.PeiXunDian,p.PaperName,t.Gzmc,i.RandomNum"; break;
                 case 3: cmd.CommandText += " order by t.Gzmc,g.GradeCode,i.RandomNum"; break;
             }

@@ -181,8 +181,18 @@ namespace gongkao2008.Tests
                 string[] after = Rooms(ui, kc, zh, group);
                 Assert.StartsWith(last + ":" + (int.Parse(rooms.Split('|').Last().Split(':')[1]) + 2) + ":", after.Last());
                 ui.Do(() => f.Close());
-                Press(ui, OpenRooms(ui, entry + style, theory, "rNew"), "bDelete");
+                Press(ui, f = OpenRooms(ui, entry + style, theory, "rNew"), "bDelete");
                 Assert.Empty(Ui.Col(ui.Query("select XingMing from Information where KaoHao<>'' or KaoChang<>'' or ShiCaoKC<>''")));
+                if (style == 1)
+                {
+                    // 铣工 also takes 车工卷 but sorts after 钳工: its candidate still fills the 车工卷 rooms (30, 7), not a fourth room.
+                    ui.Do(() => f.Close());
+                    ui.Execute("insert into GongZhong(Xgz,Gzmc,Type,JiShi) values(?,?,?,?)", "103", "铣工", "机械", true);
+                    ui.Execute("insert into PaperforWorktype(WorktypeCode,PaperCode,ExamNoCode) values(?,?,?)", "103", "601", 1);
+                    Person(ui, 41, "4100100000", "103", 3, "培训一", "BiaoTi", "考务一", "KaoDian", "01", "ShiCaoKD", "实操点一", "ShiCaoSJ", "5月1日");
+                    Press(ui, f = OpenRooms(ui, entry + style, theory, "rNew"), "bConfirm", "bNext2");
+                    Assert.Equal(3, Grid(ui, f, "dataGridView2").Length);
+                }
             }
         }
 
