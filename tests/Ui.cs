@@ -195,6 +195,8 @@ namespace gongkao2008.Tests
             Do(() => d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path);
             // posted: saving over a file asks first
             Click(On(() => d.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save")));
+            // the program goes on once the dialog is gone (or asks first), not while the same name still shows from before
+            Wait(() => !d.Visible || d.IsDisposed || Forms().Any(f => f.GetType().Name == "MessageBoxForm") ? "" : null, "the file dialog to close");
         }
 
         /// <summary>
