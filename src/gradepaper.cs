@@ -152,6 +152,7 @@ namespace gongkao2008
                         OmrG(buffer);
                         original_data = System.Text.Encoding.ASCII.GetString(buffer);
                         test = "有效";
+                        continueRead++;
 
                         tPaperCode.Text = original_data.Substring(2, 3);
                         DataRow findrow = PaperTable.Rows.Find(tPaperCode.Text);

@@ -117,6 +117,13 @@ namespace gongkao2008.Tests
                     log = ui.Query("select * from ChengJiRiZhi where CaoZuo=2").Rows[0];
                     Assert.Equal(Md5(KaoHao + "5.0" + log["RiQi"]), log["JiaoYan"]);
 
+                    // second reading of a sheet that agrees, single sheet: the next card stays in the hopper
+                    PutCards(Card("101", "10", "AC", "F."), Card("101", "10", "AC", "F."));
+                    ui.Click(ui.Get<Button>(f, "bRead"));
+                    ui.Do(() => { });
+                    Assert.Equal("第一、二次读卡结果一致", ui.On(() => Ui.Find<TextBox>(f, "tKaoHao").Text));
+                    Assert.DoesNotContain("MessageBoxForm", ui.On(() => Application.OpenForms.Cast<Form>().Select(o => o.GetType().Name).ToArray()));
+
                     // first reading again over a score: asks for the reason
                     ui.Do(() => first.Checked = true);
                     PutCards(card1);
